@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ParticleHandler : MonoBehaviour
+{
+    public ParticleSystem Particle_Gameobject;
+    public GameObject ps;
+	public Camera cam;
+	GameObject parti;
+    // Use this for initialization
+    void Start ()
+	{
+	}
+
+    // Update is called once per frame
+    void Update ()
+	{
+	}
+	public void particle(){
+		if (SoundManager.instance != null)
+		{
+			SoundManager.instance.PlayingSound("HighwaySurfer");
+		}
+		parti = Instantiate (ps, new	Vector3(0,2f,5f), Quaternion.identity) as GameObject;
+
+		parti.transform.parent = cam.gameObject.transform;
+		// Reapplied after parenting so the effect sits two units up and five ahead in the camera's
+		// local space.
+		parti.transform.localPosition = new	Vector3(0,2f,5f);
+
+		// The string resolves to the parameterless Destroy below; calling particle again within
+		// three seconds overwrites parti, so the earlier instance is never destroyed.
+		Invoke ("Destroy", 3);
+	}
+	void Destroy(){
+		Destroy (parti);
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class PlayerTemp : MonoBehaviour {
+
+	GameObject Scooter;
+	GameObject Hoverboard;
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+
+	void Test()
+	{
+		Scooter	  = GameObject.FindGameObjectWithTag("Scooter");	
+		Hoverboard = GameObject.FindGameObjectWithTag("Hoverboard");
+		
+		Hoverboard.SetActive(false);
+	
+		Debug.Log("Scooter" + Scooter.name + "Hoverboard" + Hoverboard.name);
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	}
+	
+	/// <summary>
+	/// Forwards the button press to Player_Temp1.instace, which is only set once that script's
+	/// Start has run.
+	/// </summary>
+	public void Btn()
+	{
+		Player_Temp1.instace.AnimationChange();
+	}
+}

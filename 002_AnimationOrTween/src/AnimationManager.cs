@@ -383,7 +383,7 @@ public class AnimationManager : MonoBehaviour {
 				return;
 			}
 			animation.Play(scooterleftturn.animation.name);
-			animation[scooterleftturn.animation.name].speed = ((GameAttribute.gameAttribute.speed/default_Speed_Run) * scooterrightturn.speedAnimation);
+			animation[scooterleftturn.animation.name].speed = ((GameAttribute.gameAttribute.speed/default_Speed_Run) * scooterleftturn.speedAnimation);
 			
 			if(animation[scooterleftturn.animation.name].normalizedTime > 0.99f)
 			{

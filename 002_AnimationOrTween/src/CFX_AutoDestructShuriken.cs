@@ -8,6 +8,7 @@ public class CFX_AutoDestructShuriken : MonoBehaviour
 
     void OnEnable()
     {
+        StartCoroutine("CheckIfAlive");
     }
 
     /// <summary>

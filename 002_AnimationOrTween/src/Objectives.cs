@@ -1962,6 +1962,7 @@ public class Objectives : MonoBehaviour
             // offered again.
             if (www.error != null)
             {
+                ischecked = false;
                 yield break;
             }
             using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
@@ -1998,6 +1999,10 @@ public class Objectives : MonoBehaviour
                 int_Use_Hover_Machine = int_Use_Hover_Machine + diff;
                 PlayerPrefs.SetInt("int_Use_Hover_Machine", int_Use_Hover_Machine);
             }
+        }
+        else
+        {
+            ischecked = false;
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Collections;
 [RequireComponent(typeof(CharacterController))]
 [RequireComponent(typeof(AnimationManager))]
 
-public class Controller1 : MonoBehaviour
+public class Controller : MonoBehaviour
 {
     public CoinRotation coinRotate;
     public GameObject magnet, HoverMachineStart_Particle,HoverMachineStart_Particle1,HoverMachineBlast_Particle,HoverMachineEnd_Particle,HoverMachineLight_Particle;
@@ -35,8 +35,9 @@ public class Controller1 : MonoBehaviour
     AnimationManager animationManager;
     Vector3 direction;
     Vector3 currectPosCharacter;
-    public static Controller1 instace;
+    public static Controller instace;
     public bool isrocketrunanim, isrocketturn,isGymnasticskill,isLaneChange;
+    public bool isPlay;
     public GameObject Particle_JetPack;
 
     GUIManager guimanager;
@@ -275,6 +276,26 @@ public class Controller1 : MonoBehaviour
 
     }
     #endregion
+    void Update()
+    {
+        // Input is read each frame by its switches. While the tutorial runs, the touch variant is
+        // the one that clears its checkpoints.
+        if (keyInput)
+        {
+            KeyInput();
+        }
+        if (touchInput)
+        {
+            if (GUIManager.istutorial)
+            {
+                DirectionAngleInput_Tuto();
+            }
+            else
+            {
+                TouchInput();
+            }
+        }
+    }
     void FixedUpdate()
     {
             UpdateAction();
@@ -518,7 +539,7 @@ public class Controller1 : MonoBehaviour
         {
                 if (timeScooter <= 0.0f&&timeSprint <= 0.0f)
                 {
-                    TimerStart();
+                    StartCoroutine("TimerStart");
                     guimanager.StartCoroutine("DangerScreen");
                 }
         }
@@ -532,11 +553,12 @@ public class Controller1 : MonoBehaviour
             guimanager.StartCoroutine("DangerScreen_Close");
         }
     }
-    void TimerStart()
+    IEnumerator TimerStart()
     {
         while (CountSide_Collision < 3f)
         {
             CountSide_Collision += 1f * Time.deltaTime;
+            yield return null;
         }
         CountSide_Collision = 0;
         guimanager.StartCoroutine("DangerScreen_Close");
@@ -1208,10 +1230,10 @@ public class Controller1 : MonoBehaviour
         {
             SoundManager.instance.Bgm_Ingame_Sound();
         }
-        CancelSprint();
+        StartCoroutine("CancelSprint");
     }
 
-    void CancelSprint()
+    IEnumerator CancelSprint()
     {
         while (timeSprint > 0)
         {
@@ -1242,6 +1264,7 @@ public class Controller1 : MonoBehaviour
                     }
                 }
             }
+            yield return null;
         }
         if (!issaveme)
         {
@@ -1278,6 +1301,7 @@ public class Controller1 : MonoBehaviour
             timeSlow -= 1f * Time.deltaTime;
 
 
+            yield return null;
         }
         int i = 0;
         GUIManager.PowerActive--;
@@ -1298,10 +1322,10 @@ public class Controller1 : MonoBehaviour
     {
         magnet.SetActive(true);
         timeMagnet = time;
-        CancleMagnet();
+        StartCoroutine("CancleMagnet");
     }
 
-    void CancleMagnet()
+    IEnumerator CancleMagnet()
     {
         while (timeMagnet > 0)
         {
@@ -1310,6 +1334,7 @@ public class Controller1 : MonoBehaviour
 			}
 
 
+            yield return null;
         }
         GUIManager.PowerActive--;
         SoundManager.instance.PlayingSound("PowerUp_End");
@@ -1320,10 +1345,10 @@ public class Controller1 : MonoBehaviour
     {
         isDoubleJump = true;
         timeJump = time;
-        CancleJumpDouble();
+        StartCoroutine("CancleJumpDouble");
     }
 
-    void CancleJumpDouble()
+    IEnumerator CancleJumpDouble()
     {
         while (timeJump > 0)
         {
@@ -1336,6 +1361,7 @@ public class Controller1 : MonoBehaviour
 				timeJump -= 1f * Time.deltaTime;
 			}
 
+            yield return null;
         }
         GUIManager.PowerActive--;
         SoundManager.instance.PlayingSound("PowerUp_End");
@@ -1363,10 +1389,10 @@ public class Controller1 : MonoBehaviour
         }
 
         Particle_JetPack.SetActive(true);
-        CancleRocket();
+        StartCoroutine("CancleRocket");
     }
 
-    void CancleRocket()
+    IEnumerator CancleRocket()
     {
         while (timeRocket > 0)
         {
@@ -1374,6 +1400,7 @@ public class Controller1 : MonoBehaviour
 				timeRocket -= 1f * Time.deltaTime;
 			}
 
+            yield return null;
         }
         int i = 0;
         GameAttribute.gameAttribute.speed = GameAttribute.gameAttribute.starterSpeed;
@@ -1402,10 +1429,10 @@ public class Controller1 : MonoBehaviour
         timeMultiply = time;
         GUIManager.Current_TaskLevel += 2;
 
-        CancleMultiply();
+        StartCoroutine("CancleMultiply");
     }
 
-    void CancleMultiply()
+    IEnumerator CancleMultiply()
     {
         while (timeMultiply > 0)
         {
@@ -1413,6 +1440,7 @@ public class Controller1 : MonoBehaviour
             {
                 timeMultiply -= 1f * Time.deltaTime;
             }
+            yield return null;
         }
         GUIManager.PowerActive--;
         SoundManager.instance.PlayingSound("PowerUp_End");
@@ -1432,10 +1460,10 @@ public class Controller1 : MonoBehaviour
         isScooter = true;
         timeScooter = time;
         CameraFollow.instace.anglechange = 2;
-        CancleScooter();
+        StartCoroutine("CancleScooter");
     }
 
-    void CancleScooter()
+    IEnumerator CancleScooter()
     {
         while (timeScooter > 0)
         {
@@ -1451,6 +1479,7 @@ public class Controller1 : MonoBehaviour
 					Scooter_Gameobject.audio.pitch -= speedsound;
 				}
 			}
+            yield return null;
         }
         if (!isRocket && !isHeadStart)
         {
@@ -1518,11 +1547,11 @@ public class Controller1 : MonoBehaviour
         
         Particle_JetPack.SetActive(true);
         timeHeadStart = time;
-        CancleHeadStart();
+        StartCoroutine("CancleHeadStart");
     }
 
 
-    void CancleHeadStart()
+    IEnumerator CancleHeadStart()
     {
         while (timeHeadStart > 0)
         {
@@ -1530,6 +1559,7 @@ public class Controller1 : MonoBehaviour
             {
                 timeHeadStart -= 1f * Time.deltaTime;
             }
+            yield return null;
         }
         int i = 0;
         GameAttribute.gameAttribute.speed = GameAttribute.gameAttribute.starterSpeed;
@@ -1551,10 +1581,10 @@ public class Controller1 : MonoBehaviour
         isMultiplier5X = true;
         timeMultiplier5X = time;
         GUIManager.Current_TaskLevel += 5;
-        CancleMultiplier5X();
+        StartCoroutine("CancleMultiplier5X");
     }
 
-    void CancleMultiplier5X()
+    IEnumerator CancleMultiplier5X()
     {
         while (timeMultiplier5X > 0)
         {
@@ -1562,6 +1592,7 @@ public class Controller1 : MonoBehaviour
 				timeMultiplier5X -= 1f * Time.deltaTime;
 			}
 
+            yield return null;
         }
         GUIManager.Current_TaskLevel -= 5;
         GUIManager.PowerActive--;

@@ -1,0 +1,7 @@
+using System;
+
+public partial class ScrollUV
+{
+	public float scrollSpeed_X;
+	public float scrollSpeed_Y;
+}

@@ -1,0 +1,6 @@
+using System;
+
+public partial class destroyThisTimed
+{
+	public float destroyTime;
+}

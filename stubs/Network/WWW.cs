@@ -1,0 +1,18 @@
+// Stand-in for Unity's WWW: there is no network here, so every request is done at once with an error.
+namespace UnityEngine
+{
+    public class WWW
+    {
+        public string url;
+        public string error = "no network";
+        public bool isDone = true;
+
+        public WWW(string url)
+        {
+            this.url = url;
+        }
+
+        // Nothing was downloaded: the texture stays as it is.
+        public void LoadImageIntoTexture(Texture2D tex) { }
+    }
+}

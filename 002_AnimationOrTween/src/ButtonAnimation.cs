@@ -93,5 +93,11 @@ public class ButtonAnimation : MonoBehaviour {
 	
 	void Action_Handler()
 	{
+		// Once the press has played, GUIManager runs the method named after typeItem.
+		if(isbtnanim_Done && typeItem != TypeItem.Null)
+		{
+			isbtnanim_Done = false;
+			GameObject.Find("GUI_Player").SendMessage(typeItem.ToString());
+		}
 	}
 }

@@ -1,0 +1,156 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Runs the run: raises the speed in steps, counts distance, score and the run's mission counters,
+/// and closes the run when the lives are gone.
+/// </summary>
+public class GameController : MonoBehaviour
+{
+    public static GameController instace;
+
+    // Normal speed is starterSpeed + (countAddSpeed + 1) * speedAdd, the value the powers rebuild;
+    // -1 means no step yet, so a run starts at starterSpeed.
+    public float speedAdd = 0.5f;
+    public int countAddSpeed = -1;
+    // Seconds between two speed steps.
+    public float timeAddSpeed = 10f;
+    public bool is_StopAddSpeed, isscenechange;
+    public GameObject Flame_1, Flame_2, Flame_3;
+
+    GUIManager guimanager;
+    bool wasPlaying;
+    float stepTime, flown, laneFrom, skillFrom;
+    int scored;
+
+    void Awake()
+    {
+        instace = this;
+    }
+
+    void Start()
+    {
+        guimanager = GameObject.Find("GUI_Player").GetComponent<GUIManager>();
+    }
+
+    void Update()
+    {
+        GameAttribute ga = GameAttribute.gameAttribute;
+        // Weather comes with playing and fades when the run stops; the car lights blink from the
+        // first run on.
+        if (ga.isPlaying != wasPlaying)
+        {
+            wasPlaying = ga.isPlaying;
+            if (!wasPlaying)
+            {
+                Snow_n_Rain.instace.Rain_Stop();
+            }
+            else
+            {
+                // ran picks snow (0) or rain (1); Rain_Stop fades the one it names.
+                Snow_n_Rain.ran = Random.Range(0, 2);
+                if (Snow_n_Rain.ran == 0) Snow_n_Rain.instace.Snow_Start();
+                else Snow_n_Rain.instace.Rain_Start();
+            }
+            CarLight carLight = GameObject.Find("SettingMaterial").GetComponent<CarLight>();
+            if (!carLight.is_light_on)
+            {
+                carLight.OnPause_Start_Light();
+                carLight.OnPause_Start_Indi();
+            }
+        }
+        if (!ga.isPlaying || ga.pause || ga.life <= 0)
+        {
+            return;
+        }
+        Controller c = Controller.instace;
+        Achivements a = Achivements.instanc;
+        float run = ga.speed * Time.deltaTime;
+        ga.distance += run;
+        ga.score += run * (GUIManager.Current_TaskLevel + 1);
+        // Whole points go to the score missions, and to the no-coin score while no coin is taken.
+        int points = (int)ga.score - scored;
+        scored += points;
+        a.MissionScore += points;
+        a.Onerun_Mission_Score += points;
+        if (ga.coin == 0)
+        {
+            a.Onerun_Mission_Score_Without_Coins += points;
+        }
+        // A lane change starts the straight-run distance again, a jump or roll the no-skill score.
+        if (c.isLaneChange)
+        {
+            c.isLaneChange = false;
+            laneFrom = ga.distance;
+        }
+        if (c.isGymnasticskill)
+        {
+            c.isGymnasticskill = false;
+            skillFrom = ga.score;
+        }
+        Objectives.OneRun_SingleLane_Distance = (int)(ga.distance - laneFrom);
+        Objectives.No_Gymnastic_Score = (int)(ga.score - skillFrom);
+        // Each whole second of flight (rocket or head start) counts for the fly-time missions.
+        if (c.isRocket || c.isHeadStart)
+        {
+            flown += Time.deltaTime;
+            if (flown >= 1f)
+            {
+                flown -= 1f;
+                a.Mission_FlyTime++;
+                a.Onerun_Mission_Flytime++;
+            }
+        }
+        if (!is_StopAddSpeed)
+        {
+            stepTime += Time.deltaTime;
+            if (stepTime >= timeAddSpeed)
+            {
+                stepTime = 0f;
+                countAddSpeed++;
+                ga.speed = ga.starterSpeed + (countAddSpeed + 1) * speedAdd;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Called by Controller once the lives are gone: the run stops (so this comes once) and the
+    /// save-me is offered.
+    /// </summary>
+    public void ResetGame()
+    {
+        GameAttribute.gameAttribute.isPlaying = false;
+        guimanager.GameOver();
+    }
+
+    /// <summary>
+    /// Closes the run when the save-me is declined: keeps coins, score and high score, folds and
+    /// saves the mission counters, counts the run for the interstitial, and readies the next run.
+    /// </summary>
+    public void EndGame()
+    {
+        GameAttribute ga = GameAttribute.gameAttribute;
+        GameData.SaveCoin(GameData.LoadCoin() + ga.coin);
+        GameData.SaveTotalScore(GameData.LoadTotalScore() + (int)ga.score);
+        if ((int)ga.score > GameData.LoadHighScore())
+        {
+            GameData.SaveHighScore((int)ga.score);
+            Achivements.instanc.Mission_Beat_HighScore++;
+        }
+        Achivements.instanc.Achivement_Reset();
+        Objectives.Reset();
+        gamelogic_engine.show_fulladscounter++;
+
+        ga.speed = ga.starterSpeed;
+        ga.pause = ga.isPlaying = false;
+        ga.life = 1f;
+        ga.coin = scored = 0;
+        ga.distance = ga.score = stepTime = flown = laneFrom = skillFrom = 0f;
+        countAddSpeed = -1;
+        Controller.instace.Reset();
+        is_StopAddSpeed = false;
+        CameraFollow.instace.isplaybtn = false;
+        Snow_n_Rain.instace.Reset();
+        PatternSystem.instance.Reset();
+    }
+}

@@ -1,0 +1,141 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// A pickup on the track (tag "Item", trigger collider). ItemGet gives what it holds when the
+/// player touches it, raises the counters that name it, and hides it.
+/// </summary>
+public class Item : MonoBehaviour
+{
+    public enum TypeItem { Null, Coin, Magnet, JumpDouble, Rocket, Multiply, Sprint, Slow, Heart, Face }
+
+    /// <summary>
+    /// The last item woken; Controller starts the hover bike through it.
+    /// </summary>
+    public static Item instance;
+    /// <summary>
+    /// Pitch of the coin sound. It rises along a coin streak during a rocket flight and
+    /// Jetpack_Coin_Sound_Manager puts it back to 1 when the streak ends.
+    /// </summary>
+    public static float Coin_Pitch = 1f;
+
+    public TypeItem typeItem;
+    // Seconds a power lasts.
+    public float duration = 10f;
+    // Spawned where a coin is picked up (the coin that flies to the HUD).
+    public GameObject effect;
+    public ItemRotate itemRotate;
+    [HideInInspector]
+    public bool isMagnet, useAbsorb, isCollisionEnter;
+    [HideInInspector]
+    public Vector3 targetobj;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void Update()
+    {
+        // A coin the magnet caught is pulled to where it was caught and picked up there, unless
+        // the player touches it first.
+        if (isMagnet)
+        {
+            useAbsorb = true;
+            transform.position = Vector3.MoveTowards(transform.position, targetobj, 20f * Time.deltaTime);
+            if (transform.position == targetobj)
+            {
+                ItemGet();
+            }
+        }
+    }
+
+    public void CoinSoundEffects()
+    {
+        if (Controller.instace.isRocket)
+        {
+            Coin_Pitch += 0.05f;
+            Jetpack_Coin_Sound_Manager.instance.TimerStrat(true, 0.5f);
+        }
+        SoundManager.instance.PlayingSound("GetCoin", Coin_Pitch);
+    }
+
+    public void ItemGet()
+    {
+        Controller c = Controller.instace;
+        Achivements a = Achivements.instanc;
+        switch (typeItem)
+        {
+            case TypeItem.Coin:
+                // A coin the magnet caught already rang when it was caught.
+                if (!isMagnet) CoinSoundEffects();
+                GameAttribute.gameAttribute.coin++;
+                a.MissionCoin++;
+                a.Onerun_Mission_Coin++;
+                Objectives.OneRun_Coin++;
+                if (c.magnet.activeSelf) a.Mission_Coin_with_Magnet++;
+                else a.Mission_Coin_without_Magnet++;
+                if (effect != null) (Instantiate(effect, transform.position, Quaternion.identity) as GameObject).SetActive(true);
+                break;
+            case TypeItem.Magnet:
+                c.Magnet(duration);
+                a.Mission_Magnet++;
+                a.Onerun_Mission_Magnet++;
+                break;
+            case TypeItem.JumpDouble:
+                c.JumpDouble(duration);
+                if (c.positionStand == Controller.Position.Middle) Objectives.OneRun_DoubleJump_MiddleLane++;
+                break;
+            case TypeItem.Rocket:
+                c.Rocket(GameAttribute.gameAttribute.speed, duration);
+                a.Mission_JetPack++;
+                a.Onerun_Mission_Jetpack++;
+                break;
+            case TypeItem.Multiply:
+                c.Multiply(duration);
+                break;
+            case TypeItem.Sprint:
+                c.Sprint(GameAttribute.gameAttribute.speed * 1.5f, duration);
+                a.MissionSprint++;
+                a.Onerun_Mission_Sprint++;
+                break;
+            case TypeItem.Slow:
+                c.Slow(GameAttribute.gameAttribute.speed, duration);
+                break;
+            case TypeItem.Heart:
+                // A heart is one more key, the save-me currency.
+                GameData.SaveKey(GameData.LoadKey() + 1);
+                a.Mission_Heart++;
+                Objectives.OneRun_HeartPower++;
+                break;
+            case TypeItem.Face:
+                Coin_Key_Details.instance.FaceUpdate(GameData.LoadFaces() + 1);
+                break;
+        }
+        // The Controller's powers each lower PowerActive when they end.
+        if (typeItem >= TypeItem.Magnet && typeItem <= TypeItem.Slow)
+        {
+            GUIManager.PowerActive++;
+            a.MissionPowerups++;
+        }
+        isMagnet = useAbsorb = false;
+        gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Starts the hover bike for the duration the shop keeps under "ItemScooter" (3 s until the
+    /// shop has seeded it), with its start effects on the player.
+    /// </summary>
+    public void ScooterPower(GameObject startParticle, GameObject startParticle1)
+    {
+        foreach (GameObject particle in new GameObject[] { startParticle, startParticle1 })
+        {
+            GameObject shown = Instantiate(particle, Controller.instace.transform.position, Quaternion.identity) as GameObject;
+            shown.transform.parent = Controller.instace.transform;
+            shown.SetActive(true);
+        }
+        GUIManager.PowerActive++;
+        Achivements.instanc.Mission_Hoverbike_use++;
+        Controller.instace.Scooter(PlayerPrefs.GetFloat("ItemScooter", 3f));
+    }
+}

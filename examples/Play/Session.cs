@@ -1,0 +1,143 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+
+/// <summary>
+/// One play of the GamePlay scene: typed commands, one per line, each answered with what it
+/// prints. Program and the tests drive the game through it.
+/// </summary>
+public class Session
+{
+    static readonly Dictionary<string, KeyCode> Keys = new Dictionary<string, KeyCode> {
+        { "left", KeyCode.LeftArrow }, { "right", KeyCode.RightArrow }, { "up", KeyCode.UpArrow },
+        { "down", KeyCode.DownArrow }, { "a", KeyCode.A }, { "escape", KeyCode.Escape } };
+    // A swipe moves the pointer 100 px, past the gesture plug-in's 50 px, drifting 5 px across as
+    // a finger does (the tutorial's drag reading has no case for a drag with no sideways part).
+    static readonly Dictionary<string, Vector3> Swipes = new Dictionary<string, Vector3> {
+        { "left", new Vector3(-100f, 5f) }, { "right", new Vector3(100f, 5f) }, { "up", new Vector3(5f, 100f) }, { "down", new Vector3(5f, -100f) } };
+
+    public Session(string prefsPath = null)
+    {
+        Host.Reset();
+        if (prefsPath != null) PlayerPrefs.Load(prefsPath);
+        Scene.Build();
+        Host.Step(); // the first frame: the scripts' Start
+    }
+
+    public string Do(string command)
+    {
+        string[] w = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length == 0) return "";
+        int errors = Host.Errors.Count;
+        string result;
+        try { result = Run(w); }
+        catch (Exception) { return "usage: key NAME | swipe left|right|up|down | tap N | wait SECONDS | click OBJECT METHOD [ARG] | show | quit"; }
+        // Script exceptions (Unity logs them and goes on), once per kind and place.
+        Dictionary<string, int> seen = new Dictionary<string, int>();
+        for (int i = errors; i < Host.Errors.Count; i++)
+        {
+            Exception e = Host.Errors[i];
+            string where = e.GetType().Name + " in " + (e.TargetSite == null ? "?" : e.TargetSite.DeclaringType.Name + "." + e.TargetSite.Name);
+            seen[where] = seen.TryGetValue(where, out int n) ? n + 1 : 1;
+        }
+        foreach (KeyValuePair<string, int> kv in seen) result += "\nerror: " + kv.Key + (kv.Value > 1 ? " (x" + kv.Value + ")" : "");
+        return result;
+    }
+
+    string Run(string[] w)
+    {
+        switch (w[0])
+        {
+            case "key": // down for one frame; the runner acts on it at the next physics step
+                Input.PressKey(Keys[w[1].ToLowerInvariant()]);
+                Host.Step();
+                Host.Step();
+                return Status();
+            case "swipe": // press, move, release, through EasyGesture
+                Vector3 centre = new Vector3(Screen.width / 2, Screen.height / 2);
+                Input.SetMouse(centre, true);
+                Host.Step();
+                Input.SetMouse(centre + Swipes[w[1]], true);
+                Host.Step();
+                Input.SetMouse(centre + Swipes[w[1]], false);
+                Host.Step();
+                return Status();
+            case "tap": // N quick taps at the centre (two within 0.3 s make a double tap)
+                Vector3 point = new Vector3(Screen.width / 2, Screen.height / 2);
+                for (int i = int.Parse(w[1]); i > 0; i--)
+                {
+                    Input.SetMouse(point, true);
+                    Host.Step();
+                    Input.SetMouse(point, false);
+                    Host.Step();
+                }
+                Host.Step();
+                return Status();
+            case "wait":
+                Host.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
+                return Status();
+            case "click": // a UI button: its handler called by message, as the UI does, between two frames
+                Host.Step(); // what has just appeared starts before it can be pressed
+                GameObject target = GameObject.Find(w[1]);
+                if (target == null) return "no active object " + w[1];
+                target.SendMessage(w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
+                Host.Step();
+                return Status();
+            case "show":
+                return "level " + (Application.loadedLevelName == "" ? "(first scene)" : Application.loadedLevelName)
+                    + "\nui: " + Texts() + "\nrun: " + Status() + "\npowers: " + Powers()
+                    + (GUIManager.istutorial ? "\ntutorial: " + (string.IsNullOrEmpty(GUIManager.str_tuto) ? "not started" : GUIManager.str_tuto)
+                        + (GUIManager.istuto_checkpoint ? " (waiting for that gesture)" : "") : "");
+            case "dbg": return Dbg.Paths();
+            case "quit":
+                PlayerPrefs.Save();
+                return "progress saved";
+        }
+        throw new ArgumentException(w[0]);
+    }
+
+    // The texts on screen: active UI Texts and NGUI labels (not those placed off the screen, as
+    // the closed mission panel is), then what OnGUI drew.
+    static string Texts()
+    {
+        List<string> texts = new List<string>();
+        foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>()) if (OnScreen(t)) texts.Add(t.text);
+        foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>()) if (OnScreen(l)) texts.Add(l.text);
+        texts.AddRange(GUI.Drawn);
+        texts.RemoveAll(string.IsNullOrEmpty);
+        return texts.Count == 0 ? "(none)" : string.Join(" | ", texts).Replace("\n", " ");
+    }
+
+    static bool OnScreen(Component c)
+    {
+        Vector3 p = c.transform.position;
+        return Mathf.Abs(p.x) <= Screen.width && Mathf.Abs(p.y) <= Screen.height;
+    }
+
+    static string Status()
+    {
+        GameAttribute g = GameAttribute.gameAttribute;
+        Controller c = Controller.instace;
+        if (g == null || c == null) return string.Format(CultureInfo.InvariantCulture, "t {0:0.00}s", Time.time);
+        Vector3 p = c.transform.position;
+        return string.Format(CultureInfo.InvariantCulture,
+            "t {0:0.00}s | {1} | lane {2} x {3:0.00;-0.00;0.00} y {4:0.00;-0.00;0.00} z {5:0.0;-0.0;0.0} | speed {6:0.0} | lives {7} | coins {8} | score {9:0}",
+            Time.time, !g.isPlaying ? "not running" : g.pause ? "paused" : "running", c.positionStand, p.x, p.y, p.z,
+            g.speed, g.life, g.coin, g.score);
+    }
+
+    // The powers whose timers run, with the seconds left.
+    static string Powers()
+    {
+        Controller c = Controller.instace;
+        if (c == null) return "none";
+        float[] time = { c.timeMagnet, c.timeJump, c.timeRocket, c.timeHeadStart, c.timeMultiply, c.timeMultiplier5X, c.timeScooter, c.timeSprint, c.timeSlow };
+        string[] name = { "magnet", "double jump", "jetpack", "head start", "2x", "5x", "hover bike", "sprint", "slow" };
+        List<string> on = new List<string>();
+        for (int i = 0; i < time.Length; i++)
+            if (time[i] > 0) on.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1:0.0}s", name[i], time[i]));
+        return on.Count == 0 ? "none" : string.Join(", ", on);
+    }
+}

@@ -1,0 +1,394 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+using System.IO;
+using com.games.apps.main;
+using Xunit;
+
+// The menus, the tutorial and the progression (A13, B1-B17, the settings) through the scene the
+// start builds, then the GUI rules those jobs rest on.
+public class MenuTests
+{
+    // A launch of a player past the consent and the tutorial, on the home page, with this saved
+    // progress (key, value pairs; an int or a float each).
+    static Session Home(params object[] saved)
+    {
+        string path = Path.GetTempFileName();
+        PlayerPrefs.Load(path);
+        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
+        PlayerPrefsX.SetBool("istutorial", false);
+        for (int i = 0; i < saved.Length; i += 2)
+        {
+            if (saved[i + 1] is float f) PlayerPrefs.SetFloat((string)saved[i], f);
+            else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
+        }
+        PlayerPrefs.Save();
+        Session s = new Session(path);
+        File.Delete(path);
+        return s;
+    }
+
+    // A button of the home page or a panel: pressed, and its action run once the press has played.
+    static void Press(Session s, string button)
+    {
+        s.Do("click " + button + " Btn_Pressed");
+        s.Do("wait 0.3");
+    }
+
+    static string Text(string path)
+    {
+        return GameObject.Find(path).GetComponent<Text>().text;
+    }
+
+    static bool Active(string path)
+    {
+        return GameObject.Find(path) != null;
+    }
+
+    static void WaitFor(Session s, Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) s.Do("wait 0.1");
+    }
+
+    [Fact]
+    public void A13_TheFirstRunWaitsAtEachStepForItsGestureAndTheDoubleTapEndsTheTutorial()
+    {
+        Session s = Launch.Home();
+        s.Do("click GUI_Player Play_Btn");
+        string[] steps = { "TurnLeft", "TurnRight", "TurnLeft_TurnRight", "Jump", "Slide", "DoubleJump", "DoubleTap" };
+        string[] gestures = { "swipe left", "swipe right", "swipe left", "swipe up", "swipe down", "swipe up", "tap 2" };
+        for (int i = 0; i < steps.Length; i++)
+        {
+            WaitFor(s, () => GUIManager.istuto_checkpoint);
+            Assert.Equal(steps[i], GUIManager.str_tuto);
+            float z = Controller.instace.transform.position.z;
+            s.Do("wait 1");
+            Assert.Equal(z, Controller.instace.transform.position.z); // held
+            Assert.Equal(i >= 5, Active("GUI_Player/Hand")); // the hand shows the last two steps
+            s.Do(gestures[i]);
+            if (steps[i] == "DoubleJump") s.Do("swipe up"); // the second jump, in the air
+            s.Do("wait 0.2");
+            Assert.True(Controller.instace.transform.position.z > z); // released
+        }
+        Assert.Equal("Finish", GUIManager.str_tuto);
+        Assert.False(PlayerPrefsX.GetBool("istutorial"));
+        Assert.True(Controller.instace.timeScooter > 0); // the hover bike the last step gave
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void B1_TheFirstLaunchAsksForConsentThenTellsTheStoryAndALaterLaunchGoesStraightHome()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+        try
+        {
+            Session first = new Session(path);
+            Assert.True(Active("Engine/PrivacyPolicy_Prompt"));
+            Assert.Equal("", Application.loadedLevelName);
+            first.Do("click Engine Privacy_Accept_Btn");
+            Assert.Equal("GamePlay", Application.loadedLevelName);
+            Assert.True(Active("Canvas/Story"));
+            first.Do("click Story Skip_Btn");
+            Assert.True(Active("GUI_Player/HomePage"));
+            first.Do("quit");
+
+            new Session(path);
+            Assert.Equal("GamePlay", Application.loadedLevelName); // consent kept
+            Assert.False(Active("Engine/PrivacyPolicy_Prompt"));
+            Assert.False(Active("Canvas/Story"));
+            Assert.True(Active("GUI_Player/HomePage"));
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void B2_TheStoryPagesAdvanceByThemselvesOrByTheirButtonsThenTheHomePageOpens()
+    {
+        Session s = new Session();
+        s.Do("click Engine Privacy_Accept_Btn");
+        Assert.True(Active("Story/Page_1"));
+        s.Do("click Story Page_1_Btn");
+        Assert.True(Active("Story/Page_2"));
+        Assert.False(Active("Story/Page_1"));
+
+        s = new Session();
+        s.Do("wait 4.2"); // page 1 fades in over 1.5 s and stays 2.5 s, then page 2 comes
+        Assert.True(Active("Story/Page_2"));
+        s.Do("wait 9");
+        Assert.False(Active("Canvas/Story"));
+        Assert.True(Active("GUI_Player/HomePage"));
+    }
+
+    [Fact]
+    public void B3_HomeButtonsOpenTheirPanelsAfterThePressAndBackReturnsHome()
+    {
+        Session s = Home();
+        s.Do("click HomePage/Upgrade_Btn Btn_Pressed");
+        Assert.False(Active("Shop1/Boost_Panel")); // the press plays first
+        s.Do("wait 0.3");
+        Assert.True(Active("Shop1/Boost_Panel"));
+        Assert.False(Active("GUI_Player/HomePage"));
+        s.Do("click Shop1 Store_Panel_Btn");
+        Assert.True(Active("Shop1/Store_Panel"));
+        Assert.False(Active("Shop1/Boost_Panel"));
+        Press(s, "Shop1/Back_btn");
+        Assert.False(Active("Shop1/Store_Panel"));
+        Assert.True(Active("GUI_Player/HomePage"));
+        Press(s, "HomePage/Character_Btn");
+        Assert.Equal("Shop", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void B4_PowerUpsAndAnExtraLifeAreBoughtWithCoins()
+    {
+        Session s = Home();
+        GameData.SaveCoin(10000);
+        Press(s, "HomePage/Upgrade_Btn");
+        s.Do("click Boost_Panel Headstart_Buy_Btn");
+        s.Do("wait 1.1");
+        s.Do("click Boost_Panel Multiplier5X_Buy_Btn");
+        s.Do("wait 1.1");
+        s.Do("click Boost_Panel Heartpurchase_Buy_Btn");
+        s.Do("wait 1.1");
+        Assert.Equal(10000 - 2000 - 3000 - 1500, GameData.LoadCoin());
+        Assert.Equal(1, GameData.LoadHeadstart());
+        Assert.Equal(1, GameData.Load5XMultiplier());
+        Assert.Equal(1, GameData.LoadKey());
+        Assert.Equal("1", Text("Boost_Panel/Headstart/Avialable_Power"));
+        Assert.Equal(6500, Achivements.instanc.Mission_Spend_Coins);
+    }
+
+    [Fact]
+    public void B5_UpgradesAdd3SecondsForTheirTierPrice()
+    {
+        Session s = Home();
+        GameData.SaveCoin(2000);
+        PlayerPrefs.SetFloat("ItemScooter", 15f);
+        Press(s, "HomePage/Upgrade_Btn");
+        s.Do("click Boost_Panel Headstart_Upgrade_Btn_Click");
+        s.Do("wait 1.1");
+        Assert.Equal(6f, PlayerPrefs.GetFloat("ItemHeadstart"));
+        Assert.Equal("1000", Text("Boost_Panel/Headstart/Upgrade_Price_Text"));
+        s.Do("click Boost_Panel Upgrade_Btn_Click");
+        s.Do("wait 1.1");
+        Assert.Equal(18f, PlayerPrefs.GetFloat("ItemScooter"));
+        Assert.Equal(2000 - 500 - 500, GameData.LoadCoin());
+    }
+
+    [Fact]
+    public void B6_AHoverBikeIsBoughtIntoTheStockTheRunSpends()
+    {
+        Session s = Home();
+        GameData.SaveCoin(700);
+        Press(s, "HomePage/Upgrade_Btn");
+        s.Do("click Boost_Panel Scooter_Buy_Btn");
+        s.Do("wait 1.1");
+        Assert.Equal(1, GameData.LoadFriend());
+        Assert.Equal(200, GameData.LoadCoin());
+        Assert.Equal(1, Achivements.instanc.Mission_HoverBike_Purchase);
+    }
+
+    [Fact]
+    public void B7_ShortOfCoinsThePromptOpensAndCancelReopensThePanelThatAsked()
+    {
+        Session s = Home();
+        Press(s, "HomePage/Upgrade_Btn");
+        s.Do("click Boost_Panel Headstart_Buy_Btn");
+        Assert.Equal("PowerupsHandler", GUIManager.Coin_Purchase_Prompt);
+        Assert.True(Active("Shop1/Coin_Purchase_Prompt"));
+        Assert.False(Active("Shop1/Boost_Panel"));
+        s.Do("click Shop1 Cancel_Btn");
+        Assert.False(Active("Shop1/Coin_Purchase_Prompt"));
+        Assert.True(Active("Shop1/Boost_Panel"));
+        Assert.Equal(0, GameData.LoadHeadstart());
+    }
+
+    [Fact]
+    public void B8_AnUnpaidCoinPackAddsNothing()
+    {
+        Session s = Home();
+        GameData.SaveCoin(100);
+        Press(s, "HomePage/Upgrade_Btn");
+        s.Do("click Shop1 Store_Panel_Btn");
+        s.Do("click Store_Panel Pack_2");
+        s.Do("wait 1");
+        Assert.Equal(100, GameData.LoadCoin());
+        Assert.False(PlayerPrefs.HasKey("2K"));
+    }
+
+    [Fact]
+    public void B9_TheCoinCountRunsDownToTheNewTotalInASecond()
+    {
+        Session s = Home();
+        GameData.SaveCoin(2500);
+        Press(s, "HomePage/Upgrade_Btn");
+        s.Do("click Boost_Panel Headstart_Buy_Btn");
+        s.Do("wait 0.5");
+        int shown = int.Parse(Text("Boost_Panel/Coin_Key_Details/Coin_Text"));
+        Assert.InRange(shown, 501, 2499);
+        s.Do("wait 0.6");
+        Assert.Equal("500", Text("Boost_Panel/Coin_Key_Details/Coin_Text"));
+    }
+
+    [Fact]
+    public void B10_TheLastTaskOfALevelDoneInARunShowsThePopupAndMovesToTheNextLevel()
+    {
+        // Level 2: two tasks saved as done, and one jump short of "Jump 20 times".
+        Session s = Home("Current_TaskLevel", 2, "20", 1, "21", 1, "MissionJump", 19);
+        Assert.Equal(19, Achivements.instanc.MissionJump); // loaded at the start
+        s.Do("click GUI_Player Play_Btn");
+        s.Do("wait 0.5");
+        s.Do("key up");
+        Assert.NotNull(GameObject.Find("Canvas/AchivementDone(Clone)"));
+        Assert.Equal(3, GUIManager.Current_TaskLevel);
+        Assert.Equal(3, PlayerPrefs.GetInt("Current_TaskLevel"));
+        Assert.Equal(1, GameData.LoadMissionComplete());
+        Assert.Equal("Pick up 2 sprint powerups", Text("Achivements/achivment_1/Text"));
+        Assert.Equal("0 %", Text("Achivements/Percent_Text"));
+    }
+
+    [Fact]
+    public void B11_SkippingTheThreeTasksWithCoinsCompletesTheLevelASecondLater()
+    {
+        Session s = Home("Coin", 1300);
+        Press(s, "HomePage/Achivement_Btn");
+        Assert.Equal(Vector3.zero, GameObject.Find("Canvas/Achivements").transform.localPosition);
+        Assert.Equal("400 coins", Text("Achivements/SkipAmount_Text"));
+        foreach (string skip in new[] { "Misson_1_Skip_Btn", "Misson_2_Skip_Btn", "Misson_3_Skip_Btn" })
+        {
+            s.Do("click Achivements " + skip);
+            s.Do("wait 0.5");
+            Assert.Equal(1, GUIManager.Current_TaskLevel);
+            s.Do("wait 0.6");
+        }
+        Assert.Equal(2, GUIManager.Current_TaskLevel);
+        Assert.Equal(100, GameData.LoadCoin());
+        Assert.Equal("600 coins", Text("Achivements/SkipAmount_Text"));
+    }
+
+    [Fact]
+    public void B12_TheRunsMissionCountersAreFoldedAndSavedAtItsEndAndLoadedAtTheNextLaunch()
+    {
+        Session s = Home("MissionJump", 5);
+        s.Do("click GUI_Player Play_Btn");
+        s.Do("wait 0.5");
+        s.Do("key up");
+        s.Do("wait 1.5");
+        s.Do("key up");
+        Assert.Equal(2, Achivements.instanc.Onerun_Mission_Jump);
+        GameAttribute.gameAttribute.life = 0; // the last life lost
+        s.Do("wait 0.1");
+        s.Do("click GUI_Player SaveMe_Close_Btn");
+        Assert.Equal(0, Achivements.instanc.Onerun_Mission_Jump);
+        Assert.Equal(7, GameData.LoadMissionJump());
+    }
+
+    [Fact]
+    public void B13_AReachedTrophyTierIsClaimedForKeysAndTheHomePageShowsThem()
+    {
+        Session s = Home("MissionComplete", 10, "Key", 2);
+        Press(s, "HomePage/Objective_Btn");
+        Assert.True(Active("Objective_2/ClaimBtn")); // "Complete 10 Missions", 3 keys
+        s.Do("click Objective_2 Claim_Btn");
+        Assert.Equal(5, GameData.LoadKey());
+        Assert.Equal(new[] { 1, 0, 0 }, PlayerPrefsX.GetIntArray("Achiv_2"));
+        Assert.False(Active("Objective_2/ClaimBtn")); // the next tier: 25 missions
+        Press(s, "Objectives/Objective_Back_Btn");
+        Assert.Equal("5", Text("HomePage/Key_Text"));
+    }
+
+    [Fact]
+    public void B14_AWatchedVideoPays50CoinsOnClaim()
+    {
+        Session s = Home("Coin", 120);
+        s.Do("click Engine onAdcolonyAdFilled 1");
+        Assert.True(Active("AdCoVideoAdCalling/AdCoButton"));
+        s.Do("click AdCoVideoAdCalling onVideoAddCalling");
+        Assert.True(Active("AdCoVideoAdCalling/VideoAddCongoPrompt"));
+        s.Do("click AdCoVideoAdCalling videoOkyBtn");
+        Assert.Equal(170, GameData.LoadCoin());
+        Assert.Equal("170", Text("AdCoVideoAdCalling/homeCoinsLbl"));
+        s.Do("click AdCoVideoAdCalling videoOkyBtn"); // a second press pays nothing
+        Assert.Equal(170, GameData.LoadCoin());
+        s.Do("click Engine onAdcolonyAdNotFilled 1");
+    }
+
+    [Fact]
+    public void B15_AnInterstitialIsAskedForAfterTheNativeIntervalOfClosedRuns()
+    {
+        Session s = Home();
+        gamelogic_engine.show_fulladscounter = 0;
+        s.Do("wait 1.1"); // the interval (2) is read after a second
+        MainPanelActivity.calls.Clear();
+        for (int run = 1; run <= 2; run++)
+        {
+            Assert.DoesNotContain(MainPanelActivity.calls, c => c.StartsWith("loadInterstital"));
+            s.Do("click GUI_Player Play_Btn");
+            GameAttribute.gameAttribute.life = 0;
+            s.Do("wait 0.1");
+            s.Do("click GUI_Player SaveMe_Close_Btn");
+        }
+        Assert.Contains("loadInterstital False", MainPanelActivity.calls);
+        Assert.Equal(0, gamelogic_engine.show_fulladscounter);
+    }
+
+    [Fact]
+    public void B16_TheBackKeyOnTheHomePageOpensTheExitPrompt()
+    {
+        Session s = Home();
+        s.Do("key escape");
+        Assert.True(gamelogic_engine.is_show_prompt);
+        MainPanelActivity.calls.Clear();
+        GUI.Click(""); // its first button: exit
+        s.Do("wait 0.02");
+        Assert.Contains("exit_Activity", MainPanelActivity.calls);
+        Assert.False(gamelogic_engine.is_show_prompt);
+    }
+
+    [Fact]
+    public void B17_SignedOutTheLeaderboardShowsThePlayersOwnRow()
+    {
+        Session s = Home("HighScore", 5600);
+        Press(s, "HomePage/Friend_Btn");
+        Assert.True(Active("TopRunner/Facebook_Not_Connected_Panel"));
+        Assert.False(Active("TopRunner/FaceBook_Panel"));
+        Assert.Equal("Me", Text("Facebook_Not_Connected_Panel/Me/Name"));
+        Assert.Equal("5600", Text("Facebook_Not_Connected_Panel/Me/Score"));
+    }
+
+    [Fact]
+    public void Settings_SoundAndMusicSwitchAndStaySwitchedAndTheTutorialCanBeReplayed()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+        try
+        {
+            Session s = Launch.Home(path);
+            Press(s, "HomePage/Setting_Btn");
+            Press(s, "Setting_Panel/Setting_SFX_Btn");
+            Press(s, "Setting_Panel/Setting_Music_Btn");
+            Assert.Equal(0, SoundManager.sfx);
+            Assert.True(SoundManager.instance.music.mute);
+            Press(s, "Setting_Panel/Setting_PlayTutorial_Btn");
+            Press(s, "Setting_Panel/Setting_Back_Btn");
+            Assert.True(Active("GUI_Player/HomePage"));
+            s.Do("quit");
+
+            s = new Session(path);
+            Assert.Equal(0, SoundManager.sfx);
+            Assert.True(SoundManager.instance.music.mute);
+            Assert.True(GUIManager.istutorial);
+            Press(s, "HomePage/Setting_Btn");
+            Press(s, "Setting_Panel/Setting_SFX_Btn");
+            Press(s, "Setting_Panel/Setting_Music_Btn");
+            Assert.Equal(1, SoundManager.sfx);
+            Assert.False(SoundManager.instance.music.mute);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+}

@@ -1,0 +1,351 @@
+using UnityEngine;
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+// The run (A1-A12, A14-A16) through the scene the start builds, then the rules those jobs rest
+// on: the track, the speed steps, the score and the close of a run.
+public class RunTests
+{
+    // A run started from the home page by a player past the tutorial, with this saved progress.
+    static Session Run(params object[] saved)
+    {
+        string path = Path.GetTempFileName();
+        PlayerPrefs.Load(path);
+        PlayerPrefsX.SetBool("istutorial", false);
+        for (int i = 0; i < saved.Length; i += 2)
+        {
+            if (saved[i + 1] is float f) PlayerPrefs.SetFloat((string)saved[i], f);
+            else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
+        }
+        PlayerPrefs.Save();
+        Session s = Launch.Home(path);
+        File.Delete(path);
+        s.Do("click GUI_Player Play_Btn");
+        return s;
+    }
+
+    static Vector3 Me { get { return Controller.instace.transform.position; } }
+    static GameAttribute Game { get { return GameAttribute.gameAttribute; } }
+    static Achivements Missions { get { return Achivements.instanc; } }
+
+    // Swipes to the lane at x and waits until the runner is there.
+    static void Steer(Session s, float x)
+    {
+        for (int i = 0; i < 4 && Mathf.Abs(x - Me.x) > 1f; i++)
+        {
+            s.Do(x < Me.x ? "swipe left" : "swipe right");
+            s.Do("wait 0.4");
+        }
+    }
+
+    // The nearest laid object of that kind at least `ahead` in front of the runner, running on
+    // until one is laid.
+    static T Next<T>(Session s, Func<T, bool> kind, float ahead = 6f) where T : Component
+    {
+        for (int i = 0; i < 200; i++)
+        {
+            T found = UnityEngine.Object.FindObjectsOfType<T>().Where(kind).Where(c => c.transform.position.z > Me.z + ahead)
+                .OrderBy(c => c.transform.position.z).FirstOrDefault();
+            if (found != null) return found;
+            s.Do("wait 0.5");
+        }
+        throw new Exception("nothing of that kind laid");
+    }
+
+    // Steers to the next item of that type and runs until it is picked up.
+    static Item PickUp(Session s, Item.TypeItem type)
+    {
+        Item item = Next<Item>(s, it => it.typeItem == type);
+        Steer(s, item.transform.position.x);
+        while (item.gameObject.activeSelf && item.transform.position.z > Me.z - 2f) s.Do("wait 0.05");
+        Assert.False(item.gameObject.activeSelf);
+        return item;
+    }
+
+    // Runs beside the next train and swipes into its side.
+    static void BumpTrain(Session s)
+    {
+        Collision_Test train = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.TaTa_407, 15f);
+        Steer(s, train.transform.position.x);
+        while (Me.z < train.transform.position.z + 2f) s.Do("wait 0.05");
+        s.Do(Me.x > 0f ? "swipe left" : "swipe right");
+        s.Do("wait 0.1");
+    }
+
+    static string Clip(AudioSource source) { return source.clip == null ? null : source.clip.name; }
+
+    [Fact]
+    public void A1_ASwipeMovesToTheNextLaneWithAStep()
+    {
+        Session s = Run();
+        s.Do("wait 0.5");
+        s.Do("swipe left");
+        Assert.Equal("Step", Clip(SoundManager.instance.effects));
+        s.Do("wait 0.5");
+        Assert.Equal(-2f, Me.x, 2);
+        s.Do("swipe right");
+        s.Do("swipe right");
+        s.Do("wait 0.8");
+        Assert.Equal(Controller.Position.Right, Controller.instace.positionStand);
+        Assert.Equal(2f, Me.x, 2);
+    }
+
+    [Fact]
+    public void A2_AJumpRisesAndTheDoubleJumpPowerAddsASecondInTheAir()
+    {
+        Session s = Run();
+        s.Do("wait 0.5");
+        s.Do("swipe up");
+        float single = 0f;
+        for (int i = 0; i < 60; i++, Host.Step()) single = Mathf.Max(single, Me.y);
+        Assert.Equal(1, Missions.MissionJump);
+        Assert.True(Controller.instace.characterController.isGrounded);
+
+        PickUp(s, Item.TypeItem.JumpDouble);
+        s.Do("swipe up");
+        s.Do("wait 0.2");
+        s.Do("swipe up");
+        float twice = 0f;
+        for (int i = 0; i < 60; i++, Host.Step()) twice = Mathf.Max(twice, Me.y);
+        Assert.True(twice > single + 1f, single + " then " + twice);
+    }
+
+    [Fact]
+    public void A3_ASwipeDownRollsAndCountsTheRoll()
+    {
+        Session s = Run();
+        s.Do("wait 1");
+        s.Do("swipe down");
+        AnimationManager animation = Controller.instace.GetComponent<AnimationManager>();
+        Assert.True(animation.animationState == animation.Roll);
+        Assert.Equal("Roll", Clip(SoundManager.instance.effects));
+        Assert.Equal(1, Missions.Mission_Roll);
+        Assert.Equal(1, Missions.Mission_Roll_Middle_lane);
+    }
+
+    [Fact]
+    public void A4_LivesGoneOfferTheSaveMeAKeyRevivesAndDecliningStartsTheNextRunClean()
+    {
+        Session s = Run("Key", 1);
+        BumpTrain(s);
+        s.Do("wait 0.2");
+        BumpTrain(s); // a second side hit within 3 s costs the life
+        Assert.Contains("Save me?", s.Do("show"));
+        Assert.False(Game.isPlaying);
+        s.Do("click GUI_Player SaveMe_Btn");
+        Assert.Contains("running", s.Do("wait 0.5"));
+        Assert.Equal(0, GameData.LoadKey());
+
+        s.Do("wait 3");
+        BumpTrain(s);
+        s.Do("wait 0.2");
+        BumpTrain(s);
+        s.Do("click GUI_Player SaveMe_Close_Btn");
+        Assert.Contains("not running | lane Middle x 0.00 y 0.05 z -4.2 | speed 10.0 | lives 1 | coins 0 | score 0", s.Do("show"));
+        Assert.Contains("running", s.Do("click GUI_Player Play_Btn"));
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void A5_ObstaclesCountTheirMissionsAndATunnelLowersTheCamera()
+    {
+        Session s = Run();
+        Collision_Test barrier = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.Barrier);
+        Steer(s, barrier.transform.position.x);
+        while (Me.z < barrier.transform.position.z + 1f) s.Do("wait 0.05");
+        Assert.Equal(1, Missions.Mission_Dodge_Barrier);
+
+        Collision_Test tunnel = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.Tunnel);
+        while (Me.z < tunnel.transform.position.z + 2f) s.Do("wait 0.05");
+        Assert.True(CameraFollow.instace.isTunnel);
+        while (Me.z < tunnel.transform.position.z + 16f) s.Do("wait 0.05");
+        s.Do("wait 0.3");
+        Assert.False(CameraFollow.instace.isTunnel);
+    }
+
+    [Fact]
+    public void A6_ACoinNearSpinsIsCountedAndFliesToTheHud()
+    {
+        Session s = Run();
+        Item coin = Next<Item>(s, it => it.typeItem == Item.TypeItem.Coin, 25f);
+        Steer(s, coin.transform.position.x);
+        while (coin.transform.position.z - Me.z > 6f) s.Do("wait 0.05");
+        Quaternion before = coin.transform.rotation;
+        s.Do("wait 0.1");
+        Assert.NotEqual(before, coin.transform.rotation);
+        int coins = Game.coin;
+        while (coin.gameObject.activeSelf) s.Do("wait 0.05");
+        Assert.Equal(coins + 1, Game.coin);
+        Assert.Equal(Game.coin, Missions.Onerun_Mission_Coin);
+        Assert.Equal(Game.coin, Objectives.OneRun_Coin);
+        Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<MovingCoin>());
+        Assert.Equal("GetCoin", Clip(SoundManager.instance.effects));
+    }
+
+    [Fact]
+    public void A6_RocketCoinsRaiseThePitchUntilTheStreakEnds()
+    {
+        Session s = Run();
+        PickUp(s, Item.TypeItem.Rocket);
+        s.Do("wait 2");
+        Assert.True(Item.Coin_Pitch > 1.1f && SoundManager.instance.effects.pitch > 1.1f);
+        s.Do("wait 6");
+        Assert.Equal(1f, Item.Coin_Pitch);
+    }
+
+    [Fact]
+    public void A7_TheMagnetPullsInTheCoinsOfEveryLaneForItsDuration()
+    {
+        Session s = Run();
+        PickUp(s, Item.TypeItem.Magnet);
+        Assert.True(Controller.instace.magnet.activeSelf);
+        Item[] beside = UnityEngine.Object.FindObjectsOfType<Item>().Where(it => it.typeItem == Item.TypeItem.Coin
+            && Mathf.Abs(it.transform.position.x - Me.x) > 1f && it.transform.position.z < Me.z + 20f).ToArray();
+        Assert.NotEmpty(beside);
+        s.Do("wait 3");
+        Assert.All(beside, it => Assert.False(it.gameObject.activeSelf));
+        Assert.Equal(Game.coin, Missions.Mission_Coin_with_Magnet + Missions.Mission_Coin_without_Magnet);
+        s.Do("wait 7.1");
+        Assert.False(Controller.instace.magnet.activeSelf);
+        Assert.Equal(1, Missions.Mission_Magnet);
+    }
+
+    [Fact]
+    public void A8_TheRocketFliesAtHeight4AQuarterFasterOverFlightCoinsThenSprints()
+    {
+        Session s = Run();
+        Item rocket = Next<Item>(s, it => it.typeItem == Item.TypeItem.Rocket);
+        Steer(s, rocket.transform.position.x);
+        float speed = 0f;
+        while (rocket.gameObject.activeSelf) { speed = Game.speed; s.Do("wait 0.02"); }
+        Assert.Equal(speed * 1.25f, Game.speed, 2);
+        Assert.True(PatternSystem.instance.isrocket);
+        s.Do("wait 1");
+        Assert.Equal(4f, Me.y, 2);
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<Item>(), it => it.transform.position.y == 5f && it.transform.position.z < Me.z + 15f);
+        int coins = Game.coin;
+        s.Do("wait 3");
+        Assert.True(Game.coin > coins + 5);
+        s.Do("wait 2.1");
+        Assert.False(Controller.instace.isRocket);
+        Assert.InRange(Controller.instace.timeSprint, 1.3f, 1.5f);
+        Assert.Equal(1, Missions.Onerun_Mission_Jetpack);
+        Assert.True(Missions.Onerun_Mission_Flytime >= 5);
+    }
+
+    [Fact]
+    public void A9_AHeadStartFliesForItsDurationAndCountsFlyTime()
+    {
+        Session s = Run("Headstart", 1);
+        s.Do("click GUI_Player HeadStart_Btn");
+        s.Do("wait 1");
+        Assert.True(Controller.instace.isHeadStart);
+        Assert.Equal(4f, Me.y, 2);
+        s.Do("wait 2.5");
+        Assert.False(Controller.instace.isHeadStart);
+        Assert.Equal(3, Missions.Mission_FlyTime);
+    }
+
+    [Fact]
+    public void A10_SlowDividesTheSpeedBy1_7AndTheSpeedComesBackAfter()
+    {
+        Session s = Run();
+        Item slow = Next<Item>(s, it => it.typeItem == Item.TypeItem.Slow);
+        Steer(s, slow.transform.position.x);
+        float speed = 0f;
+        while (slow.gameObject.activeSelf) { speed = Game.speed; s.Do("wait 0.02"); }
+        Assert.Equal(speed / 1.7f, Game.speed, 2);
+        s.Do("wait 6.5");
+        GameController game = GameController.instace;
+        Assert.Equal(Game.starterSpeed + (game.countAddSpeed + 1) * game.speedAdd, Game.speed, 2);
+    }
+
+    [Fact]
+    public void A11_TheMultiplierRaisesTheScoreLevelBy2ForItsDuration()
+    {
+        Session s = Run();
+        int level = GUIManager.Current_TaskLevel;
+        PickUp(s, Item.TypeItem.Multiply);
+        Assert.Equal(level + 2, GUIManager.Current_TaskLevel);
+        float score = Game.score, distance = Game.distance;
+        s.Do("wait 1");
+        Assert.Equal((Game.distance - distance) * (level + 3), Game.score - score, 0);
+        s.Do("wait 9");
+        Assert.Equal(level, GUIManager.Current_TaskLevel);
+    }
+
+    [Fact]
+    public void A12_ADoubleTapRidesAStoredHoverBikeForTheShopsDuration()
+    {
+        Session s = Run("GetFriend", 1, "ItemScooter", 4f);
+        s.Do("wait 0.5");
+        float speed = Game.speed;
+        s.Do("tap 2");
+        Assert.True(Controller.instace.isScooter);
+        Assert.Equal(2, CameraFollow.instace.anglechange);
+        Assert.Equal(speed * 1.25f, Game.speed, 2);
+        Assert.Equal(0, GameData.LoadFriend());
+        s.Do("wait 4");
+        Assert.False(Controller.instace.isScooter);
+        Assert.Equal(1, CameraFollow.instace.anglechange);
+        Assert.Equal(1, Missions.Mission_Hoverbike_use);
+        Assert.Equal(1, Missions.Mission_Hoverbike_Use_withoutcrashing);
+    }
+
+    [Fact]
+    public void A14_TheRunnerGoesFromTheSkateboardToRunningAndThroughAJump()
+    {
+        Session s = Run();
+        AnimationManager animation = Controller.instace.GetComponent<AnimationManager>();
+        Assert.True(animation.animationState == animation.SkateHolding);
+        s.Do("wait 1.5");
+        Assert.True(animation.animationState == animation.Run);
+        s.Do("swipe up");
+        Assert.True(animation.animationState == animation.Jump);
+        s.Do("wait 1.5");
+        Assert.True(animation.animationState == animation.Run);
+    }
+
+    [Fact]
+    public void A15_CarLightsBlinkFromTheRunHoldOnPauseAndCarsHonkByLane()
+    {
+        Session s = Run();
+        CarLight lights = GameObject.Find("SettingMaterial").GetComponent<CarLight>();
+        s.Do("wait 0.5");
+        Assert.True(lights.is_light_on);
+        Assert.True(lights.Light.GetFloat("_Brightness") < 3.5f);
+        s.Do("click GUI_Player Pause_Btn");
+        float held = lights.Light.GetFloat("_Brightness");
+        s.Do("wait 1");
+        Assert.Equal(held, lights.Light.GetFloat("_Brightness"));
+        s.Do("click GUI_Player Resume_Btn");
+        s.Do("wait 0.2");
+        Assert.NotEqual(held, lights.Light.GetFloat("_Brightness"));
+
+        CarHorn car = Next<CarHorn>(s, c => true);
+        s.Do("wait 0.6");
+        Assert.True(car.audio.isPlaying);
+        Assert.Equal(car.HornSound[(int)car.transform.position.x / 2 + 1], car.audio.clip);
+    }
+
+    [Fact]
+    public void A16_WeatherComesWithTheRunAndFadesWhenItStops()
+    {
+        Session s = Run();
+        s.Do("wait 1");
+        Transform weather = Snow_n_Rain.instace.transform.GetChild(Snow_n_Rain.ran);
+        Assert.True(weather.gameObject.activeSelf);
+        float rising = weather.GetComponent<ParticleEmitter>().maxEmission;
+        s.Do("wait 1");
+        Assert.True(weather.GetComponent<ParticleEmitter>().maxEmission > rising);
+        BumpTrain(s);
+        s.Do("wait 0.2");
+        BumpTrain(s);
+        s.Do("wait 0.5");
+        Assert.True(Snow_n_Rain.instace.isSnowEnd);
+        s.Do("click GUI_Player SaveMe_Close_Btn");
+        Assert.False(weather.gameObject.activeSelf);
+    }
+}

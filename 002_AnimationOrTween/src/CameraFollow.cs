@@ -10,13 +10,13 @@ public class CameraFollow : MonoBehaviour
     public static CameraFollow instace;
 
     public Transform target;
-    // Offsets from the player for the menu view, the run view (anglechange 1) and the hover-bike
-    // view (anglechange 2); tunnels lower the camera by tunnelDrop.
-    public Vector3 menuOffset = new Vector3(0f, 1.5f, 4f), runOffset = new Vector3(0f, 3f, -5f), bikeOffset = new Vector3(0f, 4f, -6f);
-    public float tunnelDrop = 1f;
     public int anglechange = 1;
     public bool isplaybtn, isTunnel, isTunnelStone;
     float shake;
+    // Offsets from the player for the menu view, the run view (anglechange 1) and the hover-bike
+    // view (anglechange 2); tunnels lower the camera by tunnelDrop.
+    static readonly Vector3 menuOffset = new Vector3(0f, 1.5f, 4f), runOffset = new Vector3(0f, 3f, -5f), bikeOffset = new Vector3(0f, 4f, -6f);
+    const float tunnelDrop = 1f;
 
     void Awake()
     {

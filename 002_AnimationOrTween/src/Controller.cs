@@ -120,6 +120,8 @@ public class Controller : MonoBehaviour
     {
 
         animationManager.animationState = animationManager.SkateHolding;
+        // SkateHolding waits on this clip, so it is started here.
+        animation.Play(animationManager.skateholding.animation.name);
         CameraFollow.instace.isplaybtn = true;
         WaitStart();
     }
@@ -1425,9 +1427,13 @@ public class Controller : MonoBehaviour
     public void Multiply(float time)
     {
         StopCoroutine("CancleMultiply");
+        // A pickup while 2X runs only restarts its time: the score level is raised once.
+        if (!isMultiply)
+        {
+            GUIManager.Current_TaskLevel += 2;
+        }
         isMultiply = true;
         timeMultiply = time;
-        GUIManager.Current_TaskLevel += 2;
 
         StartCoroutine("CancleMultiply");
     }

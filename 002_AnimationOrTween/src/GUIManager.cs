@@ -247,11 +247,14 @@ public class GUIManager : MonoBehaviour
         Application.LoadLevel("Shop");
     }
 
-    // The mission panel opens at the origin, where Achivements spawns no popups.
+    // The mission panel opens at the origin, where Achivements spawns no popups, and is enabled
+    // again so it reloads the saved coins and the level's tasks.
     void Achivement()
     {
         HomePage.SetActive(false);
         Achivement_Panel.transform.localPosition = Vector3.zero;
+        Achivement_Panel.SetActive(false);
+        Achivement_Panel.SetActive(true);
     }
 
     public void AchivementDestroy()

@@ -13,11 +13,11 @@ public class GameController : MonoBehaviour
     // -1 means no step yet, so a run starts at starterSpeed.
     public float speedAdd = 0.5f;
     public int countAddSpeed = -1;
-    // Seconds between two speed steps.
-    public float timeAddSpeed = 10f;
     public bool is_StopAddSpeed, isscenechange;
     public GameObject Flame_1, Flame_2, Flame_3;
 
+    // Seconds between two speed steps.
+    const float timeAddSpeed = 10f;
     GUIManager guimanager;
     bool wasPlaying;
     float stepTime, flown, laneFrom, skillFrom;
@@ -59,7 +59,8 @@ public class GameController : MonoBehaviour
                 carLight.OnPause_Start_Indi();
             }
         }
-        if (!ga.isPlaying || ga.pause || ga.life <= 0)
+        // Nothing counts while the runner stands: paused, out of lives or at a tutorial checkpoint.
+        if (!ga.isPlaying || ga.pause || ga.life <= 0 || GUIManager.istuto_checkpoint)
         {
             return;
         }

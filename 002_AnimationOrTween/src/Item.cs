@@ -14,8 +14,7 @@ public class Item : MonoBehaviour
     /// </summary>
     public static Item instance;
     /// <summary>
-    /// Pitch of the coin sound. It rises along a coin streak during a rocket flight and
-    /// Jetpack_Coin_Sound_Manager puts it back to 1 when the streak ends.
+    /// Pitch of the coin sound; Jetpack_Coin_Sound_Manager puts it back to 1 when a streak ends.
     /// </summary>
     public static float Coin_Pitch = 1f;
 
@@ -50,12 +49,19 @@ public class Item : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// During a rocket flight each coin of a streak rings higher; a gap of 0.3 s ends the streak.
+    /// </summary>
     public void CoinSoundEffects()
     {
         if (Controller.instace.isRocket)
         {
             Coin_Pitch += 0.05f;
-            Jetpack_Coin_Sound_Manager.instance.TimerStrat(true, 0.5f);
+            Jetpack_Coin_Sound_Manager.instance.TimerStrat(true, 0.3f);
+        }
+        else
+        {
+            Coin_Pitch = 1f;
         }
         SoundManager.instance.PlayingSound("GetCoin", Coin_Pitch);
     }
@@ -75,7 +81,7 @@ public class Item : MonoBehaviour
                 Objectives.OneRun_Coin++;
                 if (c.magnet.activeSelf) a.Mission_Coin_with_Magnet++;
                 else a.Mission_Coin_without_Magnet++;
-                if (effect != null) (Instantiate(effect, transform.position, Quaternion.identity) as GameObject).SetActive(true);
+                if (effect != null) Instantiate(effect, transform.position, Quaternion.identity);
                 break;
             case TypeItem.Magnet:
                 c.Magnet(duration);
@@ -92,6 +98,8 @@ public class Item : MonoBehaviour
                 a.Onerun_Mission_Jetpack++;
                 break;
             case TypeItem.Multiply:
+                // A 2X taken while one runs only restarts it, and it ends once: count it once.
+                if (c.isMultiply) GUIManager.PowerActive--;
                 c.Multiply(duration);
                 break;
             case TypeItem.Sprint:
@@ -109,7 +117,9 @@ public class Item : MonoBehaviour
                 Objectives.OneRun_HeartPower++;
                 break;
             case TypeItem.Face:
-                Coin_Key_Details.instance.FaceUpdate(GameData.LoadFaces() + 1);
+                // A face is saved at once; FaceUpdate shows the saved total it is given.
+                GameData.SaveFaces(GameData.LoadFaces() + 1);
+                Coin_Key_Details.instance.FaceUpdate(GameData.LoadFaces());
                 break;
         }
         // The Controller's powers each lower PowerActive when they end.
@@ -130,9 +140,7 @@ public class Item : MonoBehaviour
     {
         foreach (GameObject particle in new GameObject[] { startParticle, startParticle1 })
         {
-            GameObject shown = Instantiate(particle, Controller.instace.transform.position, Quaternion.identity) as GameObject;
-            shown.transform.parent = Controller.instace.transform;
-            shown.SetActive(true);
+            (Instantiate(particle, Controller.instace.transform.position, Quaternion.identity) as GameObject).transform.parent = Controller.instace.transform;
         }
         GUIManager.PowerActive++;
         Achivements.instanc.Mission_Hoverbike_use++;

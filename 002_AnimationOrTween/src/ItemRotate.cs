@@ -8,7 +8,7 @@ using System.Collections;
 public class ItemRotate : MonoBehaviour
 {
     // Degrees per second.
-    public float speed = 360f;
+    const float speed = 360f;
     bool isPlay;
 
     public void PlayCoin()

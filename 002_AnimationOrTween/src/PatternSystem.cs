@@ -13,15 +13,10 @@ public class PatternSystem : MonoBehaviour
     public static PatternSystem instance;
     public bool isrocket, loadingComplete;
 
-    // One template for each letter of kinds, in the same order. Lower case letters are items:
-    // coin, magnet, double jump, rocket, multiply, sprint, slow, heart, face. Upper case letters
-    // are obstacles: barrier, box, train, car, tunnel.
-    public string kinds = "cmjrxswhfBXTVU";
+    // One template for each letter of kinds, in the same order.
     public GameObject[] templates;
     // Side buildings, two lent to each section.
     public Building[] buildings;
-    public float rowLength = 5f, flightHeight = 4f, startZ = 10f;
-    public int sectionCount = 4;
 
     /// <summary>
     /// The pattern data: one string per pattern, six rows from near to far split by spaces, each
@@ -38,9 +33,14 @@ public class PatternSystem : MonoBehaviour
         "... .w. c.. c.. cX. ...",
         ".c. .h. .c. UUU .c. .f.",
     };
-    const string rocketPattern = ".c. ccc .c. ccc .c. ccc";
-    // A section is recycled this far behind its last row, once out of the camera's view.
-    const float behind = 10f;
+    const string rocketPattern = "ccc .c. ccc .c. ... ...";
+    // Lower case letters are items: coin, magnet, double jump, rocket, multiply, sprint, slow,
+    // heart, face. Upper case letters are obstacles: barrier, box, train, car, tunnel.
+    const string kinds = "cmjrxswhfBXTVU";
+    // Rows are rowLength apart, six to a section; the first stretch starts at startZ, and a
+    // section is recycled behind its last row, once out of the camera's view.
+    const float rowLength = 5f, length = 6 * rowLength, flightHeight = 4f, startZ = 10f, behind = 10f;
+    const int sectionCount = 4;
 
     List<ColliderSpawnCheck> sections = new List<ColliderSpawnCheck>();
     float nextZ;
@@ -65,7 +65,6 @@ public class PatternSystem : MonoBehaviour
 
     void Update()
     {
-        float length = 6 * rowLength;
         // A lift-off or a landing lays again the sections still well ahead, so the flight coins
         // come at once and end with the flight.
         if (isrocket != wasrocket)
@@ -99,7 +98,7 @@ public class PatternSystem : MonoBehaviour
         foreach (ColliderSpawnCheck section in sections)
         {
             Lay(section, nextZ);
-            nextZ += 6 * rowLength;
+            nextZ += length;
         }
         loadingComplete = true;
     }
@@ -117,7 +116,7 @@ public class PatternSystem : MonoBehaviour
             if (child.GetComponent<Building>() != null) child.GetComponent<Building>().Reset();
             else Destroy(child.gameObject);
         }
-        float far = 6 * rowLength + behind;
+        float far = length + behind;
         t.position = new Vector3(0f, 0f, z + far);
         section.isCollision = false;
         string[] rows = (isrocket ? rocketPattern : patterns[Random.Range(0, patterns.Length)]).Split(' ');
@@ -130,7 +129,6 @@ public class PatternSystem : MonoBehaviour
                 GameObject laid = Instantiate(templates[kind]) as GameObject;
                 laid.transform.parent = t;
                 laid.transform.localPosition = templates[kind].transform.position + new Vector3(lane * 2f - 2f, isrocket ? flightHeight : 0f, row * rowLength - far);
-                laid.SetActive(true);
                 if (laid.GetComponent<CarHorn>() != null) laid.GetComponent<CarHorn>().HornStart();
             }
         }

@@ -31,7 +31,7 @@ public static partial class Scene
         }
         Add<Snow_n_Rain>(weather, w => { w.Main_Camera = cam; w.Snow_Camera = cam; });
 
-        // Pickups, in the order of PatternSystem.kinds: items are triggers tagged "Item" one unit up.
+        // Prefabs in the order of PatternSystem's pattern letters (kinds): items are triggers tagged "Item" one unit up.
         GameObject movingCoin = Obj("MovingCoin", prefabs);
         movingCoin.AddComponent<MovingCoin>();
         Item.TypeItem[] items = { Item.TypeItem.Coin, Item.TypeItem.Magnet, Item.TypeItem.JumpDouble, Item.TypeItem.Rocket,

@@ -81,13 +81,13 @@ public static partial class Scene
         GameObject jetpack = Obj("Particle_JetPack", player);
         jetpack.AddComponent<ParticleSystem>();
         jetpack.AddComponent<AudioSource>();
-        GameObject scooter = Obj("Scooter", player, "Scooter");
+        GameObject scooter = Obj("Scooter", player);
         scooter.AddComponent<AudioSource>();
         GameObject light = Obj("HoverMachineLight_Particle", player);
         light.AddComponent<ParticleSystem>();
         Add<Controller>(player, c =>
         {
-            // Fall acceleration and jump speed: a jump rises about 1.6 units and lasts about 1 s.
+            // Fall acceleration and jump speed: a jump clears about 2.2 units and lands after 1.1 s.
             c.gravity = 20f;
             c.jumpValue = 8f;
             // Both inputs on: the arrow keys (and A twice) of a desktop build, and the drags that
@@ -228,7 +228,7 @@ public static partial class Scene
         return go;
     }
 
-    public static GameObject Obj(string name, GameObject parent = null, string tag = null)
+    static GameObject Obj(string name, GameObject parent = null, string tag = null)
     {
         GameObject go = new GameObject(name);
         if (tag != null) go.tag = tag;
@@ -236,7 +236,7 @@ public static partial class Scene
         return go;
     }
 
-    public static GameObject Label(GameObject parent, string name, string text)
+    static GameObject Label(GameObject parent, string name, string text)
     {
         GameObject go = Obj(name, parent);
         go.AddComponent<Text>().text = text;
@@ -244,7 +244,7 @@ public static partial class Scene
     }
 
     // Adds a script, sets what the caller gives, then fills its other Inspector references.
-    public static T Add<T>(GameObject go, Action<T> set = null) where T : Component
+    static T Add<T>(GameObject go, Action<T> set = null) where T : Component
     {
         T c = go.AddComponent<T>();
         if (set != null) set(c);
@@ -256,7 +256,7 @@ public static partial class Scene
     // a child object (with the UI part its name implies) for GameObjects and components, arrays
     // of the length the script indexes, [Serializable] classes filled the same way, clips on the
     // object's Animation (named after the field), 100-px textures.
-    public static void Fill(object target, GameObject owner, string prefix)
+    static void Fill(object target, GameObject owner, string prefix)
     {
         foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
         {

@@ -90,7 +90,6 @@ public class Session
                     + "\nui: " + Texts() + "\nrun: " + Status() + "\npowers: " + Powers()
                     + (GUIManager.istutorial ? "\ntutorial: " + (string.IsNullOrEmpty(GUIManager.str_tuto) ? "not started" : GUIManager.str_tuto)
                         + (GUIManager.istuto_checkpoint ? " (waiting for that gesture)" : "") : "");
-            case "dbg": return Dbg.Paths();
             case "quit":
                 PlayerPrefs.Save();
                 return "progress saved";

@@ -78,9 +78,9 @@ namespace UnityEngine
             return to;
         }
 
-        static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+        static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
-            for (Type type = from.GetType(); type != typeof(Component); type = type.BaseType)
+            for (Type type = from.GetType(); type != typeof(Component) && type != typeof(object); type = type.BaseType)
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly)
                         f.SetValue(to, CopyValue(f.GetValue(from), map));
@@ -99,6 +99,13 @@ namespace UnityEngine
             {
                 IList copy = (IList)Activator.CreateInstance(value.GetType());
                 foreach (object item in list) copy.Add(CopyValue(item, map));
+                return copy;
+            }
+            if (value != null && value.GetType().IsClass && value.GetType().IsSerializable && !(value is string) && !(value is Delegate))
+            {
+                // A [Serializable] class is copied by value, as the Inspector stores it.
+                object copy = Activator.CreateInstance(value.GetType(), true);
+                CopyFields(value, copy, map);
                 return copy;
             }
             return value;

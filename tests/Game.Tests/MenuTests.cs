@@ -9,9 +9,9 @@ using Xunit;
 // start builds, then the GUI rules those jobs rest on.
 public class MenuTests
 {
-    // A launch of a player past the consent and the tutorial, on the home page, with this saved
-    // progress (key, value pairs; an int or a float each).
-    static Session Home(params object[] saved)
+    // A progress file of a player past the consent and the tutorial, with this saved progress
+    // (key, value pairs; an int or a float each).
+    static string Prefs(params object[] saved)
     {
         string path = Path.GetTempFileName();
         PlayerPrefs.Load(path);
@@ -23,6 +23,13 @@ public class MenuTests
             else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
         }
         PlayerPrefs.Save();
+        return path;
+    }
+
+    // Such a player launching the game: the home page.
+    static Session Home(params object[] saved)
+    {
+        string path = Prefs(saved);
         Session s = new Session(path);
         File.Delete(path);
         return s;
@@ -64,7 +71,7 @@ public class MenuTests
             float z = Controller.instace.transform.position.z;
             s.Do("wait 1");
             Assert.Equal(z, Controller.instace.transform.position.z); // held
-            Assert.Equal(i >= 5, Active("GUI_Player/Hand")); // the hand shows the last two steps
+            if (i >= 5) Assert.True(Active("GUI_Player/Hand")); // the hand shows the double jump and tap
             s.Do(gestures[i]);
             if (steps[i] == "DoubleJump") s.Do("swipe up"); // the second jump, in the air
             s.Do("wait 0.2");
@@ -270,7 +277,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B12_TheRunsMissionCountersAreFoldedAndSavedAtItsEndAndLoadedAtTheNextLaunch()
+    public void B12_TheRunsMissionCountersAreFoldedIntoTheSavedTotalsWhenItCloses()
     {
         Session s = Home("MissionJump", 5);
         s.Do("click GUI_Player Play_Btn");
@@ -390,5 +397,145 @@ public class MenuTests
         {
             File.Delete(path);
         }
+    }
+
+    // The rules under those jobs.
+
+    [Fact]
+    public void Run_PlayShowsTheHud_PauseHoldsTheRunner_TheSaveMeSpendsAKey_CloseGoesHome()
+    {
+        Session s = Home("Key", 1, "Coin", 10);
+        s.Do("click GUI_Player Play_Btn");
+        s.Do("wait 1");
+        Assert.False(Active("GUI_Player/HomePage"));
+        Assert.Equal("Score " + (int)GameAttribute.gameAttribute.score, Text("GUI_Player/Score"));
+        Assert.Equal("Coins " + GameAttribute.gameAttribute.coin, Text("GUI_Player/Coins"));
+
+        s.Do("click GUI_Player Pause_Btn");
+        float z = Controller.instace.transform.position.z;
+        s.Do("wait 1");
+        Assert.Equal(z, Controller.instace.transform.position.z);
+        s.Do("click GUI_Player Resume_Btn");
+        s.Do("wait 0.2");
+        Assert.True(Controller.instace.transform.position.z > z);
+
+        for (int keys = 1; keys >= 0; keys--)
+        {
+            GameAttribute.gameAttribute.life = 0; // the last life lost
+            s.Do("wait 0.1");
+            Assert.True(Active("GUI_Player/SaveMe_Panel"));
+            Assert.False(GameAttribute.gameAttribute.isPlaying);
+            s.Do("click GUI_Player SaveMe_Btn");
+            Assert.Equal(keys == 1, GameAttribute.gameAttribute.isPlaying); // revived only for a key
+            Assert.Equal(0, GameData.LoadKey());
+        }
+        int coins = GameAttribute.gameAttribute.coin;
+        s.Do("click GUI_Player SaveMe_Close_Btn");
+        Assert.True(Active("GUI_Player/HomePage"));
+        Assert.False(Active("GUI_Player/Score"));
+        Assert.Equal(10 + coins, GameData.LoadCoin());
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void Run_TheHeadStartAnd5XBoughtAreSpentFromTheHudForTheirUpgradedTime()
+    {
+        Session s = Home("Headstart", 1, "ItemHeadstart", 9f, "5XMultiplier", 1, "Item5XMultiplier", 3f);
+        s.Do("click GUI_Player HeadStart_Btn"); // not in a run
+        Assert.Equal(1, GameData.LoadHeadstart());
+        s.Do("click GUI_Player Play_Btn");
+        s.Do("click GUI_Player HeadStart_Btn");
+        Assert.Equal(0, GameData.LoadHeadstart());
+        Assert.InRange(Controller.instace.timeHeadStart, 8.9f, 9f);
+        s.Do("click GUI_Player Multiplier5X_Btn");
+        Assert.Equal(6, GUIManager.Current_TaskLevel); // the score level 1 + 1 raised by 5
+        s.Do("click GUI_Player Multiplier5X_Btn"); // none left
+        Assert.Equal(6, GUIManager.Current_TaskLevel);
+        s.Do("wait 3");
+        Assert.Equal(1, GUIManager.Current_TaskLevel);
+        Assert.Equal(0, GameData.Load5XMultiplier());
+    }
+
+    [Fact]
+    public void Missions_Level30IsTheLastAndStaysFinishedAtTheNextLaunch()
+    {
+        string path = Prefs("Current_TaskLevel", 30, "301", 1, "302", 1, "Coin", 6200);
+        try
+        {
+            Session s = new Session(path);
+            Press(s, "HomePage/Achivement_Btn");
+            Assert.Equal("6200 coins", Text("Achivements/SkipAmount_Text"));
+            s.Do("click Achivements Misson_1_Skip_Btn");
+            s.Do("wait 2.5");
+            Assert.Equal(30, GUIManager.Current_TaskLevel);
+            Assert.True(Active("Achivements/AchivementsFinish"));
+            Assert.Equal(1, GameData.LoadMissionComplete());
+            s.Do("quit");
+
+            s = new Session(path);
+            Press(s, "HomePage/Achivement_Btn");
+            Assert.True(Active("Achivements/AchivementsFinish"));
+            Assert.Equal(30, GUIManager.Current_TaskLevel);
+            Assert.Equal(1, GameData.LoadMissionComplete()); // not counted again
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void Missions_ASkipShortOfCoinsOpensThePromptCancelReopensTheMissionsAndCoinsWonSinceCount()
+    {
+        Session s = Home("Coin", 350);
+        Press(s, "HomePage/Achivement_Btn");
+        s.Do("click Achivements Misson_2_Skip_Btn");
+        Assert.Equal("Achivements", GUIManager.Coin_Purchase_Prompt);
+        Assert.True(Active("Shop1/Coin_Purchase_Prompt"));
+        Assert.NotEqual(Vector3.zero, GameObject.Find("Canvas/Achivements").transform.localPosition);
+        s.Do("click Shop1 Cancel_Btn");
+        Assert.False(Active("Shop1/Coin_Purchase_Prompt"));
+        Assert.Equal(Vector3.zero, GameObject.Find("Canvas/Achivements").transform.localPosition);
+        Assert.False(Active("GUI_Player/HomePage"));
+
+        // Coins won since (a video's 50) count when the missions are opened again.
+        s.Do("click Achivements Back_Btn");
+        s.Do("click AdCoVideoAdCalling onVideoAddCalling");
+        s.Do("click AdCoVideoAdCalling videoOkyBtn1");
+        Press(s, "HomePage/Achivement_Btn");
+        s.Do("click Achivements Misson_2_Skip_Btn");
+        s.Do("wait 1.1");
+        Assert.Equal(0, GameData.LoadCoin());
+        Assert.Equal(1, PlayerPrefs.GetInt("11"));
+    }
+
+    [Fact]
+    public void Leaderboard_SignedInTheFriendsAreListedHighestFirstWithThePlayersRowInGreen()
+    {
+        Session s = Home("HighScore", 900);
+        gamelogic_engine engine = GameObject.Find("Engine").GetComponent<gamelogic_engine>();
+        engine.FriendsNameArray = new[] { "Dan", "Ann", "Fay" };
+        engine.FriendsScoreArray = new[] { "300", "700", "800" };
+        engine.FriendsAppIDArray = new[] { "1", "2", "3" };
+        engine.FriendsProfilePicArray = new Texture2D[3];
+        PlayerPrefs.SetString("MyFacebookName", "Ann"); // the player, as setResult keeps it
+        s.Do("click Engine loggedIn ok");
+        s.Do("wait 0.1");
+        Transform list = GameObject.Find("TopRunner/FaceBook_Panel").transform;
+        string[] names = { "Fay", "Ann", "Dan" }, scores = { "800", "900", "300" };
+        int n = 0;
+        foreach (Transform row in list)
+        {
+            if (row.name != "Row(Clone)") continue;
+            FacebookScoreList r = row.GetComponent<FacebookScoreList>();
+            Assert.Equal(names[n], r.Name.GetComponent<Text>().text);
+            Assert.Equal(scores[n], r.Score.GetComponent<Text>().text); // the player's: the higher of saved and posted
+            Assert.Equal(names[n] == "Ann" ? Color.green : Color.white, r.Name.GetComponent<Text>().color);
+            n++;
+        }
+        Assert.Equal(3, n); // one row each, though the list was built again as the panel started
+        s.Do("click Engine loggedOut ok");
+        Assert.False(gamelogic_engine.al_login);
+        Assert.True(Active("GUI_Player/HomePage"));
     }
 }

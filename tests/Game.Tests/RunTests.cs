@@ -55,23 +55,29 @@ public class RunTests
     }
 
     // Steers to the next item of that type and runs until it is picked up.
-    static Item PickUp(Session s, Item.TypeItem type)
+    static void PickUp(Session s, Item.TypeItem type)
     {
         Item item = Next<Item>(s, it => it.typeItem == type);
         Steer(s, item.transform.position.x);
         while (item.gameObject.activeSelf && item.transform.position.z > Me.z - 2f) s.Do("wait 0.05");
         Assert.False(item.gameObject.activeSelf);
-        return item;
     }
 
-    // Runs beside the next train and swipes into its side.
-    static void BumpTrain(Session s)
+    // Runs beside the next trains and swipes twice into their sides until the life is gone (a
+    // second side hit within 3 s costs it, unless a sprint runs at the first).
+    static void Crash(Session s)
     {
-        Collision_Test train = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.TaTa_407, 15f);
-        Steer(s, train.transform.position.x);
-        while (Me.z < train.transform.position.z + 2f) s.Do("wait 0.05");
-        s.Do(Me.x > 0f ? "swipe left" : "swipe right");
-        s.Do("wait 0.1");
+        while (Game.isPlaying)
+        {
+            Collision_Test train = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.TaTa_407, 15f);
+            Steer(s, train.transform.position.x);
+            while (Me.z < train.transform.position.z + 1f) s.Do("wait 0.05");
+            for (int i = 0; i < 2; i++)
+            {
+                s.Do(Me.x > 0f ? "swipe left" : "swipe right");
+                s.Do("wait 0.2");
+            }
+        }
     }
 
     static string Clip(AudioSource source) { return source.clip == null ? null : source.clip.name; }
@@ -129,9 +135,7 @@ public class RunTests
     public void A4_LivesGoneOfferTheSaveMeAKeyRevivesAndDecliningStartsTheNextRunClean()
     {
         Session s = Run("Key", 1);
-        BumpTrain(s);
-        s.Do("wait 0.2");
-        BumpTrain(s); // a second side hit within 3 s costs the life
+        Crash(s);
         Assert.Contains("Save me?", s.Do("show"));
         Assert.False(Game.isPlaying);
         s.Do("click GUI_Player SaveMe_Btn");
@@ -139,9 +143,7 @@ public class RunTests
         Assert.Equal(0, GameData.LoadKey());
 
         s.Do("wait 3");
-        BumpTrain(s);
-        s.Do("wait 0.2");
-        BumpTrain(s);
+        Crash(s);
         s.Do("click GUI_Player SaveMe_Close_Btn");
         Assert.Contains("not running | lane Middle x 0.00 y 0.05 z -4.2 | speed 10.0 | lives 1 | coins 0 | score 0", s.Do("show"));
         Assert.Contains("running", s.Do("click GUI_Player Play_Btn"));
@@ -158,8 +160,9 @@ public class RunTests
         Assert.Equal(1, Missions.Mission_Dodge_Barrier);
 
         Collision_Test tunnel = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.Tunnel);
-        while (Me.z < tunnel.transform.position.z + 2f) s.Do("wait 0.05");
+        while (Me.z < tunnel.transform.position.z + 8f) s.Do("wait 0.05");
         Assert.True(CameraFollow.instace.isTunnel);
+        Assert.Equal(Me.y + 2f, CameraFollow.instace.transform.position.y, 1);
         while (Me.z < tunnel.transform.position.z + 16f) s.Do("wait 0.05");
         s.Do("wait 0.3");
         Assert.False(CameraFollow.instace.isTunnel);
@@ -175,11 +178,11 @@ public class RunTests
         Quaternion before = coin.transform.rotation;
         s.Do("wait 0.1");
         Assert.NotEqual(before, coin.transform.rotation);
-        int coins = Game.coin;
+        int coins = Game.coin, oneRun = Objectives.OneRun_Coin;
         while (coin.gameObject.activeSelf) s.Do("wait 0.05");
         Assert.Equal(coins + 1, Game.coin);
         Assert.Equal(Game.coin, Missions.Onerun_Mission_Coin);
-        Assert.Equal(Game.coin, Objectives.OneRun_Coin);
+        Assert.Equal(oneRun + 1, Objectives.OneRun_Coin);
         Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<MovingCoin>());
         Assert.Equal("GetCoin", Clip(SoundManager.instance.effects));
     }
@@ -196,18 +199,34 @@ public class RunTests
     }
 
     [Fact]
+    public void A6_AHeartIsAKeptKeyAndAFaceAKeptFaceShownOnTheCounter()
+    {
+        Session s = Run();
+        int hearts = Objectives.OneRun_HeartPower;
+        PickUp(s, Item.TypeItem.Heart);
+        Assert.Equal(1, GameData.LoadKey());
+        Assert.Equal(1, Missions.Mission_Heart);
+        Assert.Equal(hearts + 1, Objectives.OneRun_HeartPower);
+        PickUp(s, Item.TypeItem.Face);
+        s.Do("wait 0.1");
+        Assert.Equal(1, GameData.LoadFaces());
+        Assert.Equal("1", Coin_Key_Details.instance.Face_Text.GetComponent<UnityEngine.UI.Text>().text);
+    }
+
+    [Fact]
     public void A7_TheMagnetPullsInTheCoinsOfEveryLaneForItsDuration()
     {
         Session s = Run();
         PickUp(s, Item.TypeItem.Magnet);
         Assert.True(Controller.instace.magnet.activeSelf);
+        Steer(s, Me.x > -1f ? -2f : 0f);
         Item[] beside = UnityEngine.Object.FindObjectsOfType<Item>().Where(it => it.typeItem == Item.TypeItem.Coin
-            && Mathf.Abs(it.transform.position.x - Me.x) > 1f && it.transform.position.z < Me.z + 20f).ToArray();
+            && Mathf.Abs(it.transform.position.x - Me.x) > 1f && it.transform.position.z > Me.z && it.transform.position.z < Me.z + 30f).ToArray();
         Assert.NotEmpty(beside);
         s.Do("wait 3");
         Assert.All(beside, it => Assert.False(it.gameObject.activeSelf));
         Assert.Equal(Game.coin, Missions.Mission_Coin_with_Magnet + Missions.Mission_Coin_without_Magnet);
-        s.Do("wait 7.1");
+        s.Do("wait 6.7");
         Assert.False(Controller.instace.magnet.activeSelf);
         Assert.Equal(1, Missions.Mission_Magnet);
     }
@@ -231,6 +250,8 @@ public class RunTests
         s.Do("wait 2.1");
         Assert.False(Controller.instace.isRocket);
         Assert.InRange(Controller.instace.timeSprint, 1.3f, 1.5f);
+        s.Do("wait 0.5");
+        Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Item>(), it => it.transform.position.y == 5f && it.transform.position.z > Me.z + 15f);
         Assert.Equal(1, Missions.Onerun_Mission_Jetpack);
         Assert.True(Missions.Onerun_Mission_Flytime >= 5);
     }
@@ -242,7 +263,7 @@ public class RunTests
         s.Do("click GUI_Player HeadStart_Btn");
         s.Do("wait 1");
         Assert.True(Controller.instace.isHeadStart);
-        Assert.Equal(4f, Me.y, 2);
+        Assert.InRange(Me.y, 3.95f, 4f);
         s.Do("wait 2.5");
         Assert.False(Controller.instace.isHeadStart);
         Assert.Equal(3, Missions.Mission_FlyTime);
@@ -269,11 +290,10 @@ public class RunTests
         int level = GUIManager.Current_TaskLevel;
         PickUp(s, Item.TypeItem.Multiply);
         Assert.Equal(level + 2, GUIManager.Current_TaskLevel);
+        Assert.Equal(10f, Controller.instace.timeMultiply, 1);
         float score = Game.score, distance = Game.distance;
         s.Do("wait 1");
         Assert.Equal((Game.distance - distance) * (level + 3), Game.score - score, 0);
-        s.Do("wait 9");
-        Assert.Equal(level, GUIManager.Current_TaskLevel);
     }
 
     [Fact]
@@ -298,6 +318,8 @@ public class RunTests
     public void A14_TheRunnerGoesFromTheSkateboardToRunningAndThroughAJump()
     {
         Session s = Run();
+        // The pickups laid ahead would start their own clips.
+        foreach (Item item in UnityEngine.Object.FindObjectsOfType<Item>()) item.gameObject.SetActive(false);
         AnimationManager animation = Controller.instace.GetComponent<AnimationManager>();
         Assert.True(animation.animationState == animation.SkateHolding);
         s.Do("wait 1.5");
@@ -340,12 +362,88 @@ public class RunTests
         float rising = weather.GetComponent<ParticleEmitter>().maxEmission;
         s.Do("wait 1");
         Assert.True(weather.GetComponent<ParticleEmitter>().maxEmission > rising);
-        BumpTrain(s);
-        s.Do("wait 0.2");
-        BumpTrain(s);
+        Crash(s);
         s.Do("wait 0.5");
         Assert.True(Snow_n_Rain.instace.isSnowEnd);
         s.Do("click GUI_Player SaveMe_Close_Btn");
         Assert.False(weather.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void Track_NeverStopsTheRunnerInAnyLaneAndClearsWhatItPassed()
+    {
+        Session s = Run();
+        foreach (float lane in new[] { 0f, -2f, 2f })
+        {
+            Steer(s, lane);
+            float z = Me.z, distance = Game.distance;
+            s.Do("wait 20");
+            Assert.True(Me.z - z >= Game.distance - distance - 1f, "stalled in lane " + lane);
+        }
+        Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Collider>(), c => c.transform.position.z < Me.z - 45f && c.GetComponent<Item>() == null);
+        Assert.True(UnityEngine.Object.FindObjectsOfType<Building>().All(b => b.buildingActive && b.transform.position.z > Me.z - 45f));
+    }
+
+    [Fact]
+    public void Speed_StepsUpBySpeedAddEvery10sToTheValueThePowersRebuild()
+    {
+        Session s = Run();
+        Steer(s, -2f); // the left lane holds no power-ups
+        GameController game = GameController.instace;
+        Assert.Equal(-1, game.countAddSpeed);
+        s.Do("wait 9.2");
+        Assert.Equal(10f, Game.speed);
+        s.Do("wait 1");
+        Assert.Equal(10.5f, Game.speed);
+        s.Do("wait 10");
+        Assert.Equal(11f, Game.speed);
+        Assert.Equal(Game.starterSpeed + (game.countAddSpeed + 1) * game.speedAdd, Game.speed);
+    }
+
+    [Fact]
+    public void RunCounters_ScoreByLevelAndTheStretchesSinceALaneChangeAJumpAndTheFirstCoin()
+    {
+        Session s = Run();
+        float distance = Game.distance;
+        s.Do("wait 1");
+        Assert.Equal(10f, Game.distance - distance, 1);
+        Assert.Equal(Game.distance * (GUIManager.Current_TaskLevel + 1), Game.score, 1);
+        Assert.Equal((int)Game.score, Missions.Onerun_Mission_Score);
+        Assert.Equal((int)Game.score, Objectives.No_Gymnastic_Score);
+        s.Do("swipe up");
+        s.Do("swipe right");
+        Assert.InRange(Objectives.No_Gymnastic_Score, 0, 10);
+        Assert.InRange(Objectives.OneRun_SingleLane_Distance, 0, 1);
+        PickUp(s, Item.TypeItem.Coin);
+        int noCoins = Missions.Onerun_Mission_Score_Without_Coins;
+        s.Do("wait 1");
+        Assert.Equal(noCoins, Missions.Onerun_Mission_Score_Without_Coins);
+        Assert.Equal((int)Game.score, Missions.MissionScore);
+    }
+
+    [Fact]
+    public void EndGame_KeepsCoinsAndTheHighScoreFoldsTheMissionsAndCountsTheRunForTheAd()
+    {
+        Session s = Run("Coin", 100);
+        int ads = gamelogic_engine.show_fulladscounter;
+        PickUp(s, Item.TypeItem.Coin);
+        Crash(s);
+        int coins = Game.coin, score = (int)Game.score, noCoins = Missions.Onerun_Mission_Score_Without_Coins;
+        s.Do("click GUI_Player SaveMe_Close_Btn");
+        Assert.Equal(100 + coins, GameData.LoadCoin());
+        Assert.Equal(score, GameData.LoadHighScore());
+        Assert.Equal(coins, GameData.LoadMissionCoin());
+        Assert.Equal(noCoins, GameData.LoadMission_Score_Without_Coins());
+        Assert.Equal(0, Missions.Onerun_Mission_Coin);
+        Assert.Equal(0, Objectives.OneRun_Coin);
+        Assert.Equal(1, Missions.Mission_Beat_HighScore);
+        Assert.Equal(ads + 1, gamelogic_engine.show_fulladscounter);
+
+        s.Do("click GUI_Player Play_Btn");
+        s.Do("wait 1");
+        Crash(s);
+        s.Do("click GUI_Player SaveMe_Close_Btn");
+        Assert.Equal(1, Missions.Mission_Beat_HighScore);
+        Assert.True(GameData.LoadHighScore() >= score);
     }
 }

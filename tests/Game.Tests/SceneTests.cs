@@ -20,6 +20,29 @@ public class SceneTests
     }
 
     [Fact]
+    public void Scene_AMissionPopupShowsItsTaskOnItsOwnCopyOfThePrefab()
+    {
+        // Level 2 with two tasks done and one jump short of "Jump 20 times".
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+        PlayerPrefs.Load(path);
+        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
+        PlayerPrefsX.SetBool("istutorial", false);
+        PlayerPrefs.SetInt("Current_TaskLevel", 2);
+        PlayerPrefs.SetInt("20", 1);
+        PlayerPrefs.SetInt("21", 1);
+        PlayerPrefs.SetInt("MissionJump", 19);
+        PlayerPrefs.Save();
+        Session s = new Session(path);
+        File.Delete(path);
+        s.Do("click GUI_Player Play_Btn");
+        s.Do("wait 0.5");
+        s.Do("key up");
+        Transform popup = GameObject.Find("Canvas/AchivementDone(Clone)").transform;
+        Assert.Equal("Jump 20 times\n done.", popup.Find("achivedone/Text").GetComponent<Text>().text);
+        Assert.Equal("", Achivements.instanc.AchivementCompeletePrompt.transform.Find("achivedone/Text").GetComponent<Text>().text);
+    }
+
+    [Fact]
     public void B18_LifeRequestsAreDeletedOnceAndTheSentLivesStopAt20()
     {
         Session s = new Session();

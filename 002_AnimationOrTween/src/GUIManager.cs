@@ -43,8 +43,9 @@ public class GUIManager : MonoBehaviour
 
     string[] Tuto_Steps = { "TurnLeft", "TurnRight", "TurnLeft_TurnRight", "Jump", "Slide", "DoubleJump", "DoubleTap" };
     int tuto_step;
-    // Where the mission panel waits while closed: it stays enabled so its tasks are checked in a run.
-    Vector3 Achivement_Pos;
+    // Where the mission and trophy panels wait while closed: they stay enabled so their goals are
+    // checked in a run.
+    Vector3 Achivement_Pos, Objective_Pos;
 
     void Awake()
     {
@@ -57,6 +58,7 @@ public class GUIManager : MonoBehaviour
         // Level 30 is the last; its three saved tasks finish the missions.
         isachivement_Complete = PlayerPrefs.GetInt("300") + PlayerPrefs.GetInt("301") + PlayerPrefs.GetInt("302") == 3;
         Achivement_Pos = Achivement_Panel.transform.localPosition;
+        Objective_Pos = Objective_Panel.transform.localPosition;
     }
 
     void Start()
@@ -217,7 +219,7 @@ public class GUIManager : MonoBehaviour
         HomePage.SetActive(true);
         Friend_Panel.SetActive(false);
         Setting_Panel.SetActive(false);
-        Objective_Panel.SetActive(false);
+        Objective_Panel.transform.localPosition = Objective_Pos;
         SaveMe_Panel.SetActive(false);
         foreach (GameObject g in Score_Prompt)
         {
@@ -277,7 +279,7 @@ public class GUIManager : MonoBehaviour
     void Objective()
     {
         HomePage.SetActive(false);
-        Objective_Panel.SetActive(true);
+        Objective_Panel.transform.localPosition = Vector3.zero;
     }
 
     void Objective_Back()

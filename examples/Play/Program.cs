@@ -2,8 +2,9 @@ using System;
 using System.IO;
 
 /// <summary>
-/// The start: plays the GamePlay scene from typed commands (see Session), one per line on standard
-/// input. Argument 1 names the progress file (default play.prefs in the working folder).
+/// The start: plays the game (its first scene, then GamePlay) from typed commands (see Session),
+/// one per line on standard input. Argument 1 names the progress file (default play.prefs in the
+/// working folder).
 /// </summary>
 class Program
 {

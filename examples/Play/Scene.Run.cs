@@ -50,6 +50,7 @@ public static partial class Scene
                 it.effect = movingCoin;
                 it.itemRotate = item.AddComponent<ItemRotate>();
             }
+            else if (items[i] <= Item.TypeItem.Slow) item.AddComponent<PowerUp>(); // the powers spin
             templates[i] = item;
         }
         // Obstacles are triggers tagged "Ground" that count their kind; only a train's sides are

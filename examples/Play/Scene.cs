@@ -6,8 +6,9 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 
 /// <summary>
-/// The GamePlay scene as Unity would load it: the objects the scripts find by name and tag, each
-/// with its components and its Inspector references. Art and sound are blank placeholders.
+/// The game's first scene (Engine and the privacy prompt) and the GamePlay scene as Unity would
+/// load them: the objects the scripts find by name and tag, each with its components and its
+/// Inspector references. Art and sound are blank placeholders.
 /// Scene.Run.cs (the run) and Scene.Gui.cs (GUI_Player and its panels) add theirs.
 /// </summary>
 public static partial class Scene
@@ -21,6 +22,16 @@ public static partial class Scene
     // Clips that loop; the others play once and hold.
     static readonly string[] Loops = { "run", "homerunning", "jumpLoop", "sprint", "jumprocket", "scooterrun", "scooterjumploop" };
 
+    // The game's first scene: the Engine, kept through level loads, and its privacy prompt.
+    public static void BuildFirst()
+    {
+        Host.BeginScene();
+        GameObject prompt = Panel("PrivacyPolicy_Prompt", null, "Privacy Policy", "Accept");
+        Add<gamelogic_engine>(Obj("Engine"), e => e.PrivacyPolicy_Prompt = prompt);
+        Host.EndScene();
+    }
+
+    // The GamePlay scene, loaded by Application.LoadLevel("GamePlay").
     public static void Build()
     {
         Host.BeginScene();
@@ -36,8 +47,6 @@ public static partial class Scene
         cam.AddComponent<Camera>();
         cam.transform.position = new Vector3(0f, 4f, -10f);
         Add<ShopCharacter>(Obj("Shop", cam));
-
-        Add<gamelogic_engine>(Obj("Engine"), e => e.PrivacyPolicy_Prompt = Panel("PrivacyPolicy_Prompt", e.gameObject, "Privacy Policy", "Accept"));
 
         BuildPlayer();
         Add<EasyGesture>(Obj("EasyGesture")); // after the player: its swipe is read at the next FixedUpdate
@@ -143,11 +152,12 @@ public static partial class Scene
         Add<Achivements>(missions, a => a.AchivementCompeletePrompt = popup);
         Add<Coin_Key_Details>(missions);
 
-        // Trophies: one entry per goal.
+        // Trophies: one entry per goal, always running (the one-run goals are checked during a
+        // run) and away from the screen until opened.
         GameObject trophies = Obj("Objectives", canvas);
+        trophies.transform.localPosition = new Vector3(0f, 1000f, 0f);
         for (int i = 1; i <= 15; i++)
             Add<Objectives>(Obj("Objective_" + i, trophies), o => o.typeobjective = (Objectives.TypeObjective)i);
-        trophies.SetActive(false);
 
         GameObject story = Obj("Story", canvas);
         Add<Story_Line>(story, s => { s.Page_1 = Page(story, "Page_1"); s.Page_2 = Page(story, "Page_2"); s.Page_3 = Page(story, "Page_3"); });

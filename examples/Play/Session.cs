@@ -5,8 +5,8 @@ using System.Collections.Generic;
 using System.Globalization;
 
 /// <summary>
-/// One play of the GamePlay scene: typed commands, one per line, each answered with what it
-/// prints. Program and the tests drive the game through it.
+/// One play of the game from its first scene: typed commands, one per line, each answered with
+/// what it prints. Program and the tests drive the game through it.
 /// </summary>
 public class Session
 {
@@ -22,8 +22,12 @@ public class Session
     {
         Host.Reset();
         if (prefsPath != null) PlayerPrefs.Load(prefsPath);
-        Scene.Build();
-        Host.Step(); // the first frame: the scripts' Start
+        Host.Scenes["GamePlay"] = Scene.Build;
+        Scene.BuildFirst();
+        // The first frames: the first scene's Start (with consent saved it loads GamePlay at the
+        // frame's end), then GamePlay's Start.
+        Host.Step();
+        Host.Step();
     }
 
     public string Do(string command)
@@ -82,8 +86,10 @@ public class Session
                 Host.Step(); // what has just appeared starts before it can be pressed
                 GameObject target = GameObject.Find(w[1]);
                 if (target == null) return "no active object " + w[1];
+                string level = Application.loadedLevelName;
                 target.SendMessage(w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
                 Host.Step();
+                if (Application.loadedLevelName != level) Host.Step(); // a level loaded: its scripts start
                 return Status();
             case "show":
                 return "level " + (Application.loadedLevelName == "" ? "(first scene)" : Application.loadedLevelName)

@@ -3,14 +3,9 @@ namespace UnityEngine
 {
     public class WWW
     {
-        public string url;
         public string error = "no network";
-        public bool isDone = true;
 
-        public WWW(string url)
-        {
-            this.url = url;
-        }
+        public WWW(string url) { }
 
         // Nothing was downloaded: the texture stays as it is.
         public void LoadImageIntoTexture(Texture2D tex) { }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+    public enum WrapMode { Default = 0, Loop = 2, PingPong = 4 }
 
     public sealed class AnimationClip : Object
     {
@@ -13,13 +13,11 @@ namespace UnityEngine
 
     public sealed class AnimationState
     {
-        public string name;
         public AnimationClip clip;
         public float time;
         public float speed = 1f;
         public WrapMode wrapMode;
         public bool enabled;
-        public float length { get { return clip.length; } }
         public float normalizedTime { get { return time / clip.length; } set { time = value * clip.length; } }
     }
 
@@ -42,7 +40,7 @@ namespace UnityEngine
                 if (stateTable == null)
                 {
                     stateTable = new Dictionary<string, AnimationState>();
-                    for (int i = 0; i < clips.Count; i++) stateTable[names[i]] = new AnimationState { name = names[i], clip = clips[i], wrapMode = clips[i].wrapMode };
+                    for (int i = 0; i < clips.Count; i++) stateTable[names[i]] = new AnimationState { clip = clips[i], wrapMode = clips[i].wrapMode };
                 }
                 return stateTable;
             }
@@ -54,12 +52,10 @@ namespace UnityEngine
         {
             clips.Add(clip);
             names.Add(newName);
-            states[newName] = new AnimationState { name = newName, clip = clip, wrapMode = clip.wrapMode };
+            states[newName] = new AnimationState { clip = clip, wrapMode = clip.wrapMode };
         }
         public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
-        public int GetClipCount() { return states.Count; }
 
-        public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.enabled) return true; return false; } }
         public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
         // Plays the default clip.
@@ -79,9 +75,7 @@ namespace UnityEngine
             return true;
         }
         public void CrossFade(string animation) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
         public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
-        public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0; } }
 
         internal override void Live(bool on) { if (on && playAutomatically) Play(); }
 

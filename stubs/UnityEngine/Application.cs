@@ -9,13 +9,14 @@ namespace UnityEngine
         public static int loadedLevel;
         public static string openedURL;
         public static int targetFrameRate = -1;
+        internal static string pendingLevel;
 
-        // Records the level; nothing is loaded.
-        public static void LoadLevel(string name) { loadedLevelName = name; loadedLevel = -1; }
-        public static void LoadLevel(int index) { loadedLevel = index; loadedLevelName = index.ToString(); }
+        // Loaded at the end of the frame (Host.Step).
+        public static void LoadLevel(string name) { pendingLevel = name; loadedLevel = -1; }
+        public static void LoadLevel(int index) { pendingLevel = index.ToString(); loadedLevel = index; }
         public static void OpenURL(string url) { openedURL = url; }
 
-        internal static void Reset() { loadedLevelName = ""; loadedLevel = 0; openedURL = null; targetFrameRate = -1; }
+        internal static void Reset() { loadedLevelName = ""; pendingLevel = null; loadedLevel = 0; openedURL = null; targetFrameRate = -1; }
     }
 
     public sealed class Resources

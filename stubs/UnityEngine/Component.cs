@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's Component and Behaviour: plain holders, not the real engine.
-using System;
 
 namespace UnityEngine
 {
@@ -12,12 +11,8 @@ namespace UnityEngine
         public Transform transform { get { return go.transform; } }
         public override string name { get { return go.name; } set { go.name = value; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
-        public bool CompareTag(string tag) { return go.tag == tag; }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-        public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
 
         // Unity 4 shortcut properties.
         public Animation animation { get { return GetComponent<Animation>(); } }

@@ -20,10 +20,6 @@ namespace UnityEngine
             transform = (Transform)Attach(typeof(Transform));
             Host.objects.Add(this);
         }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         public bool activeSelf { get { return activeSelfValue; } }
         public bool activeInHierarchy
@@ -36,7 +32,6 @@ namespace UnityEngine
             activeSelfValue = value;
             Host.Refresh(this);
         }
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         public T GetComponent<T>()
         {
@@ -47,12 +42,6 @@ namespace UnityEngine
         {
             foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
             return null;
-        }
-        public T[] GetComponents<T>()
-        {
-            List<T> found = new List<T>();
-            foreach (Component c in components) if (c is T t) found.Add(t);
-            return found.ToArray();
         }
 
         // Adds the [RequireComponent] types first; Awake/OnEnable run at once on an active object
@@ -110,10 +99,6 @@ namespace UnityEngine
         {
             foreach (GameObject go in Host.objects) if (go.activeInHierarchy && go.tag == tag) return go;
             return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Host.objects.FindAll(go => go.activeInHierarchy && go.tag == tag).ToArray();
         }
     }
 }

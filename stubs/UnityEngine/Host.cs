@@ -15,11 +15,16 @@ namespace UnityEngine
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         internal static List<Invocation> invokes = new List<Invocation>();
         internal static int frame;
+        // Objects kept through level loads (DontDestroyOnLoad).
+        internal static HashSet<GameObject> kept = new HashSet<GameObject>();
         static bool inScene;
         static Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
 
         // Exceptions thrown by scripts: logged and kept here, as Unity logs them and goes on.
         public static readonly List<Exception> Errors = new List<Exception>();
+
+        // The scenes the start can build, by name, for Application.LoadLevel.
+        public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 
         // Between BeginScene and EndScene, AddComponent/SetActive/Instantiate call no Awake/OnEnable;
         // EndScene calls Awake on every script of the active objects, then OnEnable on them.
@@ -48,6 +53,7 @@ namespace UnityEngine
             inScene = false;
             foreach (GameObject go in objects.ToArray()) if (!go.destroyed && go.transform.parentTransform == null) DestroyNow(go);
             objects.Clear();
+            kept.Clear();
             destroyQueue.Clear();
             coroutines.Clear();
             invokes.Clear();
@@ -87,8 +93,22 @@ namespace UnityEngine
             GUI.EndFrame();
             foreach (KeyValuePair<Object, float> d in destroyQueue.ToArray())
                 if (d.Value <= Time.time + 1e-4f) { destroyQueue.Remove(d); if (!d.Key.destroyed) DestroyNow(d.Key); }
+            if (Application.pendingLevel != null) LoadLevel();
             Input.EndFrame();
         }
+
+        // Application.LoadLevel at the end of the frame: a scene the start has replaces every
+        // object not kept by DontDestroyOnLoad; another name is only recorded.
+        static void LoadLevel()
+        {
+            string name = Application.loadedLevelName = Application.pendingLevel;
+            Application.pendingLevel = null;
+            if (!Scenes.TryGetValue(name, out Action build)) return;
+            foreach (GameObject go in objects.ToArray()) if (!go.destroyed && go.transform.parentTransform == null && !kept.Contains(go)) DestroyNow(go);
+            build();
+        }
+
+        internal static void Keep(Object target) { kept.Add(target is Component c ? c.gameObject : (GameObject)target); }
 
         static void Each(string message)
         {

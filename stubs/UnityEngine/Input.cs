@@ -5,52 +5,41 @@ namespace UnityEngine
 {
     public sealed class Input
     {
-        static HashSet<KeyCode> held = new HashSet<KeyCode>(), heldBefore = new HashSet<KeyCode>();
         static HashSet<KeyCode> pressed = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
         static bool mouseHeld, mouseBefore, mouseDown, mouseUp;
         static Vector3 mouse;
         static Touch[] touchList = new Touch[0];
 
         public static bool anyKeyDown { get { return down.Count > 0 || mouseDown; } }
-        public static bool anyKey { get { return held.Count > 0 || pressed.Count > 0 || mouseHeld; } }
-        public static bool GetKey(KeyCode key) { return held.Contains(key) || pressed.Contains(key); }
+        public static bool GetKey(KeyCode key) { return pressed.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static Vector3 mousePosition { get { return mouse; } }
         public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
         public static int touchCount { get { return touchList.Length; } }
-        public static Touch[] touches { get { return touchList; } }
         public static Touch GetTouch(int index) { return touchList[index]; }
 
         // Host: a key down at the next Step and held for that Step only.
         public static void PressKey(KeyCode key) { pressed.Add(key); }
-        // Host: a key held from the next Step on (down when it changes to held) until released.
-        public static void SetKey(KeyCode key, bool isHeld) { if (isHeld) held.Add(key); else held.Remove(key); }
         // Host: mouse position and left button; down/up come from the change at the next Step.
         public static void SetMouse(Vector3 position, bool isHeld) { mouse = position; mouseHeld = isHeld; }
-        // Host: the touches of the next Step only.
-        public static void SetTouches(params Touch[] touches) { touchList = touches; }
 
         internal static void BeginFrame()
         {
             down = new HashSet<KeyCode>(pressed);
-            foreach (KeyCode k in held) if (!heldBefore.Contains(k)) down.Add(k);
             mouseDown = mouseHeld && !mouseBefore;
             mouseUp = !mouseHeld && mouseBefore;
         }
         internal static void EndFrame()
         {
-            heldBefore = new HashSet<KeyCode>(held);
             pressed.Clear();
             down.Clear();
             mouseBefore = mouseHeld;
             mouseDown = mouseUp = false;
-            touchList = new Touch[0];
         }
         internal static void Clear()
         {
-            held.Clear();
             EndFrame();
             mouse = Vector3.zero;
             mouseHeld = mouseBefore = false;
@@ -59,22 +48,17 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
         public int tapCount { get; set; }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended, Canceled }
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        Mouse0 = 323, Mouse1 = 324
+        Escape = 27, A = 97,
+        UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276
     }
 
     // Host sets width/height (default 480 x 800).
@@ -88,8 +72,6 @@ namespace UnityEngine
     public sealed class Time
     {
         public static float deltaTime { get { return 0.02f; } }
-        public static float fixedDeltaTime { get { return 0.02f; } }
         public static float time { get { return Host.frame * 0.02f; } }
-        public static int frameCount { get { return Host.frame; } }
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public sealed class AudioClip : Object { public float length; }
+    public sealed class AudioClip : Object { }
 
     public sealed class AudioSource : Behaviour
     {
@@ -16,8 +16,6 @@ namespace UnityEngine
         public bool isPlaying;
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
         internal override void Live(bool on) { if (on && playOnAwake && clip != null) isPlaying = true; }
     }
@@ -28,22 +26,17 @@ namespace UnityEngine
         public Texture mainTexture;
         public Vector2 mainTextureOffset;
         Dictionary<string, float> floats = new Dictionary<string, float>();
-        public Material() { }
-        public Material(Material source) { color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; floats = new Dictionary<string, float>(source.floats); }
         public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
         public void SetFloat(string name, float value) { floats[name] = value; }
     }
 
     public class Renderer : Component
     {
-        public bool enabled = true;
-        [SerializeField] Material sharedMaterialValue;
         Material own;
-        public Material sharedMaterial { get { return sharedMaterialValue; } set { sharedMaterialValue = value; own = null; } }
-        // As in Unity, this renderer's own copy of its shared material.
+        // As in Unity, this renderer's own material.
         public Material material
         {
-            get { return own ?? (own = sharedMaterialValue == null ? new Material() : new Material(sharedMaterialValue)); }
+            get { return own ?? (own = new Material()); }
             set { own = value; }
         }
     }
@@ -62,7 +55,6 @@ namespace UnityEngine
         public bool isPaused { get; private set; }
         public void Play() { if (!isPaused) startTime = Time.time; isPlaying = true; isPaused = false; }
         public void Pause() { if (isPlaying) { isPlaying = false; isPaused = true; } }
-        public void Stop() { isPlaying = isPaused = false; }
         public bool IsAlive(bool withChildren = true)
         {
             if (!isPlaying && !isPaused) return false;
@@ -74,24 +66,11 @@ namespace UnityEngine
     public class ParticleEmitter : Component
     {
         public bool enabled = true;
-        public bool emit = true;
         public float minEmission = 50f;
         public float maxEmission = 50f;
     }
 
-    public sealed class Camera : Behaviour
-    {
-        public float fieldOfView = 60f;
-        // The first active camera tagged MainCamera.
-        public static Camera main
-        {
-            get
-            {
-                GameObject go = GameObject.FindGameObjectWithTag("MainCamera");
-                return go == null ? null : go.GetComponent<Camera>();
-            }
-        }
-    }
+    public sealed class Camera : Behaviour { }
 
     public class Texture : Object
     {
@@ -99,20 +78,16 @@ namespace UnityEngine
         public int height = 64;
     }
 
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12 }
+    public enum TextureFormat { DXT1 = 10 }
 
     public sealed class Texture2D : Texture
     {
-        public TextureFormat format = TextureFormat.RGBA32;
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { this.format = format; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         Texture2D() { }
     }
 
-    public sealed class Sprite : Object
-    {
-        public Texture2D texture;
-    }
+    public sealed class Sprite : Object { }
 
     public sealed class GUISkin : Object { }
 }

@@ -20,7 +20,6 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName) { Host.StopCoroutines(c => c.owner == this && c.methodName == methodName); }
         public void StopCoroutine(IEnumerator routine) { Host.StopCoroutines(c => c.owner == this && c.root == routine); }
-        public void StopCoroutine(Coroutine routine) { Host.StopCoroutines(c => c == routine); }
         public void StopAllCoroutines() { Host.StopCoroutines(c => c.owner == this); }
 
         // Calls the method of that name after time seconds.
@@ -41,7 +40,7 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    // A yielded object of this kind holds its coroutine while keepWaiting is true (WWW uses it).
+    // A yielded object of this kind holds its coroutine while keepWaiting is true.
     public abstract class CustomYieldInstruction
     {
         public abstract bool keepWaiting { get; }

@@ -30,7 +30,7 @@ namespace UnityEngine
 
         // Destroyed at the end of the frame (or once t seconds have passed).
         public static void Destroy(Object obj, float t = 0f) { if (Alive(obj)) Host.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
-        public static void DontDestroyOnLoad(Object target) { }
+        public static void DontDestroyOnLoad(Object target) { Host.Keep(target); }
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
@@ -124,16 +124,12 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class AddComponentMenu : Attribute
     {
-        public AddComponentMenu(string menuName) { }
         public AddComponentMenu(string menuName, int order) { }
     }
 }
 
+// Kept only for LetterSpacing.cs's `using UnityEngine.Serialization;`.
 namespace UnityEngine.Serialization
 {
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class FormerlySerializedAsAttribute : Attribute
-    {
-        public FormerlySerializedAsAttribute(string oldName) { }
-    }
+    public class FormerlySerializedAsAttribute : Attribute { }
 }

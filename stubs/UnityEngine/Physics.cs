@@ -42,10 +42,7 @@ namespace UnityEngine
 
     public class ControllerColliderHit
     {
-        public CharacterController controller;
         public Collider collider;
-        public Vector3 moveDirection;
-        public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
     }
 
@@ -58,7 +55,6 @@ namespace UnityEngine
         public float height = 2f;
         public CollisionFlags collisionFlags;
         public bool isGrounded { get { return (collisionFlags & CollisionFlags.Below) != 0; } }
-        public Vector3 velocity;
         internal override Vector3 Center(Vector3 position) { return position + center; }
         internal override Vector3 Size() { return new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2); }
 
@@ -70,7 +66,7 @@ namespace UnityEngine
             if (!Working) return CollisionFlags.None;
             CollisionFlags flags = CollisionFlags.None;
             List<Collider> hits = new List<Collider>();
-            Vector3 start = transform.position, p = start;
+            Vector3 p = transform.position;
             for (int axis = 0; axis < 3; axis++)
             {
                 int i = axis == 0 ? 1 : axis == 1 ? 0 : 2;
@@ -93,11 +89,10 @@ namespace UnityEngine
                 p = next;
             }
             transform.position = p;
-            velocity = (p - start) / Time.deltaTime;
             collisionFlags = flags;
             foreach (Collider c in hits)
                 foreach (Component s in gameObject.components.ToArray())
-                    if (s is MonoBehaviour) Host.Call(s, "OnControllerColliderHit", new ControllerColliderHit { controller = this, collider = c, moveDirection = motion.normalized });
+                    if (s is MonoBehaviour) Host.Call(s, "OnControllerColliderHit", new ControllerColliderHit { collider = c });
             return flags;
         }
     }

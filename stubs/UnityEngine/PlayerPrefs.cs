@@ -18,7 +18,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { values[key] = value; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteKey(string key) { values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); }
 
         // Host: reads the file if present (one "kind<TAB>key<TAB>value" line per key) and remembers it for Save.
         public static void Load(string path)

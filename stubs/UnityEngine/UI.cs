@@ -6,8 +6,6 @@ namespace UnityEngine
     public struct UIVertex
     {
         public Vector3 position;
-        public Color color;
-        public Vector2 uv0;
     }
 
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
@@ -32,7 +30,6 @@ namespace UnityEngine.UI
         bool dirty = true;
         public List<UIVertex> vertices = new List<UIVertex>();
         public void SetVerticesDirty() { dirty = true; }
-        public void SetAllDirty() { dirty = true; }
 
         internal void Rebuild()
         {
@@ -66,10 +63,10 @@ namespace UnityEngine.UI
             float w = fontSize / 2f, h = fontSize, x = 0, y = 0;
             foreach (char ch in text ?? "")
             {
-                verts.Add(new UIVertex { position = new Vector3(x, y), color = color, uv0 = new Vector2(0, 1) });
-                verts.Add(new UIVertex { position = new Vector3(x + w, y), color = color, uv0 = new Vector2(1, 1) });
-                verts.Add(new UIVertex { position = new Vector3(x + w, y - h), color = color, uv0 = new Vector2(1, 0) });
-                verts.Add(new UIVertex { position = new Vector3(x, y - h), color = color, uv0 = new Vector2(0, 0) });
+                verts.Add(new UIVertex { position = new Vector3(x, y) });
+                verts.Add(new UIVertex { position = new Vector3(x + w, y) });
+                verts.Add(new UIVertex { position = new Vector3(x + w, y - h) });
+                verts.Add(new UIVertex { position = new Vector3(x, y - h) });
                 if (ch == '\n') { x = 0; y -= h; } else x += w;
             }
         }
@@ -83,15 +80,12 @@ namespace UnityEngine.UI
 
     public struct SpriteState
     {
-        public Sprite highlightedSprite { get; set; }
         public Sprite pressedSprite { get; set; }
-        public Sprite disabledSprite { get; set; }
     }
 
     public class Selectable : UIBehaviour
     {
         public SpriteState spriteState;
-        public bool interactable = true;
     }
 
     public class Button : Selectable { }

@@ -90,10 +90,12 @@ public class MenuTests
         try
         {
             Session first = new Session(path);
-            Assert.True(Active("Engine/PrivacyPolicy_Prompt"));
+            Assert.True(Active("PrivacyPolicy_Prompt"));
+            Assert.False(Active("GUI_Player")); // GamePlay is not loaded yet
             Assert.Equal("", Application.loadedLevelName);
             first.Do("click Engine Privacy_Accept_Btn");
             Assert.Equal("GamePlay", Application.loadedLevelName);
+            Assert.False(Active("PrivacyPolicy_Prompt")); // the load removed the first scene
             Assert.True(Active("Canvas/Story"));
             first.Do("click Story Skip_Btn");
             Assert.True(Active("GUI_Player/HomePage"));
@@ -101,7 +103,7 @@ public class MenuTests
 
             new Session(path);
             Assert.Equal("GamePlay", Application.loadedLevelName); // consent kept
-            Assert.False(Active("Engine/PrivacyPolicy_Prompt"));
+            Assert.False(Active("PrivacyPolicy_Prompt"));
             Assert.False(Active("Canvas/Story"));
             Assert.True(Active("GUI_Player/HomePage"));
         }
@@ -114,14 +116,13 @@ public class MenuTests
     [Fact]
     public void B2_TheStoryPagesAdvanceByThemselvesOrByTheirButtonsThenTheHomePageOpens()
     {
-        Session s = new Session();
-        s.Do("click Engine Privacy_Accept_Btn");
+        Session s = Launch.GamePlay();
         Assert.True(Active("Story/Page_1"));
         s.Do("click Story Page_1_Btn");
         Assert.True(Active("Story/Page_2"));
         Assert.False(Active("Story/Page_1"));
 
-        s = new Session();
+        s = Launch.GamePlay();
         s.Do("wait 4.2"); // page 1 fades in over 1.5 s and stays 2.5 s, then page 2 comes
         Assert.True(Active("Story/Page_2"));
         s.Do("wait 9");
@@ -305,6 +306,22 @@ public class MenuTests
         Assert.False(Active("Objective_2/ClaimBtn")); // the next tier: 25 missions
         Press(s, "Objectives/Objective_Back_Btn");
         Assert.Equal("5", Text("HomePage/Key_Text"));
+    }
+
+    [Fact]
+    public void B13_AOneRunTrophyReachedInARunIsClaimableAfterTheRunCloses()
+    {
+        Session s = Home();
+        s.Do("click GUI_Player Play_Btn");
+        Objectives.OneRun_HeartPower = 3; // the run's third heart, as Item counts it
+        s.Do("wait 0.1");
+        GameAttribute.gameAttribute.life = 0;
+        s.Do("wait 0.1");
+        s.Do("click GUI_Player SaveMe_Close_Btn"); // the run closes: its counters are zeroed
+        Press(s, "HomePage/Objective_Btn");
+        Assert.True(Active("Objective_12/ClaimBtn")); // "Pick up 3 hearts power while running", 3 keys
+        s.Do("click Objective_12 Claim_Btn");
+        Assert.Equal(3, GameData.LoadKey());
     }
 
     [Fact]

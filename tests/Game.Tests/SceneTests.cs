@@ -6,7 +6,8 @@ using com.games.apps.main;
 using Xunit;
 
 // The scene the start builds, and the jobs that rest on it alone: native life requests (B18),
-// saved progress (B19), the menu characters (B20) and the small utilities (B21).
+// saved progress (B19), the menu characters (B20), the small utilities (B21) and the demo scripts
+// on their own objects (B22).
 public class SceneTests
 {
     [Fact]
@@ -113,7 +114,7 @@ public class SceneTests
     [Fact]
     public void B20_CharacterSelectTitleEffectMenuGirlAndHighScoreRunner()
     {
-        Session s = new Session();
+        Session s = Launch.GamePlay();
         // High-score runner: the jump, then the run once the jump passes 95%.
         Animation high = GameObject.Find("HighScore").GetComponent<Animation>();
         s.Do("wait 0.9");
@@ -147,11 +148,10 @@ public class SceneTests
     [Fact]
     public void B21_ScrollingTextureLetterSpacingAndFrameRate()
     {
-        Session s = new Session();
+        Session s = Launch.GamePlay();
         Assert.Equal(60, Application.targetFrameRate);
-        s.Do("wait 3.98"); // 4 s since the scene started
+        s.Do("wait 3.9"); // 4 s since the game started
         Assert.Equal(2f, GameObject.Find("Road").GetComponent<Renderer>().material.mainTextureOffset.x, 3);
-        s.Do("click Engine Privacy_Accept_Btn");
         s.Do("click Story Skip_Btn");
 
         // The shop's coin counter: spacing 10 at font size 40 moves each letter 4 further than
@@ -169,7 +169,7 @@ public class SceneTests
     [Fact]
     public void B21_EffectsRemoveThemselvesAndTheSkateboardPoseIsReappliedAfter02s()
     {
-        Session s = new Session();
+        Session s = Launch.GamePlay();
         Controller player = Controller.instace;
         GameObject end = (GameObject)UnityEngine.Object.Instantiate(player.HoverMachineEnd_Particle, Vector3.zero, Quaternion.identity);
         GameObject blast = (GameObject)UnityEngine.Object.Instantiate(player.HoverMachineBlast_Particle, Vector3.zero, Quaternion.identity);
@@ -200,6 +200,35 @@ public class SceneTests
         int buildings = 0;
         foreach (Transform child in first.transform) if (child.GetComponent<Building>() != null) buildings++;
         Assert.Equal(2, buildings);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void B22_TheDragDemoMovesItsCubeAndTheTestButtonTogglesThePlayersClip()
+    {
+        Session s = new Session(); // the first scene; the demos bring their own objects
+        new GameObject("EasyGesture").AddComponent<EasyGesture>();
+        GameObject cube = new GameObject("Cube");
+        cube.AddComponent<DragExample>();
+        s.Do("swipe right"); // the pointer moves (100, 5) px in one frame
+        Assert.Equal(new Vector2(100f, 5f).magnitude, cube.transform.position.x, 3);
+        GUI.Click("Example");
+        s.Do("wait 0.02");
+        Assert.Equal("1", Application.loadedLevelName); // not a scene the start has: only recorded
+        Assert.True(cube);
+
+        GameObject player = new GameObject("Player_Temp");
+        Animation clips = player.AddComponent<Animation>();
+        foreach (string name in new[] { "Scooter Run", "Winning" }) clips.AddClip(new AnimationClip { name = name, length = 1f }, name);
+        Player_Temp1 temp = player.AddComponent<Player_Temp1>();
+        temp.Scooter = new GameObject("Scooter");
+        temp.Hoverboard = new GameObject("Hoverboard");
+        new GameObject("PlayerTemp").AddComponent<PlayerTemp>();
+        s.Do("click PlayerTemp Btn");
+        Assert.True(clips.IsPlaying("Scooter Run"));
+        Assert.False(temp.Hoverboard.activeSelf);
+        s.Do("click PlayerTemp Btn");
+        Assert.True(clips.IsPlaying("Winning"));
         Assert.Empty(Host.Errors);
     }
 }

@@ -1,0 +1,131 @@
+using UnityEngine;
+using System.IO;
+using com.games.apps.main;
+using Xunit;
+
+// The slips mended in the first commit's files (issue 7), each through the scene the start builds;
+// every test here fails on the first commit's behaviour.
+public class SlipTests
+{
+    // A run started by a player past the consent, with the tutorial on or off and a hover bike.
+    static Session Run(bool tutorial)
+    {
+        string path = Path.GetTempFileName();
+        PlayerPrefs.Load(path);
+        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
+        PlayerPrefsX.SetBool("istutorial", tutorial);
+        GameData.SaveGetFriend(1);
+        PlayerPrefs.Save();
+        Session s = new Session(path);
+        File.Delete(path);
+        // The pickups laid ahead would start powers of their own.
+        foreach (Item item in UnityEngine.Object.FindObjectsOfType<Item>()) item.gameObject.SetActive(false);
+        s.Do("click GUI_Player Play_Btn");
+        s.Do("wait 1.5");
+        return s;
+    }
+
+    static Controller Me { get { return Controller.instace; } }
+
+    [Fact]
+    public void AMagnetCountsDownOverFramesHoldsWhilePausedAndEnds()
+    {
+        Session s = Run(false);
+        Me.Magnet(1f);
+        s.Do("wait 0.5");
+        Assert.True(Me.magnet.activeSelf);
+        s.Do("click GUI_Player Pause_Btn");
+        s.Do("wait 2");
+        Assert.True(Me.magnet.activeSelf);
+        s.Do("click GUI_Player Resume_Btn");
+        s.Do("wait 0.6");
+        Assert.False(Me.magnet.activeSelf);
+    }
+
+    [Fact]
+    public void ASecondSideHitWithin3sCostsTheLifeAndOneAfterThemDoesNot()
+    {
+        Session s = Run(false);
+        // A solid wall between the middle and left lanes, along the next stretch.
+        GameObject wall = new GameObject("Wall");
+        wall.transform.position = new Vector3(-1f, 1f, Me.transform.position.z + 30f);
+        wall.AddComponent<BoxCollider>().size = new Vector3(0.2f, 2f, 60f);
+        s.Do("key left");
+        s.Do("wait 1.2");
+        Assert.Equal(1f, GameAttribute.gameAttribute.life);
+        Assert.Equal(Controller.Position.Middle, Me.positionStand);
+        s.Do("wait 2");
+        s.Do("key left");
+        s.Do("wait 1.2");
+        Assert.Equal(1f, GameAttribute.gameAttribute.life);
+        s.Do("key left");
+        s.Do("wait 0.5");
+        Assert.Equal(0f, GameAttribute.gameAttribute.life);
+    }
+
+    [Fact]
+    public void ArrowKeysChangeLaneAndClearTheTutorialsCheckpoints()
+    {
+        Session s = Run(true);
+        while (!GUIManager.istuto_checkpoint) s.Do("wait 0.1");
+        Assert.Equal("TurnLeft", GUIManager.str_tuto);
+        s.Do("key left");
+        s.Do("wait 0.6");
+        Assert.False(GUIManager.istuto_checkpoint);
+        Assert.Equal(-2f, Me.transform.position.x, 2);
+        while (!GUIManager.istuto_checkpoint) s.Do("wait 0.1");
+        Assert.Equal("TurnRight", GUIManager.str_tuto);
+        s.Do("key right");
+        s.Do("wait 0.6");
+        Assert.False(GUIManager.istuto_checkpoint);
+        Assert.Equal(0f, Me.transform.position.x, 2);
+    }
+
+    [Fact]
+    public void AFinishedHoverBikeStartEffectIsRemoved()
+    {
+        Session s = Run(false);
+        s.Do("tap 2");
+        Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<CFX_AutoDestructShuriken>());
+        s.Do("wait 4");
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<CFX_AutoDestructShuriken>());
+    }
+
+    [Fact]
+    public void TheLeftTurnOnTheHoverBikeRunsAtItsOwnSpeed()
+    {
+        Session s = Run(false);
+        AnimationManager am = Me.GetComponent<AnimationManager>();
+        am.scooterleftturn.speedAnimation = 3f;
+        am.scooterrightturn.speedAnimation = 1f;
+        s.Do("tap 2");
+        s.Do("wait 1");
+        // The left turn as CheckLane sets it, here with the bike's run clip still playing (CheckLane
+        // stops the clips first, which drops the turn to the air loop).
+        am.animationState = am.TurnLeft;
+        s.Do("wait 0.02");
+        // 12.5 on the bike over the baseline 10, times the left turn's own 3.
+        Assert.Equal(3.75f, Me.animation[am.scooterleftturn.animation.name].speed, 2);
+    }
+
+    [Fact]
+    public void ATrophyReportNotSentWhileSignedOutIsTriedAgainLater()
+    {
+        string path = Path.GetTempFileName();
+        PlayerPrefs.Load(path);
+        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
+        PlayerPrefsX.SetBool("istutorial", false);
+        // Two missions completed since the last report sent.
+        GameData.SaveMissionComplete(2);
+        PlayerPrefs.SetInt("int_Complete_Mission", 0);
+        PlayerPrefs.Save();
+        Session s = new Session(path);
+        File.Delete(path);
+        s.Do("click GUI_Player Objective");
+        MainPanelActivity.calls.Clear();
+        s.Do("wait 0.5");
+        int tries = MainPanelActivity.calls.FindAll(c => c == "isLogin").Count;
+        s.Do("wait 0.5");
+        Assert.True(MainPanelActivity.calls.FindAll(c => c == "isLogin").Count > tries);
+    }
+}

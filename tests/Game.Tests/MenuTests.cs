@@ -9,32 +9,6 @@ using Xunit;
 // start builds, then the GUI rules those jobs rest on.
 public class MenuTests
 {
-    // A progress file of a player past the consent and the tutorial, with this saved progress
-    // (key, value pairs; an int or a float each).
-    static string Prefs(params object[] saved)
-    {
-        string path = Path.GetTempFileName();
-        PlayerPrefs.Load(path);
-        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
-        PlayerPrefsX.SetBool("istutorial", false);
-        for (int i = 0; i < saved.Length; i += 2)
-        {
-            if (saved[i + 1] is float f) PlayerPrefs.SetFloat((string)saved[i], f);
-            else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
-        }
-        PlayerPrefs.Save();
-        return path;
-    }
-
-    // Such a player launching the game: the home page.
-    static Session Home(params object[] saved)
-    {
-        string path = Prefs(saved);
-        Session s = new Session(path);
-        File.Delete(path);
-        return s;
-    }
-
     // A button of the home page or a panel: pressed, and its action run once the press has played.
     static void Press(Session s, string button)
     {
@@ -133,7 +107,7 @@ public class MenuTests
     [Fact]
     public void B3_HomeButtonsOpenTheirPanelsAfterThePressAndBackReturnsHome()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         s.Do("click HomePage/Upgrade_Btn Btn_Pressed");
         Assert.False(Active("Shop1/Boost_Panel")); // the press plays first
         s.Do("wait 0.3");
@@ -152,7 +126,7 @@ public class MenuTests
     [Fact]
     public void B4_PowerUpsAndAnExtraLifeAreBoughtWithCoins()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         GameData.SaveCoin(10000);
         Press(s, "HomePage/Upgrade_Btn");
         s.Do("click Boost_Panel Headstart_Buy_Btn");
@@ -172,7 +146,7 @@ public class MenuTests
     [Fact]
     public void B5_UpgradesAdd3SecondsForTheirTierPrice()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         GameData.SaveCoin(2000);
         PlayerPrefs.SetFloat("ItemScooter", 15f);
         Press(s, "HomePage/Upgrade_Btn");
@@ -189,7 +163,7 @@ public class MenuTests
     [Fact]
     public void B6_AHoverBikeIsBoughtIntoTheStockTheRunSpends()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         GameData.SaveCoin(700);
         Press(s, "HomePage/Upgrade_Btn");
         s.Do("click Boost_Panel Scooter_Buy_Btn");
@@ -202,7 +176,7 @@ public class MenuTests
     [Fact]
     public void B7_ShortOfCoinsThePromptOpensAndCancelReopensThePanelThatAsked()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         Press(s, "HomePage/Upgrade_Btn");
         s.Do("click Boost_Panel Headstart_Buy_Btn");
         Assert.Equal("PowerupsHandler", GUIManager.Coin_Purchase_Prompt);
@@ -217,7 +191,7 @@ public class MenuTests
     [Fact]
     public void B8_AnUnpaidCoinPackAddsNothing()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         GameData.SaveCoin(100);
         Press(s, "HomePage/Upgrade_Btn");
         s.Do("click Shop1 Store_Panel_Btn");
@@ -230,7 +204,7 @@ public class MenuTests
     [Fact]
     public void B9_TheCoinCountRunsDownToTheNewTotalInASecond()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         GameData.SaveCoin(2500);
         Press(s, "HomePage/Upgrade_Btn");
         s.Do("click Boost_Panel Headstart_Buy_Btn");
@@ -245,7 +219,7 @@ public class MenuTests
     public void B10_TheLastTaskOfALevelDoneInARunShowsThePopupAndMovesToTheNextLevel()
     {
         // Level 2: two tasks saved as done, and one jump short of "Jump 20 times".
-        Session s = Home("Current_TaskLevel", 2, "20", 1, "21", 1, "MissionJump", 19);
+        Session s = Launch.Saved("Current_TaskLevel", 2, "20", 1, "21", 1, "MissionJump", 19);
         Assert.Equal(19, Achivements.instanc.MissionJump); // loaded at the start
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 0.5");
@@ -261,7 +235,7 @@ public class MenuTests
     [Fact]
     public void B11_SkippingTheThreeTasksWithCoinsCompletesTheLevelASecondLater()
     {
-        Session s = Home("Coin", 1300);
+        Session s = Launch.Saved("Coin", 1300);
         Press(s, "HomePage/Achivement_Btn");
         Assert.Equal(Vector3.zero, GameObject.Find("Canvas/Achivements").transform.localPosition);
         Assert.Equal("400 coins", Text("Achivements/SkipAmount_Text"));
@@ -280,7 +254,7 @@ public class MenuTests
     [Fact]
     public void B12_TheRunsMissionCountersAreFoldedIntoTheSavedTotalsWhenItCloses()
     {
-        Session s = Home("MissionJump", 5);
+        Session s = Launch.Saved("MissionJump", 5);
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 0.5");
         s.Do("key up");
@@ -297,7 +271,7 @@ public class MenuTests
     [Fact]
     public void B13_AReachedTrophyTierIsClaimedForKeysAndTheHomePageShowsThem()
     {
-        Session s = Home("MissionComplete", 10, "Key", 2);
+        Session s = Launch.Saved("MissionComplete", 10, "Key", 2);
         Press(s, "HomePage/Objective_Btn");
         Assert.True(Active("Objective_2/ClaimBtn")); // "Complete 10 Missions", 3 keys
         s.Do("click Objective_2 Claim_Btn");
@@ -311,7 +285,7 @@ public class MenuTests
     [Fact]
     public void B13_AOneRunTrophyReachedInARunIsClaimableAfterTheRunCloses()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         s.Do("click GUI_Player Play_Btn");
         Objectives.OneRun_HeartPower = 3; // the run's third heart, as Item counts it
         s.Do("wait 0.1");
@@ -327,7 +301,7 @@ public class MenuTests
     [Fact]
     public void B14_AWatchedVideoPays50CoinsOnClaim()
     {
-        Session s = Home("Coin", 120);
+        Session s = Launch.Saved("Coin", 120);
         s.Do("click Engine onAdcolonyAdFilled 1");
         Assert.True(Active("AdCoVideoAdCalling/AdCoButton"));
         s.Do("click AdCoVideoAdCalling onVideoAddCalling");
@@ -343,7 +317,7 @@ public class MenuTests
     [Fact]
     public void B15_AnInterstitialIsAskedForAfterTheNativeIntervalOfClosedRuns()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         gamelogic_engine.show_fulladscounter = 0;
         s.Do("wait 1.1"); // the interval (2) is read after a second
         MainPanelActivity.calls.Clear();
@@ -362,7 +336,7 @@ public class MenuTests
     [Fact]
     public void B16_TheBackKeyOnTheHomePageOpensTheExitPrompt()
     {
-        Session s = Home();
+        Session s = Launch.Saved();
         s.Do("key escape");
         Assert.True(gamelogic_engine.is_show_prompt);
         MainPanelActivity.calls.Clear();
@@ -375,7 +349,7 @@ public class MenuTests
     [Fact]
     public void B17_SignedOutTheLeaderboardShowsThePlayersOwnRow()
     {
-        Session s = Home("HighScore", 5600);
+        Session s = Launch.Saved("HighScore", 5600);
         Press(s, "HomePage/Friend_Btn");
         Assert.True(Active("TopRunner/Facebook_Not_Connected_Panel"));
         Assert.False(Active("TopRunner/FaceBook_Panel"));
@@ -421,7 +395,7 @@ public class MenuTests
     [Fact]
     public void Run_PlayShowsTheHud_PauseHoldsTheRunner_TheSaveMeSpendsAKey_CloseGoesHome()
     {
-        Session s = Home("Key", 1, "Coin", 10);
+        Session s = Launch.Saved("Key", 1, "Coin", 10);
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 1");
         Assert.False(Active("GUI_Player/HomePage"));
@@ -457,7 +431,7 @@ public class MenuTests
     [Fact]
     public void Run_TheHeadStartAnd5XBoughtAreSpentFromTheHudForTheirUpgradedTime()
     {
-        Session s = Home("Headstart", 1, "ItemHeadstart", 9f, "5XMultiplier", 1, "Item5XMultiplier", 3f);
+        Session s = Launch.Saved("Headstart", 1, "ItemHeadstart", 9f, "5XMultiplier", 1, "Item5XMultiplier", 3f);
         s.Do("click GUI_Player HeadStart_Btn"); // not in a run
         Assert.Equal(1, GameData.LoadHeadstart());
         s.Do("click GUI_Player Play_Btn");
@@ -476,7 +450,7 @@ public class MenuTests
     [Fact]
     public void Missions_Level30IsTheLastAndStaysFinishedAtTheNextLaunch()
     {
-        string path = Prefs("Current_TaskLevel", 30, "301", 1, "302", 1, "Coin", 6200);
+        string path = Launch.Prefs("Current_TaskLevel", 30, "301", 1, "302", 1, "Coin", 6200);
         try
         {
             Session s = new Session(path);
@@ -504,7 +478,7 @@ public class MenuTests
     [Fact]
     public void Missions_ASkipShortOfCoinsOpensThePromptCancelReopensTheMissionsAndCoinsWonSinceCount()
     {
-        Session s = Home("Coin", 350);
+        Session s = Launch.Saved("Coin", 350);
         Press(s, "HomePage/Achivement_Btn");
         s.Do("click Achivements Misson_2_Skip_Btn");
         Assert.Equal("Achivements", GUIManager.Coin_Purchase_Prompt);
@@ -529,7 +503,7 @@ public class MenuTests
     [Fact]
     public void Leaderboard_SignedInTheFriendsAreListedHighestFirstWithThePlayersRowInGreen()
     {
-        Session s = Home("HighScore", 900);
+        Session s = Launch.Saved("HighScore", 900);
         gamelogic_engine engine = GameObject.Find("Engine").GetComponent<gamelogic_engine>();
         engine.FriendsNameArray = new[] { "Dan", "Ann", "Fay" };
         engine.FriendsScoreArray = new[] { "300", "700", "800" };

@@ -11,17 +11,7 @@ public class RunTests
     // A run started from the home page by a player past the tutorial, with this saved progress.
     static Session Run(params object[] saved)
     {
-        string path = Path.GetTempFileName();
-        PlayerPrefs.Load(path);
-        PlayerPrefsX.SetBool("istutorial", false);
-        for (int i = 0; i < saved.Length; i += 2)
-        {
-            if (saved[i + 1] is float f) PlayerPrefs.SetFloat((string)saved[i], f);
-            else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
-        }
-        PlayerPrefs.Save();
-        Session s = Launch.Home(path);
-        File.Delete(path);
+        Session s = Launch.Saved(saved);
         s.Do("click GUI_Player Play_Btn");
         return s;
     }

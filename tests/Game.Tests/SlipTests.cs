@@ -10,14 +10,7 @@ public class SlipTests
     // A run started by a player past the consent, with the tutorial on or off and a hover bike.
     static Session Run(bool tutorial)
     {
-        string path = Path.GetTempFileName();
-        PlayerPrefs.Load(path);
-        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
-        PlayerPrefsX.SetBool("istutorial", tutorial);
-        GameData.SaveGetFriend(1);
-        PlayerPrefs.Save();
-        Session s = new Session(path);
-        File.Delete(path);
+        Session s = Launch.Saved("GetFriend", 1, "istutorial", tutorial ? 1 : 0);
         // The pickups laid ahead would start powers of their own.
         foreach (Item item in UnityEngine.Object.FindObjectsOfType<Item>()) item.gameObject.SetActive(false);
         s.Do("click GUI_Player Play_Btn");
@@ -111,16 +104,8 @@ public class SlipTests
     [Fact]
     public void ATrophyReportNotSentWhileSignedOutIsTriedAgainLater()
     {
-        string path = Path.GetTempFileName();
-        PlayerPrefs.Load(path);
-        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
-        PlayerPrefsX.SetBool("istutorial", false);
         // Two missions completed since the last report sent.
-        GameData.SaveMissionComplete(2);
-        PlayerPrefs.SetInt("int_Complete_Mission", 0);
-        PlayerPrefs.Save();
-        Session s = new Session(path);
-        File.Delete(path);
+        Session s = Launch.Saved("MissionComplete", 2, "int_Complete_Mission", 0);
         s.Do("click GUI_Player Objective");
         MainPanelActivity.calls.Clear();
         s.Do("wait 0.5");

@@ -1,3 +1,5 @@
+using UnityEngine;
+using System.IO;
 using Xunit;
 
 // The engine stand-in is static (one scene at a time), so the tests run one after another.
@@ -19,6 +21,33 @@ static class Launch
     {
         Session s = GamePlay(prefsPath);
         s.Do("click Story Skip_Btn");
+        return s;
+    }
+
+    // A progress file of a player past the consent and the tutorial, with this saved progress
+    // (key, value pairs; an int or a float each).
+    public static string Prefs(params object[] saved)
+    {
+        string path = Path.GetTempFileName();
+        PlayerPrefs.Load(path);
+        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
+        PlayerPrefsX.SetBool("istutorial", false);
+        for (int i = 0; i < saved.Length; i += 2)
+        {
+            if (saved[i + 1] is float f) PlayerPrefs.SetFloat((string)saved[i], f);
+            else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
+        }
+        PlayerPrefs.Save();
+        return path;
+    }
+
+    // Such a player launching the game: GamePlay's home page.
+    public static Session Saved(params object[] saved)
+    {
+        string path = Prefs(saved);
+        gamelogic_engine.show_fulladscounter = 0;
+        Session s = new Session(path);
+        File.Delete(path);
         return s;
     }
 }

@@ -202,6 +202,29 @@ public class MenuTests
     }
 
     [Fact]
+    public void CoinPacks_APaidPackAddsItsCoinsOnceAndIsNotSoldAgain()
+    {
+        Session s = Launch.Saved();
+        GameData.SaveCoin(100);
+        Press(s, "HomePage/Upgrade_Btn");
+        s.Do("click Shop1 Store_Panel_Btn");
+        Prime31.GoogleIAB.paid = true;
+        try
+        {
+            s.Do("click Store_Panel Pack_2");
+            s.Do("wait 0.2");
+            Assert.Equal(12100, GameData.LoadCoin());
+            s.Do("click Store_Panel Pack_2");
+            s.Do("wait 0.2");
+            Assert.Equal(12100, GameData.LoadCoin());
+        }
+        finally
+        {
+            Prime31.GoogleIAB.paid = false;
+        }
+    }
+
+    [Fact]
     public void B9_TheCoinCountRunsDownToTheNewTotalInASecond()
     {
         Session s = Launch.Saved();

@@ -46,6 +46,14 @@ public class MenuTests
             s.Do("wait 1");
             Assert.Equal(z, Controller.instace.transform.position.z); // held
             if (i >= 5) Assert.True(Active("GUI_Player/Hand")); // the hand shows the double jump and tap
+            if (i == 5)
+            {
+                // The hand's tween steps on through HandAnimation.FinishTest: the second swipe
+                // ends 0.5 above end_pos.
+                Transform hand = GameObject.Find("GUI_Player/Hand").transform;
+                WaitFor(s, () => hand.localPosition.y > Controller.instace.end_pos.y + 0.49f);
+                Assert.Equal(Controller.instace.end_pos.y + 0.5f, hand.localPosition.y, 2);
+            }
             s.Do(gestures[i]);
             if (steps[i] == "DoubleJump") s.Do("swipe up"); // the second jump, in the air
             s.Do("wait 0.2");

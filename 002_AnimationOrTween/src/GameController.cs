@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Runs the run: raises the speed in steps, counts distance, score and the run's mission counters,
-/// and closes the run when the lives are gone.
+/// offers the save-me when the lives are gone and closes the run when it is declined.
 /// </summary>
 public class GameController : MonoBehaviour
 {

@@ -36,8 +36,8 @@ public class Item : MonoBehaviour
 
     void Update()
     {
-        // A coin the magnet caught is pulled to where it was caught and picked up there, unless
-        // the player touches it first.
+        // A coin the magnet caught is pulled to where the player stood at the catch and picked up
+        // there, unless the player touches it first.
         if (isMagnet)
         {
             useAbsorb = true;
@@ -81,7 +81,7 @@ public class Item : MonoBehaviour
                 Objectives.OneRun_Coin++;
                 if (c.magnet.activeSelf) a.Mission_Coin_with_Magnet++;
                 else a.Mission_Coin_without_Magnet++;
-                if (effect != null) Instantiate(effect, transform.position, Quaternion.identity);
+                Instantiate(effect, transform.position, Quaternion.identity);
                 break;
             case TypeItem.Magnet:
                 c.Magnet(duration);

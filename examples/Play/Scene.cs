@@ -18,7 +18,7 @@ public static partial class Scene
 
     // Array fields the scripts index, by field name, with the length they need.
     static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> {
-        { "animation1", 4 }, { "achivment", 3 }, { "powers", 2 }, { "Boost", 5 }, { "btn_g", 6 }, { "Price_Text", 6 } };
+        { "animation1", 4 }, { "achivment", 3 }, { "Boost", 5 }, { "btn_g", 6 }, { "Price_Text", 6 } };
     // Clips that loop; the others play once and hold.
     static readonly string[] Loops = { "run", "homerunning", "jumpLoop", "sprint", "jumprocket", "scooterrun", "scooterjumploop" };
 
@@ -84,9 +84,9 @@ public static partial class Scene
         GameObject hoverboard = Obj("Hoverboard", player);
         Add<AnimationManager>(player, a => a.Hover_Rotation = hoverboard);
         Add<SkateBoardCtrl>(Obj("Skateboard1", player, "Skateboard1"));
-        GameObject magnet = Trigger(Obj("Magnet", player), new Vector3(0f, 1f, 4f), new Vector3(7f, 3f, 10f));
+        GameObject magnet = Box(Obj("Magnet", player), new Vector3(0f, 1f, 4f), new Vector3(7f, 3f, 10f), true);
         Add<Magnet>(magnet);
-        CoinRotation rotate = Add<CoinRotation>(Trigger(Obj("CoinRotation", player), new Vector3(0f, 1f, 12f), new Vector3(7f, 3f, 16f)));
+        CoinRotation rotate = Add<CoinRotation>(Box(Obj("CoinRotation", player), new Vector3(0f, 1f, 12f), new Vector3(7f, 3f, 16f), true));
         GameObject jetpack = Obj("Particle_JetPack", player);
         jetpack.AddComponent<ParticleSystem>();
         jetpack.AddComponent<AudioSource>();
@@ -227,15 +227,6 @@ public static partial class Scene
         if (script != null) go.AddComponent(script);
         if (go.GetComponent<DestroyEffect>() != null) go.GetComponent<DestroyEffect>().time = 2f;
         return Host.Prefab(go);
-    }
-
-    static GameObject Trigger(GameObject go, Vector3 center, Vector3 size)
-    {
-        BoxCollider box = go.AddComponent<BoxCollider>();
-        box.isTrigger = true;
-        box.center = center;
-        box.size = size;
-        return go;
     }
 
     static GameObject Obj(string name, GameObject parent = null, string tag = null)

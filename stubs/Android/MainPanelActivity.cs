@@ -26,8 +26,7 @@ namespace com.games.apps.main
                     return new string[0]; // no friends, requests or scores
                 case "showRewardAd":
                     // The video plays to the end at once; the ad network then pays through "Engine".
-                    GameObject engine = GameObject.Find("Engine");
-                    if (engine != null) engine.SendMessage("onRewardRecieved", "1");
+                    GameObject.Find("Engine").SendMessage("onRewardRecieved", "1");
                     return null;
                 case "CallUnlockAchievements":
                 case "CallUnlockIncrementalAchievements":

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Loop = 2, PingPong = 4 }
+    public enum WrapMode { Default = 0, Loop = 2 }
 
     public sealed class AnimationClip : Object
     {
@@ -21,14 +21,12 @@ namespace UnityEngine
         public float normalizedTime { get { return time / clip.length; } set { time = value * clip.length; } }
     }
 
-    // Each playing state advances time by deltaTime*speed. A Loop/PingPong clip runs on (normalizedTime
+    // Each playing state advances time by deltaTime*speed. A Loop clip runs on (normalizedTime
     // past 1); any other clip holds at its end (normalizedTime 1, still playing) until Stop or
     // another clip's Play, so the scripts' "normalizedTime > 0.95" hand-offs are always seen.
     public sealed class Animation : Behaviour
     {
         public AnimationClip clip;
-        public bool playAutomatically = true;
-        public WrapMode wrapMode;
         [SerializeField] List<AnimationClip> clips = new List<AnimationClip>();
         [SerializeField] List<string> names = new List<string>();
         Dictionary<string, AnimationState> stateTable;
@@ -77,7 +75,7 @@ namespace UnityEngine
         public void CrossFade(string animation) { Play(animation); }
         public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
 
-        internal override void Live(bool on) { if (on && playAutomatically) Play(); }
+        internal override void Live(bool on) { if (on) Play(); }
 
         internal void Advance(float deltaTime)
         {
@@ -85,8 +83,7 @@ namespace UnityEngine
             {
                 if (!s.enabled) continue;
                 s.time += deltaTime * s.speed;
-                WrapMode mode = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
-                if (mode != WrapMode.Loop && mode != WrapMode.PingPong && s.time > s.clip.length) s.time = s.clip.length;
+                if (s.wrapMode != WrapMode.Loop && s.time > s.clip.length) s.time = s.clip.length;
             }
         }
     }

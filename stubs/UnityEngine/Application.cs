@@ -6,28 +6,26 @@ namespace UnityEngine
     public sealed class Application
     {
         public static string loadedLevelName = "";
-        public static int loadedLevel;
         public static string openedURL;
         public static int targetFrameRate = -1;
         internal static string pendingLevel;
 
         // Loaded at the end of the frame (Host.Step).
-        public static void LoadLevel(string name) { pendingLevel = name; loadedLevel = -1; }
-        public static void LoadLevel(int index) { pendingLevel = index.ToString(); loadedLevel = index; }
+        public static void LoadLevel(string name) { pendingLevel = name; }
+        public static void LoadLevel(int index) { pendingLevel = index.ToString(); }
         public static void OpenURL(string url) { openedURL = url; }
 
-        internal static void Reset() { loadedLevelName = ""; pendingLevel = null; loadedLevel = 0; openedURL = null; targetFrameRate = -1; }
+        internal static void Reset() { loadedLevelName = ""; pendingLevel = null; openedURL = null; targetFrameRate = -1; }
     }
 
     public sealed class Resources
     {
-        // Blank assets named after the path (a GameObject comes as a prefab, outside the scene).
+        // Blank assets named after the path.
         public static Object Load(string path) { return new Object { name = path }; }
         public static T Load<T>(string path) where T : Object
         {
             T asset = (T)Activator.CreateInstance(typeof(T), true);
             asset.name = path;
-            if (asset is GameObject go) go.prefab = true;
             return asset;
         }
     }

@@ -10,10 +10,8 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         internal bool prefab;
         public string tag = "Untagged";
-        public int layer;
         public readonly Transform transform;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -80,18 +78,17 @@ namespace UnityEngine
             if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        // By name or by "Parent/Child" path ("/Root/Child" from the root); active objects only.
+        // By name or by "Parent/Child" path; active objects only.
         public static GameObject Find(string name)
         {
-            bool absolute = name.StartsWith("/");
-            string[] parts = (absolute ? name.Substring(1) : name).Split('/');
+            string[] parts = name.Split('/');
             foreach (GameObject go in Host.objects)
             {
                 if (!go.activeInHierarchy) continue;
                 Transform t = go.transform;
                 int i = parts.Length - 1;
                 while (i >= 0 && t != null && t.gameObject.name == parts[i]) { t = t.parentTransform; i--; }
-                if (i < 0 && (!absolute || t == null)) return go;
+                if (i < 0) return go;
             }
             return null;
         }

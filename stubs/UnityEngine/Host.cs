@@ -210,7 +210,6 @@ namespace UnityEngine
                 return null;
             }
             Coroutine co = new Coroutine { owner = owner, root = routine, methodName = name };
-            co.stack.Push(routine);
             coroutines.Add(co);
             Advance(co);
             return co;
@@ -221,38 +220,22 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines) if (which(co)) co.done = true;
         }
 
+        // A coroutine goes on the frame after its yield, or once its WaitForSeconds has passed.
         static bool Ready(Coroutine co)
         {
-            if (frame <= co.waitFrame) return false;
-            if (co.wait is WaitForSeconds) return Time.time >= co.until - 1e-4f;
-            if (co.wait is Coroutine c) return c.done;
-            if (co.wait is CustomYieldInstruction y) return !y.keepWaiting;
-            return true;
+            return frame > co.waitFrame && Time.time >= co.until - 1e-4f;
         }
 
-        // Runs the coroutine to its next yield; a yielded IEnumerator runs nested at once.
+        // Runs the coroutine to its next yield.
         static void Advance(Coroutine co)
         {
-            while (!co.done)
-            {
-                IEnumerator top = co.stack.Peek();
-                bool more;
-                try { more = top.MoveNext(); }
-                catch (Exception e) { Fail(e); co.done = true; return; }
-                if (co.done) return;
-                if (!more)
-                {
-                    co.stack.Pop();
-                    if (co.stack.Count == 0) co.done = true;
-                    continue;
-                }
-                object y = top.Current;
-                if (y is IEnumerator inner) { co.stack.Push(inner); continue; }
-                co.wait = y;
-                co.waitFrame = frame;
-                if (y is WaitForSeconds w) co.until = Time.time + w.seconds;
-                return;
-            }
+            bool more;
+            try { more = co.root.MoveNext(); }
+            catch (Exception e) { Fail(e); co.done = true; return; }
+            if (co.done) return;
+            if (!more) { co.done = true; return; }
+            co.waitFrame = frame;
+            co.until = co.root.Current is WaitForSeconds w ? Time.time + w.seconds : 0f;
         }
     }
 }

@@ -24,6 +24,8 @@ namespace UnityEngine
         public static void PressKey(KeyCode key) { pressed.Add(key); }
         // Host: mouse position and left button; down/up come from the change at the next Step.
         public static void SetMouse(Vector3 position, bool isHeld) { mouse = position; mouseHeld = isHeld; }
+        // Host: the touches of the next Step only.
+        public static void SetTouches(params Touch[] touches) { touchList = touches; }
 
         internal static void BeginFrame()
         {
@@ -35,6 +37,7 @@ namespace UnityEngine
         {
             pressed.Clear();
             down.Clear();
+            touchList = new Touch[0];
             mouseBefore = mouseHeld;
             mouseDown = mouseUp = false;
         }

@@ -43,13 +43,10 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    // Plays from activation (playOnAwake) or Play(); alive while playing and, unless it loops,
-    // for duration seconds.
+    // Plays from activation or Play(); alive while playing, for duration seconds.
     public sealed class ParticleSystem : Component
     {
         public float duration = 3f;
-        public bool loop;
-        public bool playOnAwake = true;
         float startTime;
         public bool isPlaying { get; private set; }
         public bool isPaused { get; private set; }
@@ -58,9 +55,9 @@ namespace UnityEngine
         public bool IsAlive(bool withChildren = true)
         {
             if (!isPlaying && !isPaused) return false;
-            return loop || isPaused || Time.time - startTime < duration;
+            return isPaused || Time.time - startTime < duration;
         }
-        internal override void Live(bool on) { if (on && playOnAwake) Play(); }
+        internal override void Live(bool on) { if (on) Play(); }
     }
 
     public class ParticleEmitter : Component
@@ -84,7 +81,6 @@ namespace UnityEngine
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
-        Texture2D() { }
     }
 
     public sealed class Sprite : Object { }

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's MonoBehaviour, coroutines and yield instructions: plain, not the real engine.
 using System.Collections;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
@@ -40,19 +39,11 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    // A yielded object of this kind holds its coroutine while keepWaiting is true.
-    public abstract class CustomYieldInstruction
-    {
-        public abstract bool keepWaiting { get; }
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
         internal string methodName;
         internal IEnumerator root;
-        internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal object wait;
         internal int waitFrame;
         internal float until;
         internal bool done;

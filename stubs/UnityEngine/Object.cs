@@ -63,7 +63,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject from, Transform parent, Dictionary<Object, Object> map)
         {
-            GameObject to = new GameObject(from.name) { tag = from.tag, layer = from.layer };
+            GameObject to = new GameObject(from.name) { tag = from.tag };
             to.activeSelfValue = from.activeSelf;
             to.transform.parentTransform = parent;
             if (parent != null) parent.children.Add(to.transform);

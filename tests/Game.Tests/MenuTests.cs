@@ -349,7 +349,6 @@ public class MenuTests
     public void B15_AnInterstitialIsAskedForAfterTheNativeIntervalOfClosedRuns()
     {
         Session s = Launch.Saved();
-        gamelogic_engine.show_fulladscounter = 0;
         s.Do("wait 1.1"); // the interval (2) is read after a second
         MainPanelActivity.calls.Clear();
         for (int run = 1; run <= 2; run++)

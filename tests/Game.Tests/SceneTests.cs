@@ -24,17 +24,7 @@ public class SceneTests
     public void Scene_AMissionPopupShowsItsTaskOnItsOwnCopyOfThePrefab()
     {
         // Level 2 with two tasks done and one jump short of "Jump 20 times".
-        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
-        PlayerPrefs.Load(path);
-        PlayerPrefsX.SetBool("isPrivacyPolicy", true);
-        PlayerPrefsX.SetBool("istutorial", false);
-        PlayerPrefs.SetInt("Current_TaskLevel", 2);
-        PlayerPrefs.SetInt("20", 1);
-        PlayerPrefs.SetInt("21", 1);
-        PlayerPrefs.SetInt("MissionJump", 19);
-        PlayerPrefs.Save();
-        Session s = new Session(path);
-        File.Delete(path);
+        Session s = Launch.Saved("Current_TaskLevel", 2, "20", 1, "21", 1, "MissionJump", 19);
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 0.5");
         s.Do("key up");

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.IO;
 using com.games.apps.main;
 using Xunit;
 

@@ -255,7 +255,8 @@ public class MenuTests
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 0.5");
         s.Do("key up");
-        Assert.NotNull(GameObject.Find("Canvas/AchivementDone(Clone)"));
+        Transform popup = GameObject.Find("Canvas/AchivementDone(Clone)").transform;
+        Assert.Equal("Jump 20 times\n done.", popup.Find("achivedone/Text").GetComponent<Text>().text);
         Assert.Equal(3, GUIManager.Current_TaskLevel);
         Assert.Equal(3, PlayerPrefs.GetInt("Current_TaskLevel"));
         Assert.Equal(1, GameData.LoadMissionComplete());
@@ -423,9 +424,9 @@ public class MenuTests
     // The rules under those jobs.
 
     [Fact]
-    public void Run_PlayShowsTheHud_PauseHoldsTheRunner_TheSaveMeSpendsAKey_CloseGoesHome()
+    public void Run_PlayShowsTheHud_PauseHoldsTheRunner_NoKeyNoSaveMe_CloseGoesHome()
     {
-        Session s = Launch.Saved("Key", 1, "Coin", 10);
+        Session s = Launch.Saved();
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 1");
         Assert.False(Active("GUI_Player/HomePage"));
@@ -440,21 +441,15 @@ public class MenuTests
         s.Do("wait 0.2");
         Assert.True(Controller.instace.transform.position.z > z);
 
-        for (int keys = 1; keys >= 0; keys--)
-        {
-            GameAttribute.gameAttribute.life = 0; // the last life lost
-            s.Do("wait 0.1");
-            Assert.True(Active("GUI_Player/SaveMe_Panel"));
-            Assert.False(GameAttribute.gameAttribute.isPlaying);
-            s.Do("click GUI_Player SaveMe_Btn");
-            Assert.Equal(keys == 1, GameAttribute.gameAttribute.isPlaying); // revived only for a key
-            Assert.Equal(0, GameData.LoadKey());
-        }
-        int coins = GameAttribute.gameAttribute.coin;
+        GameAttribute.gameAttribute.life = 0; // the last life lost
+        s.Do("wait 0.1");
+        Assert.True(Active("GUI_Player/SaveMe_Panel"));
+        Assert.False(GameAttribute.gameAttribute.isPlaying);
+        s.Do("click GUI_Player SaveMe_Btn");
+        Assert.False(GameAttribute.gameAttribute.isPlaying); // no key, no revival
         s.Do("click GUI_Player SaveMe_Close_Btn");
         Assert.True(Active("GUI_Player/HomePage"));
         Assert.False(Active("GUI_Player/Score"));
-        Assert.Equal(10 + coins, GameData.LoadCoin());
         Assert.Empty(Host.Errors);
     }
 

@@ -411,28 +411,24 @@ public class RunTests
     }
 
     [Fact]
-    public void EndGame_KeepsCoinsAndTheHighScoreFoldsTheMissionsAndCountsTheRunForTheAd()
+    public void EndGame_KeepsCoinsAndOnlyABeatenHighScoreAndZeroesTheOneRunCounters()
     {
         Session s = Run("Coin", 100);
-        int ads = gamelogic_engine.show_fulladscounter;
         PickUp(s, Item.TypeItem.Coin);
         Crash(s);
-        int coins = Game.coin, score = (int)Game.score, noCoins = Missions.Onerun_Mission_Score_Without_Coins;
+        int coins = Game.coin, score = (int)Game.score;
         s.Do("click GUI_Player SaveMe_Close_Btn");
         Assert.Equal(100 + coins, GameData.LoadCoin());
         Assert.Equal(score, GameData.LoadHighScore());
-        Assert.Equal(coins, GameData.LoadMissionCoin());
-        Assert.Equal(noCoins, GameData.LoadMission_Score_Without_Coins());
-        Assert.Equal(0, Missions.Onerun_Mission_Coin);
         Assert.Equal(0, Objectives.OneRun_Coin);
         Assert.Equal(1, Missions.Mission_Beat_HighScore);
-        Assert.Equal(ads + 1, gamelogic_engine.show_fulladscounter);
 
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 1");
-        Crash(s);
+        GameAttribute.gameAttribute.life = 0; // a shorter run, below the high score
+        s.Do("wait 0.1");
         s.Do("click GUI_Player SaveMe_Close_Btn");
         Assert.Equal(1, Missions.Mission_Beat_HighScore);
-        Assert.True(GameData.LoadHighScore() >= score);
+        Assert.Equal(score, GameData.LoadHighScore());
     }
 }

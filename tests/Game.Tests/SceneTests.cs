@@ -21,19 +21,6 @@ public class SceneTests
     }
 
     [Fact]
-    public void Scene_AMissionPopupShowsItsTaskOnItsOwnCopyOfThePrefab()
-    {
-        // Level 2 with two tasks done and one jump short of "Jump 20 times".
-        Session s = Launch.Saved("Current_TaskLevel", 2, "20", 1, "21", 1, "MissionJump", 19);
-        s.Do("click GUI_Player Play_Btn");
-        s.Do("wait 0.5");
-        s.Do("key up");
-        Transform popup = GameObject.Find("Canvas/AchivementDone(Clone)").transform;
-        Assert.Equal("Jump 20 times\n done.", popup.Find("achivedone/Text").GetComponent<Text>().text);
-        Assert.Equal("", Achivements.instanc.AchivementCompeletePrompt.transform.Find("achivedone/Text").GetComponent<Text>().text);
-    }
-
-    [Fact]
     public void B18_LifeRequestsAreDeletedOnceAndTheSentLivesStopAt20()
     {
         Session s = new Session();

@@ -1,5 +1,3 @@
-using System;
-
 public partial class ScrollUV
 {
 	public float scrollSpeed_X;

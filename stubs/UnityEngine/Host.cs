@@ -210,6 +210,7 @@ namespace UnityEngine
                 return null;
             }
             Coroutine co = new Coroutine { owner = owner, root = routine, methodName = name };
+            co.stack.Push(routine);
             coroutines.Add(co);
             Advance(co);
             return co;
@@ -226,16 +227,27 @@ namespace UnityEngine
             return frame > co.waitFrame && Time.time >= co.until - 1e-4f;
         }
 
-        // Runs the coroutine to its next yield.
+        // Runs the coroutine to its next yield; a yielded IEnumerator runs nested at once.
         static void Advance(Coroutine co)
         {
-            bool more;
-            try { more = co.root.MoveNext(); }
-            catch (Exception e) { Fail(e); co.done = true; return; }
-            if (co.done) return;
-            if (!more) { co.done = true; return; }
-            co.waitFrame = frame;
-            co.until = co.root.Current is WaitForSeconds w ? Time.time + w.seconds : 0f;
+            while (!co.done)
+            {
+                IEnumerator top = co.stack.Peek();
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e) { Fail(e); co.done = true; return; }
+                if (co.done) return;
+                if (!more)
+                {
+                    co.stack.Pop();
+                    co.done = co.stack.Count == 0;
+                    continue;
+                }
+                if (top.Current is IEnumerator inner) { co.stack.Push(inner); continue; }
+                co.waitFrame = frame;
+                co.until = top.Current is WaitForSeconds w ? Time.time + w.seconds : 0f;
+                return;
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's MonoBehaviour, coroutines and yield instructions: plain, not the real engine.
 using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
@@ -44,6 +45,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal string methodName;
         internal IEnumerator root;
+        internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal int waitFrame;
         internal float until;
         internal bool done;

@@ -43,13 +43,16 @@ public class RunTests
         throw new Exception("nothing of that kind laid");
     }
 
-    // Steers to the next item of that type and runs until it is picked up.
-    static void PickUp(Session s, Item.TypeItem type)
+    // Steers to the next item of that type and runs until it is picked up; gives the speed of the
+    // frame before the pickup.
+    static float PickUp(Session s, Item.TypeItem type)
     {
         Item item = Next<Item>(s, it => it.typeItem == type);
         Steer(s, item.transform.position.x);
-        while (item.gameObject.activeSelf && item.transform.position.z > Me.z - 2f) s.Do("wait 0.05");
+        float speed = Game.speed;
+        while (item.gameObject.activeSelf && item.transform.position.z > Me.z - 2f) { speed = Game.speed; s.Do("wait 0.02"); }
         Assert.False(item.gameObject.activeSelf);
+        return speed;
     }
 
     // Runs beside the next trains and swipes twice into their sides until the life is gone (a
@@ -224,10 +227,7 @@ public class RunTests
     public void A8_TheRocketFliesAtHeight4AQuarterFasterOverFlightCoinsThenSprints()
     {
         Session s = Run();
-        Item rocket = Next<Item>(s, it => it.typeItem == Item.TypeItem.Rocket);
-        Steer(s, rocket.transform.position.x);
-        float speed = 0f;
-        while (rocket.gameObject.activeSelf) { speed = Game.speed; s.Do("wait 0.02"); }
+        float speed = PickUp(s, Item.TypeItem.Rocket);
         Assert.Equal(speed * 1.25f, Game.speed, 2);
         Assert.True(PatternSystem.instance.isrocket);
         s.Do("wait 1");
@@ -262,10 +262,7 @@ public class RunTests
     public void A10_SlowDividesTheSpeedBy1_7AndTheSpeedComesBackAfter()
     {
         Session s = Run();
-        Item slow = Next<Item>(s, it => it.typeItem == Item.TypeItem.Slow);
-        Steer(s, slow.transform.position.x);
-        float speed = 0f;
-        while (slow.gameObject.activeSelf) { speed = Game.speed; s.Do("wait 0.02"); }
+        float speed = PickUp(s, Item.TypeItem.Slow);
         Assert.Equal(speed / 1.7f, Game.speed, 2);
         s.Do("wait 6.5");
         GameController game = GameController.instace;

@@ -15,7 +15,9 @@ public static partial class Scene
 
         // Home page: coin and key totals, Play (GUIManager.Play_Btn) and a button per panel.
         GameObject home = Obj("HomePage", gui);
-        Add<Coin_Key_Details>(home);
+        AdCoVideoAdCalling video = canvas.Find("AdCoVideoAdCalling").GetComponent<AdCoVideoAdCalling>();
+        Object.Destroy(video.homeCoinsLbl);
+        video.homeCoinsLbl = Add<Coin_Key_Details>(home).Coin_Text; // a claimed video's coins show there
         Label(home, "Play", "Play");
         Buttons(home, TypeItem.Upgrade, TypeItem.Friend, TypeItem.Character, TypeItem.Achivement, TypeItem.Setting, TypeItem.Objective);
         GameObject notify = Label(home, "Notify", "!");

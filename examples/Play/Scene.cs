@@ -9,7 +9,8 @@ using System.Text.RegularExpressions;
 /// The game's first scene (Engine and the privacy prompt) and the GamePlay scene as Unity would
 /// load them: the objects the scripts find by name and tag, each with its components and its
 /// Inspector references. Art and sound are blank placeholders.
-/// Scene.Run.cs (the run) and Scene.Gui.cs (GUI_Player and its panels) add theirs.
+/// Scene.Run.cs (the run) and Scene.Gui.cs (GUI_Player and its panels) add theirs; Scene.Levels.cs
+/// builds the Shop and Demo scenes.
 /// </summary>
 public static partial class Scene
 {
@@ -20,7 +21,7 @@ public static partial class Scene
     static readonly Dictionary<string, int> Lengths = new Dictionary<string, int> {
         { "animation1", 4 }, { "achivment", 3 }, { "Boost", 5 }, { "btn_g", 6 }, { "Price_Text", 6 } };
     // Clips that loop; the others play once and hold.
-    static readonly string[] Loops = { "run", "homerunning", "jumpLoop", "sprint", "jumprocket", "scooterrun", "scooterjumploop" };
+    static readonly string[] Loops = { "Billboard", "run", "homerunning", "jumpLoop", "sprint", "jumprocket", "scooterrun", "scooterjumploop" };
 
     // The game's first scene: the Engine, kept through level loads, and its privacy prompt.
     public static void BuildFirst()
@@ -46,7 +47,6 @@ public static partial class Scene
         GameObject cam = Obj("Camera", null, "MainCamera");
         cam.AddComponent<Camera>();
         cam.transform.position = new Vector3(0f, 4f, -10f);
-        Add<ShopCharacter>(Obj("Shop", cam));
 
         BuildPlayer();
         Add<EasyGesture>(Obj("EasyGesture")); // after the player: its swipe is read at the next FixedUpdate
@@ -59,6 +59,15 @@ public static partial class Scene
         GameObject ambience = Obj("Ambience", traffic);
         ambience.AddComponent<AudioSource>();
         Add<AnimationStop>(ambience);
+        // One object of each other kind that a pause freezes.
+        foreach ((string name, Type part, AnimationStop.TypeObject type) in new[] {
+            ("Billboard", typeof(Animation), AnimationStop.TypeObject.Obj_Animation), ("Smoke", typeof(ParticleSystem), AnimationStop.TypeObject.Obj_Particle),
+            ("Steam", typeof(ParticleEmitter), AnimationStop.TypeObject.Obj_ParticleEmitter), ("Bird", typeof(Animator), AnimationStop.TypeObject.Bird_Anim) })
+        {
+            GameObject go = Obj(name, traffic);
+            if (go.AddComponent(part) is Animation clips) clips.clip = Clip(clips, name);
+            Add<AnimationStop>(go, a => a.typeObj = type);
+        }
         Add<StoreManagerScript>(Obj("StoreManager"));
         Add<Jetpack_Coin_Sound_Manager>(Obj("Jetpack_Coin_Sound_Manager"));
         Add<SetFPS>(Obj("SetFPS"), s => s.fpsTarget = 60);
@@ -123,8 +132,6 @@ public static partial class Scene
     static void BuildCanvas(GameObject popup)
     {
         GameObject canvas = Obj("Canvas");
-        Add<Coin_Key_Details>(Obj("CharacterSelection_Prompt", canvas)).gameObject.SetActive(false);
-        Add<Coin_Key_Details>(Obj("Char_1_OutfitSelection_Prompt", canvas)).gameObject.SetActive(false);
 
         // Shop: power-up stock and upgrades (boost panel), coin packs (store panel).
         GameObject shop = Obj("Shop1", canvas);
@@ -138,7 +145,7 @@ public static partial class Scene
                 Part(new PowerupsHandler.Powers { PowerName = "Item5XMultiplier", Price = 3000 }, boost, "Multiplier5X") };
             p.heart_purchase = Part(new PowerupsHandler.HeartPurchase { Price = 1500 }, boost, "Heart");
         });
-        Add<ScooterHandler>(boost, s => { s.PowerName = "ItemScooter"; s.Scooter_Price = 500; });
+        Add<ScooterHandler>(boost, s => { s.PowerName = "ItemScooter"; s.Scooter_Price = 500; s.UpgradePrice = 500; });
         GameObject store = Obj("Store_Panel", shop);
         Add<StoreInApp>(store);
         boost.SetActive(false);
@@ -170,13 +177,9 @@ public static partial class Scene
         Add<AdCoVideoAdCalling>(Obj("AdCoVideoAdCalling", canvas), v => v.VideoAddCongoPrompt = Panel("VideoAddCongoPrompt", v.gameObject, "You have received Rewards!", "Claim"));
     }
 
-    // Menu characters: character select with its flames, the menu girl, the title effect and the
-    // high-score runner.
+    // Menu characters: the menu girl, the title effect and the high-score runner.
     static void BuildMenuCharacters(GameObject cam)
     {
-        GameObject select = Obj("CharacterSelect");
-        select.AddComponent<Animation>();
-        Add<AnimationSwitcher>(select, s => { s.cam = cam.GetComponent<Camera>(); s.Ps1 = Effect("Flame_1"); s.Ps2 = Effect("Flame_2"); s.Ps3 = Effect("Flame_3"); });
         GameObject girl = Obj("MagicGirl");
         girl.AddComponent<Animation>();
         Add<MagicGirlAnimation>(girl);

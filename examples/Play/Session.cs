@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using com.games.apps.main;
 
 /// <summary>
 /// One play of the game from its first scene: typed commands, one per line, each answered with
@@ -21,8 +22,13 @@ public class Session
     public Session(string prefsPath = null)
     {
         Host.Reset();
+        MainPanelActivity.answers.Clear();
         if (prefsPath != null) PlayerPrefs.Load(prefsPath);
+        // The build's order: the first scene (index 0), GamePlay (1), then the Shop and the demos.
+        Host.Scenes[""] = Scene.BuildFirst;
         Host.Scenes["GamePlay"] = Scene.Build;
+        Host.Scenes["Shop"] = Scene.BuildShop;
+        Host.Scenes["Demo"] = Scene.BuildDemo;
         Scene.BuildFirst();
         // The first frames: the first scene's Start (with consent saved it loads GamePlay at the
         // frame's end), then GamePlay's Start.
@@ -34,20 +40,36 @@ public class Session
     {
         string[] w = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return "";
-        int errors = Host.Errors.Count;
+        int errors = Host.Errors.Count, unbuilt = Host.Unbuilt.Count, urls = Application.openedURLs.Count;
+        int calls = MainPanelActivity.calls.Count;
         string result;
         try { result = Run(w); }
-        catch (Exception) { return "usage: key NAME | swipe left|right|up|down | tap N | wait SECONDS | click OBJECT METHOD [ARG] | show | quit"; }
-        // Script exceptions (Unity logs them and goes on), once per kind and place.
-        Dictionary<string, int> seen = new Dictionary<string, int>();
+        catch (Exception) { return "usage: key NAME | swipe left|right|up|down | tap N | wait SECONDS | click OBJECT METHOD [ARG] | gui N | load LEVEL | look OBJECT | native NAME VALUE... | show | quit"; }
+        // What came of it beside the screen: levels not built, the native activity's calls, the
+        // addresses opened, and script exceptions (Unity logs them and goes on), each once with its count.
+        List<string> errorsSeen = new List<string>();
         for (int i = errors; i < Host.Errors.Count; i++)
         {
             Exception e = Host.Errors[i];
-            string where = e.GetType().Name + " in " + (e.TargetSite == null ? "?" : e.TargetSite.DeclaringType.Name + "." + e.TargetSite.Name);
-            seen[where] = seen.TryGetValue(where, out int n) ? n + 1 : 1;
+            errorsSeen.Add(e.GetType().Name + " in " + (e.TargetSite == null ? "?" : e.TargetSite.DeclaringType.Name + "." + e.TargetSite.Name));
         }
-        foreach (KeyValuePair<string, int> kv in seen) result += "\nerror: " + kv.Key + (kv.Value > 1 ? " (x" + kv.Value + ")" : "");
-        return result;
+        return result + Lines("no scene ", Host.Unbuilt, unbuilt) + Lines("native: ", MainPanelActivity.calls, Math.Min(calls, MainPanelActivity.calls.Count))
+            + Lines("url: ", Application.openedURLs, urls) + Lines("error: ", errorsSeen, 0);
+    }
+
+    // The entries from index `from` on, one line each, a repeated one once with its count.
+    static string Lines(string prefix, List<string> entries, int from)
+    {
+        Dictionary<string, int> seen = new Dictionary<string, int>();
+        List<string> order = new List<string>();
+        for (int i = from; i < entries.Count; i++)
+        {
+            if (!seen.ContainsKey(entries[i])) order.Add(entries[i]);
+            seen[entries[i]] = seen.TryGetValue(entries[i], out int n) ? n + 1 : 1;
+        }
+        string lines = "";
+        foreach (string entry in order) lines += "\n" + prefix + entry + (seen[entry] > 1 ? " (x" + seen[entry] + ")" : "");
+        return lines;
     }
 
     string Run(string[] w)
@@ -86,11 +108,19 @@ public class Session
                 Host.Step(); // what has just appeared starts before it can be pressed
                 GameObject target = GameObject.Find(w[1]);
                 if (target == null) return "no active object " + w[1];
-                string level = Application.loadedLevelName;
-                target.SendMessage(w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
-                Host.Step();
-                if (Application.loadedLevelName != level) Host.Step(); // a level loaded: its scripts start
-                return Status();
+                if (target.GetComponent<StoreManagerScript>() != null) return w[1] + " takes its messages from the billing service, not from a button";
+                return Frame(() => target.SendMessage(w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null));
+            case "gui": // the nth button drawn by OnGUI, pressed at the next pass
+                GUI.Press(int.Parse(w[1]));
+                return Frame(() => { });
+            case "load": // a scene opened by name, as the editor opens it
+                return Frame(() => Application.LoadLevel(w[1]));
+            case "look":
+                GameObject found = Host.FindAny(w[1]);
+                return found == null ? "no object " + w[1] : Inspector.Show(found);
+            case "native": // what the native activity answers NAME with from now on
+                MainPanelActivity.answers[w[1]] = Answer(w[1], w);
+                return "native " + w[1] + " answers " + string.Join(" ", w, 2, w.Length - 2);
             case "show":
                 return "level " + (Application.loadedLevelName == "" ? "(first scene)" : Application.loadedLevelName)
                     + "\nui: " + Texts() + "\nrun: " + Status() + "\npowers: " + Powers()
@@ -103,6 +133,36 @@ public class Session
         throw new ArgumentException(w[0]);
     }
 
+    // Does the action and runs a frame, and one more if it loaded a level, for its scripts to start.
+    static string Frame(Action action)
+    {
+        string level = Application.loadedLevelName;
+        action();
+        Host.Step();
+        if (Application.loadedLevelName != level) Host.Step();
+        return Status();
+    }
+
+    // A typed answer: a bool for isLogin, a number for getInterval; for the arrays, the entries
+    // ("AppID##score##name##url" and the like), a word without "##" going on the entry before it.
+    static object Answer(string name, string[] w)
+    {
+        switch (name)
+        {
+            case "isLogin": return bool.Parse(w[2]);
+            case "getInterval": return int.Parse(w[2]);
+            case "getFriendsArray":
+            case "getScoreArray":
+            case "getRequestArray":
+                List<string> entries = new List<string>();
+                for (int i = 2; i < w.Length; i++)
+                    if (w[i].Contains("##") || entries.Count == 0) entries.Add(w[i]);
+                    else entries[entries.Count - 1] += " " + w[i];
+                return entries.ToArray();
+        }
+        throw new ArgumentException(name);
+    }
+
     // The texts on screen: active UI Texts and NGUI labels (not those placed off the screen, as
     // the closed mission panel is), then what OnGUI drew.
     static string Texts()
@@ -112,6 +172,8 @@ public class Session
         foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>()) if (OnScreen(l)) texts.Add(l.text);
         texts.AddRange(GUI.Drawn);
         texts.RemoveAll(string.IsNullOrEmpty);
+        // The IMGUI buttons in their order, one with no text by its number (as `gui N` presses it).
+        for (int i = 0; i < GUI.Buttons.Count; i++) texts.Add(GUI.Buttons[i] == "" ? "[button " + (i + 1) + "]" : GUI.Buttons[i]);
         return texts.Count == 0 ? "(none)" : string.Join(" | ", texts).Replace("\n", " ");
     }
 

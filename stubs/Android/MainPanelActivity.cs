@@ -1,4 +1,4 @@
-// Stand-in for the game's native Android activity com.games.apps.main.MainPanelActivity (ads, Facebook, Google Play Games): plain answers, every call recorded.
+// Stand-in for the game's native Android activity com.games.apps.main.MainPanelActivity (ads, Facebook, Google Play Games): plain answers, or those the host sets, every call recorded.
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -8,8 +8,12 @@ namespace com.games.apps.main
     {
         // Every call in order, as "name" or "name arg1 arg2" (e.g. "loadInterstital False"); tests read and clear it.
         public static List<string> calls = new List<string>();
-        // What getInterval answers: an interstitial after this many closed runs.
-        public static int interval = 2;
+        // What the host sets a call to answer from then on (the start's native command): isLogin a
+        // bool, getInterval an int (an interstitial after that many closed runs), the get...Array
+        // calls a string[]. Unset: signed out, 2, empty.
+        public static readonly Dictionary<string, object> answers = new Dictionary<string, object>();
+
+        static object Answer(string name, object unset) { return answers.TryGetValue(name, out object a) ? a : unset; }
 
         public static object Call(string name, object[] args)
         {
@@ -17,13 +21,13 @@ namespace com.games.apps.main
             switch (name)
             {
                 case "isLogin":
-                    return false; // not signed in; onSignInButtonClicked does not succeed
+                    return Answer(name, false); // onSignInButtonClicked does not sign in
                 case "getInterval":
-                    return interval;
+                    return Answer(name, 2);
                 case "getFriendsArray":
                 case "getRequestArray":
                 case "getScoreArray":
-                    return new string[0]; // no friends, requests or scores
+                    return Answer(name, new string[0]);
                 case "showRewardAd":
                     // The video plays to the end at once; the ad network then pays through "Engine".
                     GameObject.Find("Engine").SendMessage("onRewardRecieved", "1");

@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine's legacy Animation, AnimationClip, AnimationState and Animator: plain, not the real engine.
+using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -24,7 +25,7 @@ namespace UnityEngine
     // Each playing state advances time by deltaTime*speed. A Loop clip runs on (normalizedTime
     // past 1); any other clip holds at its end (normalizedTime 1, still playing) until Stop or
     // another clip's Play, so the scripts' "normalizedTime > 0.95" hand-offs are always seen.
-    public sealed class Animation : Behaviour
+    public sealed class Animation : Behaviour, IEnumerable
     {
         public AnimationClip clip;
         [SerializeField] List<AnimationClip> clips = new List<AnimationClip>();
@@ -53,6 +54,9 @@ namespace UnityEngine
             states[newName] = new AnimationState { clip = clip, wrapMode = clip.wrapMode };
         }
         public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
+
+        // Its states, as Unity's foreach over an Animation gives them.
+        public IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
 
         public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 

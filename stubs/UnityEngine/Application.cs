@@ -1,21 +1,22 @@
 // Stand-in for the Unity engine's Application, Resources and Debug: records and blanks, not the real engine.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public sealed class Application
     {
         public static string loadedLevelName = "";
-        public static string openedURL;
+        public static readonly List<string> openedURLs = new List<string>();
         public static int targetFrameRate = -1;
         internal static string pendingLevel;
 
-        // Loaded at the end of the frame (Host.Step).
+        // Loaded at the end of the frame (Host.Step); an index counts in the build's order, that of Host.Scenes.
         public static void LoadLevel(string name) { pendingLevel = name; }
-        public static void LoadLevel(int index) { pendingLevel = index.ToString(); }
-        public static void OpenURL(string url) { openedURL = url; }
+        public static void LoadLevel(int index) { pendingLevel = index < Host.Scenes.Count ? Host.Scenes.GetAt(index).Key : index.ToString(); }
+        public static void OpenURL(string url) { openedURLs.Add(url); }
 
-        internal static void Reset() { loadedLevelName = ""; pendingLevel = null; openedURL = null; targetFrameRate = -1; }
+        internal static void Reset() { loadedLevelName = ""; pendingLevel = null; openedURLs.Clear(); targetFrameRate = -1; }
     }
 
     public sealed class Resources

@@ -5,21 +5,21 @@ namespace UnityEngine
 {
     public class GUI
     {
-        static List<string> clicks = new List<string>();
-        static List<string> pending = new List<string>();
+        static int press, pending, drawn;
 
         public static Color color = Color.white;
         public static GUISkin skin;
-        // Texts drawn by Button/Label during the last OnGUI pass.
+        // Texts drawn by Label, and the texts of the buttons in their order, during the last OnGUI pass.
         public static List<string> Drawn = new List<string>();
+        public static List<string> Buttons = new List<string>();
 
-        // Host: at the next OnGUI, GUI.Button with this text returns true once.
-        public static void Click(string text) { pending.Add(text); }
+        // Host: at the next OnGUI pass, the nth GUI.Button drawn (from 1) returns true once.
+        public static void Press(int n) { pending = n; }
 
         public static bool Button(Rect position, string text)
         {
-            Drawn.Add(text);
-            return clicks.Remove(text);
+            Buttons.Add(text);
+            return ++drawn == press;
         }
         public static void Label(Rect position, string text) { Drawn.Add(text); }
         public static void DrawTexture(Rect position, Texture image) { }
@@ -27,10 +27,11 @@ namespace UnityEngine
         internal static void BeginFrame()
         {
             Drawn = new List<string>();
-            clicks = pending;
-            pending = new List<string>();
+            Buttons = new List<string>();
+            press = pending;
+            pending = drawn = 0;
         }
-        internal static void EndFrame() { clicks.Clear(); }
-        internal static void Reset() { clicks.Clear(); pending.Clear(); Drawn = new List<string>(); color = Color.white; skin = null; }
+        internal static void EndFrame() { press = 0; }
+        internal static void Reset() { press = pending = 0; Drawn = new List<string>(); Buttons = new List<string>(); color = Color.white; skin = null; }
     }
 }

@@ -42,6 +42,8 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() { return components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray(); }
+
         // Adds the [RequireComponent] types first; Awake/OnEnable run at once on an active object
         // (inside Host.BeginScene/EndScene they wait for EndScene).
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -79,12 +81,13 @@ namespace UnityEngine
         }
 
         // By name or by "Parent/Child" path; active objects only.
-        public static GameObject Find(string name)
+        public static GameObject Find(string name) { return Find(name, true); }
+        internal static GameObject Find(string name, bool activeOnly)
         {
             string[] parts = name.Split('/');
             foreach (GameObject go in Host.objects)
             {
-                if (!go.activeInHierarchy) continue;
+                if (activeOnly ? !go.activeInHierarchy : InPrefab(go.transform)) continue;
                 Transform t = go.transform;
                 int i = parts.Length - 1;
                 while (i >= 0 && t != null && t.gameObject.name == parts[i]) { t = t.parentTransform; i--; }
@@ -92,6 +95,7 @@ namespace UnityEngine
             }
             return null;
         }
+        static bool InPrefab(Transform t) { return t != null && (t.gameObject.prefab || InPrefab(t.parentTransform)); }
         public static GameObject FindGameObjectWithTag(string tag)
         {
             foreach (GameObject go in Host.objects) if (go.activeInHierarchy && go.tag == tag) return go;

@@ -23,8 +23,10 @@ namespace UnityEngine
         // Exceptions thrown by scripts: logged and kept here, as Unity logs them and goes on.
         public static readonly List<Exception> Errors = new List<Exception>();
 
-        // The scenes the start can build, by name, for Application.LoadLevel.
-        public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
+        // The scenes the start can build, by name and in the build's order, for Application.LoadLevel;
+        // and the names asked for that are not among them.
+        public static readonly OrderedDictionary<string, Action> Scenes = new OrderedDictionary<string, Action>();
+        public static readonly List<string> Unbuilt = new List<string>();
 
         // Between BeginScene and EndScene, AddComponent/SetActive/Instantiate call no Awake/OnEnable;
         // EndScene calls Awake on every script of the active objects, then OnEnable on them.
@@ -65,6 +67,7 @@ namespace UnityEngine
             GUI.Reset();
             Random.seed = 0;
             Errors.Clear();
+            Unbuilt.Clear();
         }
 
         public static void Run(float seconds)
@@ -98,15 +101,19 @@ namespace UnityEngine
         }
 
         // Application.LoadLevel at the end of the frame: a scene the start has replaces every
-        // object not kept by DontDestroyOnLoad; another name is only recorded.
+        // object not kept by DontDestroyOnLoad; another name leaves the scene as it is.
         static void LoadLevel()
         {
-            string name = Application.loadedLevelName = Application.pendingLevel;
+            string name = Application.pendingLevel;
             Application.pendingLevel = null;
-            if (!Scenes.TryGetValue(name, out Action build)) return;
+            if (!Scenes.TryGetValue(name, out Action build)) { Unbuilt.Add(name); return; }
+            Application.loadedLevelName = name;
             foreach (GameObject go in objects.ToArray()) if (!go.destroyed && go.transform.parentTransform == null && !kept.Contains(go)) DestroyNow(go);
             build();
         }
+
+        // By name or "Parent/Child" path, active or not, as the editor's hierarchy shows it (prefabs left out).
+        public static GameObject FindAny(string name) { return GameObject.Find(name, false); }
 
         internal static void Keep(Object target) { kept.Add(target is Component c ? c.gameObject : (GameObject)target); }
 

@@ -28,6 +28,8 @@ namespace UnityEngine
         Dictionary<string, float> floats = new Dictionary<string, float>();
         public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
         public void SetFloat(string name, float value) { floats[name] = value; }
+        // Host: the names of the floats set, as the inspector lists them.
+        public IEnumerable<string> floatNames { get { return floats.Keys; } }
     }
 
     public class Renderer : Component

@@ -129,6 +129,9 @@ public class MenuTests
         Assert.True(Active("GUI_Player/HomePage"));
         Press(s, "HomePage/Character_Btn");
         Assert.Equal("Shop", Application.loadedLevelName);
+        Assert.Contains("no scene Shop1", s.Do("click ActionBtn Shop_Btn")); // not in the build: the Shop stays
+        s.Do("click ActionBtn Play_Btn");
+        Assert.True(Active("GUI_Player/HomePage"));
     }
 
     [Fact]
@@ -156,15 +159,14 @@ public class MenuTests
     {
         Session s = Launch.Saved();
         GameData.SaveCoin(2000);
-        PlayerPrefs.SetFloat("ItemScooter", 15f);
         Press(s, "HomePage/Upgrade_Btn");
         s.Do("click Boost_Panel Headstart_Upgrade_Btn_Click");
         s.Do("wait 1.1");
         Assert.Equal(6f, PlayerPrefs.GetFloat("ItemHeadstart"));
         Assert.Equal("1000", Text("Boost_Panel/Headstart/Upgrade_Price_Text"));
-        s.Do("click Boost_Panel Upgrade_Btn_Click");
+        s.Do("click Boost_Panel Upgrade_Btn_Click"); // the hover bike's first upgrade, from the 3 s seeded
         s.Do("wait 1.1");
-        Assert.Equal(18f, PlayerPrefs.GetFloat("ItemScooter"));
+        Assert.Equal(6f, PlayerPrefs.GetFloat("ItemScooter"));
         Assert.Equal(2000 - 500 - 500, GameData.LoadCoin());
     }
 
@@ -340,7 +342,7 @@ public class MenuTests
         Assert.True(Active("AdCoVideoAdCalling/VideoAddCongoPrompt"));
         s.Do("click AdCoVideoAdCalling videoOkyBtn");
         Assert.Equal(170, GameData.LoadCoin());
-        Assert.Equal("170", Text("AdCoVideoAdCalling/homeCoinsLbl"));
+        Assert.Equal("170", Text("HomePage/Coin_Text"));
         s.Do("click AdCoVideoAdCalling videoOkyBtn"); // a second press pays nothing
         Assert.Equal(170, GameData.LoadCoin());
         s.Do("click Engine onAdcolonyAdNotFilled 1");
@@ -370,10 +372,7 @@ public class MenuTests
         Session s = Launch.Saved();
         s.Do("key escape");
         Assert.True(gamelogic_engine.is_show_prompt);
-        MainPanelActivity.calls.Clear();
-        GUI.Click(""); // its first button: exit
-        s.Do("wait 0.02");
-        Assert.Contains("exit_Activity", MainPanelActivity.calls);
+        Assert.Contains("native: exit_Activity", s.Do("gui 1")); // its first button: exit
         Assert.False(gamelogic_engine.is_show_prompt);
     }
 
@@ -529,14 +528,12 @@ public class MenuTests
     public void Leaderboard_SignedInTheFriendsAreListedHighestFirstWithThePlayersRowInGreen()
     {
         Session s = Launch.Saved("HighScore", 900);
-        gamelogic_engine engine = GameObject.Find("Engine").GetComponent<gamelogic_engine>();
-        engine.FriendsNameArray = new[] { "Dan", "Ann", "Fay" };
-        engine.FriendsScoreArray = new[] { "300", "700", "800" };
-        engine.FriendsAppIDArray = new[] { "1", "2", "3" };
-        engine.FriendsProfilePicArray = new Texture2D[3];
-        PlayerPrefs.SetString("MyFacebookName", "Ann"); // the player, as setResult keeps it
+        s.Do("native getScoreArray 1##300##Dan##http://d 2##700##Ann##http://a 3##800##Fay##http://f");
+        s.Do("native getFriendsArray Ann"); // the player first
         s.Do("click Engine loggedIn ok");
-        s.Do("wait 0.1");
+        s.Do("click Engine setResult 1");
+        s.Do("click Engine ScoreDetails 1");
+        s.Do("click TopRunner Facebook_Btn");
         Transform list = GameObject.Find("TopRunner/FaceBook_Panel").transform;
         string[] names = { "Fay", "Ann", "Dan" }, scores = { "800", "900", "300" };
         int n = 0;

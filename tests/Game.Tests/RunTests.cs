@@ -328,9 +328,15 @@ public class RunTests
         float held = lights.Light.GetFloat("_Brightness");
         s.Do("wait 1");
         Assert.Equal(held, lights.Light.GetFloat("_Brightness"));
+        // The traffic's clip, particles, emitter and bird hold too, and go on at the resume.
+        Transform traffic = GameObject.Find("Traffic").transform;
+        Func<bool[]> going = () => new[] { traffic.Find("Billboard").animation["Billboard"].speed == 1f, traffic.Find("Smoke").particleSystem.isPlaying,
+            traffic.Find("Steam").particleEmitter.enabled, traffic.Find("Bird").GetComponent<Animator>().enabled };
+        Assert.Equal(new[] { false, false, false, false }, going());
         s.Do("click GUI_Player Resume_Btn");
         s.Do("wait 0.2");
         Assert.NotEqual(held, lights.Light.GetFloat("_Brightness"));
+        Assert.Equal(new[] { true, true, true, true }, going());
 
         CarHorn car = Next<CarHorn>(s, c => true);
         s.Do("wait 0.6");

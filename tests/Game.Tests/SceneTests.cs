@@ -11,16 +11,6 @@ using Xunit;
 public class SceneTests
 {
     [Fact]
-    public void Scene_HoldsWhatTheScriptsUse_AFirstLaunchAndARunRaiseNoScriptError()
-    {
-        Session s = Launch.Home();
-        s.Do("click GUI_Player Play_Btn");
-        foreach (string command in new[] { "wait 2", "swipe left", "swipe up", "wait 1", "swipe right", "swipe down", "key right", "key up", "wait 2", "show" })
-            s.Do(command);
-        Assert.Empty(Host.Errors);
-    }
-
-    [Fact]
     public void B18_LifeRequestsAreDeletedOnceAndTheSentLivesStopAt20()
     {
         Session s = new Session();
@@ -42,6 +32,12 @@ public class SceneTests
         s.Do("click Engine gameInvite 3");
         s.Do("click Engine gameInvite 2");
         Assert.Equal(5, PlayerPrefs.GetInt("total_friend_request"));
+
+        // Requests read from the activity are sorted by their type; another type is dropped.
+        s.Do("native getRequestArray 1##Ann##r1##requesting for life 2##Bob##r2##Accepting Life request 3##Cy##r3##hello");
+        s.Do("click Engine requestDetails 1");
+        Assert.Equal(new[] { "Ann" }, engine.mail_request_FriendsNameArray.ToArray());
+        Assert.Equal(new[] { "r2" }, engine.mail_receive_unique_id.ToArray());
         Assert.Empty(Host.Errors);
     }
 
@@ -99,14 +95,8 @@ public class SceneTests
         s.Do("wait 0.1");
         Assert.True(high.IsPlaying("run"));
 
-        // Character 2: its clip plays and its flame sits under the camera where the script puts it.
-        s.Do("click CharacterSelect AnimationSwitch_Char_2");
-        Transform cam = GameObject.Find("Camera").transform;
-        Assert.True(GameObject.Find("CharacterSelect").GetComponent<Animation>().IsPlaying("Char_Anim_2"));
-        Assert.Same(cam, GameController.instace.Flame_2.transform.parent);
-        Assert.Equal(new Vector3(1.51f, -0.55f, 11.89f), GameController.instace.Flame_2.transform.localPosition);
-
         // Title effect: 2 up and 5 ahead of the camera, gone after 3 s.
+        Transform cam = GameObject.Find("Camera").transform;
         s.Do("click Logo particle");
         Assert.Equal(new Vector3(0f, 2f, 5f), cam.Find("TitleEffect(Clone)").localPosition);
         s.Do("wait 3");
@@ -119,6 +109,15 @@ public class SceneTests
         Assert.True(girl.IsPlaying("magic"));
         s.Do("wait 1.5");
         Assert.True(girl.IsPlaying("run"));
+
+        // In the Shop, character 2: its clip plays and its flame sits under the camera where the script puts it.
+        s.Do("click Story Skip_Btn");
+        s.Do("click HomePage/Character_Btn Btn_Pressed");
+        s.Do("wait 0.3");
+        s.Do("click CharacterSelect AnimationSwitch_Char_2");
+        Assert.True(GameObject.Find("CharacterSelect").GetComponent<Animation>().IsPlaying("Char_Anim_2"));
+        Assert.Same(GameObject.Find("Camera").transform, GameController.instace.Flame_2.transform.parent);
+        Assert.Equal(new Vector3(1.51f, -0.55f, 11.89f), GameController.instace.Flame_2.transform.localPosition);
         Assert.Empty(Host.Errors);
     }
 
@@ -181,31 +180,29 @@ public class SceneTests
     }
 
     [Fact]
-    public void B22_TheDragDemoMovesItsCubeAndTheTestButtonTogglesThePlayersClip()
+    public void B22_TheDemosDragTheCubeToggleAndJumpThePlayersAndLoadGamePlay()
     {
-        Session s = new Session(); // the first scene; the demos bring their own objects
-        new GameObject("EasyGesture").AddComponent<EasyGesture>();
-        GameObject cube = new GameObject("Cube");
-        cube.AddComponent<DragExample>();
+        Session s = new Session();
+        s.Do("load Demo");
+        Transform cube = GameObject.Find("Cube").transform;
         s.Do("swipe right"); // the pointer moves (100, 5) px in one frame
-        Assert.Equal(new Vector2(100f, 5f).magnitude, cube.transform.position.x, 3);
-        GUI.Click("Example");
-        s.Do("wait 0.02");
-        Assert.Equal("1", Application.loadedLevelName); // not a scene the start has: only recorded
-        Assert.True(cube);
+        Assert.Equal(new Vector2(100f, 5f).magnitude, cube.position.x, 3);
 
-        GameObject player = new GameObject("Player_Temp");
-        Animation clips = player.AddComponent<Animation>();
-        foreach (string name in new[] { "Scooter Run", "Winning" }) clips.AddClip(new AnimationClip { name = name, length = 1f }, name);
-        Player_Temp1 temp = player.AddComponent<Player_Temp1>();
-        temp.Scooter = new GameObject("Scooter");
-        temp.Hoverboard = new GameObject("Hoverboard");
-        new GameObject("PlayerTemp").AddComponent<PlayerTemp>();
+        Animation clips = GameObject.Find("Player_Temp").GetComponent<Animation>();
         s.Do("click PlayerTemp Btn");
         Assert.True(clips.IsPlaying("Scooter Run"));
-        Assert.False(temp.Hoverboard.activeSelf);
+        Assert.False(GameObject.Find("Player_Temp/Hoverboard"));
         s.Do("click PlayerTemp Btn");
         Assert.True(clips.IsPlaying("Winning"));
+
+        Animation rider = GameObject.Find("Palyer_6").GetComponent<Animation>();
+        s.Do("click Palyer_6 Click_Btn");
+        Assert.True(rider.IsPlaying("ScooterJump"));
+        s.Do("wait 1");
+        Assert.True(rider.IsPlaying("ScooterRun")); // the run again once the jump is 95% through
+
+        s.Do("gui 1"); // DragExample's button: level 1 of the build
+        Assert.Equal("GamePlay", Application.loadedLevelName);
         Assert.Empty(Host.Errors);
     }
 }

@@ -91,14 +91,14 @@ public class Coin_Key_Details : MonoBehaviour
     }
 
     /// <summary>
-    /// Same counting as Coin_Update, for faces.
+    /// Counts the shown value up from the saved total to oldface, at least one a frame, then saves it.
     /// </summary>
     IEnumerator Face_Update(int oldface)
     {
-        float t = ((TotalFaces - oldface) * Time.deltaTime);
+        float t = ((oldface - TotalFaces) * Time.deltaTime);
         while (TotalFaces != oldface)
         {
-            TotalFaces = (int)Mathf.MoveTowards(TotalFaces, oldface, t);
+            TotalFaces = (int)Mathf.MoveTowards(TotalFaces, oldface, Mathf.Max(t, 1f));
             Face_Text.GetComponent<UnityEngine.UI.Text>().text = TotalFaces.ToString();
             SoundManager.instance.PlayingSound("GetCoin");
             yield return 0;

@@ -69,6 +69,7 @@ public class Collision_Test : MonoBehaviour
         {
             case CollideWith.Barrier:
                 Achivements.instanc.Mission_Dodge_Barrier++;
+                Achivements.instanc.Onerun_Mission_Dodge++;
                 break;
             case CollideWith.TaTa_407:
                 Achivements.instanc.Onerun_Mission_BumpedTrain++;

@@ -187,6 +187,7 @@ public class GUIManager : MonoBehaviour
             return;
         }
         GameData.SaveKey(GameData.LoadKey() - 1);
+        Coin_Key_Details.instance.KeyUpdate();
         SaveMe_Panel.SetActive(false);
         GameAttribute.gameAttribute.life = 1;
         GameAttribute.gameAttribute.isPlaying = true;

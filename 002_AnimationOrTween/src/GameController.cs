@@ -138,6 +138,8 @@ public class GameController : MonoBehaviour
             GameData.SaveHighScore((int)ga.score);
             Achivements.instanc.Mission_Beat_HighScore++;
         }
+        // The powers end first: a hover bike still running counts its crash before the save.
+        Controller.instace.Reset();
         Achivements.instanc.Achivement_Reset();
         Objectives.Reset();
         gamelogic_engine.show_fulladscounter++;
@@ -148,7 +150,6 @@ public class GameController : MonoBehaviour
         ga.coin = scored = 0;
         ga.distance = ga.score = stepTime = flown = laneFrom = skillFrom = 0f;
         countAddSpeed = -1;
-        Controller.instace.Reset();
         is_StopAddSpeed = false;
         CameraFollow.instace.isplaybtn = false;
         Snow_n_Rain.instace.Reset();

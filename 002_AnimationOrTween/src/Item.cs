@@ -108,18 +108,20 @@ public class Item : MonoBehaviour
                 a.Onerun_Mission_Sprint++;
                 break;
             case TypeItem.Slow:
+                // As with 2X: a Slow taken while one runs stops its countdown, so it ends once.
+                if (c.timeSlow > 0) GUIManager.PowerActive--;
                 c.Slow(GameAttribute.gameAttribute.speed, duration);
                 break;
             case TypeItem.Heart:
                 // A heart is one more key, the save-me currency.
                 GameData.SaveKey(GameData.LoadKey() + 1);
+                Coin_Key_Details.instance.KeyUpdate();
                 a.Mission_Heart++;
                 Objectives.OneRun_HeartPower++;
                 break;
             case TypeItem.Face:
-                // A face is saved at once; FaceUpdate shows the saved total it is given.
-                GameData.SaveFaces(GameData.LoadFaces() + 1);
-                Coin_Key_Details.instance.FaceUpdate(GameData.LoadFaces());
+                // FaceUpdate counts up to the new total and saves it at the end of its count.
+                Coin_Key_Details.instance.FaceUpdate(GameData.LoadFaces() + 1);
                 break;
         }
         // The Controller's powers each lower PowerActive when they end.

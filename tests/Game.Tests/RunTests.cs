@@ -74,6 +74,8 @@ public class RunTests
 
     static string Clip(AudioSource source) { return source.clip == null ? null : source.clip.name; }
 
+    static string Shown(GameObject text) { return text.GetComponent<UnityEngine.UI.Text>().text; }
+
     [Fact]
     public void A1_ASwipeMovesToTheNextLaneWithAStep()
     {
@@ -133,6 +135,7 @@ public class RunTests
         s.Do("click GUI_Player SaveMe_Btn");
         Assert.Contains("running", s.Do("wait 0.5"));
         Assert.Equal(0, GameData.LoadKey());
+        Assert.Equal("0", Shown(Coin_Key_Details.instance.Key_Text));
 
         s.Do("wait 3");
         Crash(s);
@@ -150,6 +153,7 @@ public class RunTests
         Steer(s, barrier.transform.position.x);
         while (Me.z < barrier.transform.position.z + 1f) s.Do("wait 0.05");
         Assert.Equal(1, Missions.Mission_Dodge_Barrier);
+        Assert.Equal(1, Missions.Onerun_Mission_Dodge);
 
         Collision_Test tunnel = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.Tunnel);
         while (Me.z < tunnel.transform.position.z + 8f) s.Do("wait 0.05");
@@ -197,12 +201,14 @@ public class RunTests
         int hearts = Objectives.OneRun_HeartPower;
         PickUp(s, Item.TypeItem.Heart);
         Assert.Equal(1, GameData.LoadKey());
+        Assert.Equal("1", Shown(Coin_Key_Details.instance.Key_Text));
         Assert.Equal(1, Missions.Mission_Heart);
         Assert.Equal(hearts + 1, Objectives.OneRun_HeartPower);
         PickUp(s, Item.TypeItem.Face);
         s.Do("wait 0.1");
         Assert.Equal(1, GameData.LoadFaces());
-        Assert.Equal("1", Coin_Key_Details.instance.Face_Text.GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("1", Shown(Coin_Key_Details.instance.Face_Text));
+        Assert.False(Coin_Key_Details.instance.isfaceupdate); // counted to the end
     }
 
     [Fact]
@@ -267,6 +273,11 @@ public class RunTests
         s.Do("wait 6.5");
         GameController game = GameController.instace;
         Assert.Equal(Game.starterSpeed + (game.countAddSpeed + 1) * game.speedAdd, Game.speed, 2);
+        // Three more, the last taken while the one before runs: one power more, not two.
+        for (int i = 0; i < 3; i++) PickUp(s, Item.TypeItem.Slow);
+        Steer(s, -2f); // the left lane holds no power-ups
+        s.Do("wait 10");
+        Assert.Contains("Powers 0", s.Do("show"));
     }
 
     [Fact]
@@ -285,19 +296,24 @@ public class RunTests
     [Fact]
     public void A12_ADoubleTapRidesAStoredHoverBikeForTheShopsDuration()
     {
-        Session s = Run("GetFriend", 1, "ItemScooter", 4f);
+        Session s = Run("GetFriend", 2, "ItemScooter", 4f);
         s.Do("wait 0.5");
         float speed = Game.speed;
         s.Do("tap 2");
         Assert.True(Controller.instace.isScooter);
         Assert.Equal(2, CameraFollow.instace.anglechange);
         Assert.Equal(speed * 1.25f, Game.speed, 2);
-        Assert.Equal(0, GameData.LoadFriend());
+        Assert.Equal(1, GameData.LoadFriend());
         s.Do("wait 4");
         Assert.False(Controller.instace.isScooter);
         Assert.Equal(1, CameraFollow.instace.anglechange);
         Assert.Equal(1, Missions.Mission_Hoverbike_use);
         Assert.Equal(1, Missions.Mission_Hoverbike_Use_withoutcrashing);
+        s.Do("tap 2");
+        Game.life = 0; // the run lost on the bike
+        s.Do("wait 0.1");
+        s.Do("click GUI_Player SaveMe_Close_Btn");
+        Assert.Equal(1, GameData.LoadMission_Hoverbike_Use_Crashing());
     }
 
     [Fact]

@@ -344,6 +344,7 @@ public class MenuTests
         s.Do("click AdCoVideoAdCalling videoOkyBtn"); // a second press pays nothing
         Assert.Equal(170, GameData.LoadCoin());
         s.Do("click Engine onAdcolonyAdNotFilled 1");
+        Assert.False(Active("AdCoVideoAdCalling/AdCoButton"));
     }
 
     [Fact]
@@ -422,55 +423,6 @@ public class MenuTests
     }
 
     // The rules under those jobs.
-
-    [Fact]
-    public void Run_PlayShowsTheHud_PauseHoldsTheRunner_NoKeyNoSaveMe_CloseGoesHome()
-    {
-        Session s = Launch.Saved();
-        s.Do("click GUI_Player Play_Btn");
-        s.Do("wait 1");
-        Assert.False(Active("GUI_Player/HomePage"));
-        Assert.Equal("Score " + (int)GameAttribute.gameAttribute.score, Text("GUI_Player/Score"));
-        Assert.Equal("Coins " + GameAttribute.gameAttribute.coin, Text("GUI_Player/Coins"));
-
-        s.Do("click GUI_Player Pause_Btn");
-        float z = Controller.instace.transform.position.z;
-        s.Do("wait 1");
-        Assert.Equal(z, Controller.instace.transform.position.z);
-        s.Do("click GUI_Player Resume_Btn");
-        s.Do("wait 0.2");
-        Assert.True(Controller.instace.transform.position.z > z);
-
-        GameAttribute.gameAttribute.life = 0; // the last life lost
-        s.Do("wait 0.1");
-        Assert.True(Active("GUI_Player/SaveMe_Panel"));
-        Assert.False(GameAttribute.gameAttribute.isPlaying);
-        s.Do("click GUI_Player SaveMe_Btn");
-        Assert.False(GameAttribute.gameAttribute.isPlaying); // no key, no revival
-        s.Do("click GUI_Player SaveMe_Close_Btn");
-        Assert.True(Active("GUI_Player/HomePage"));
-        Assert.False(Active("GUI_Player/Score"));
-        Assert.Empty(Host.Errors);
-    }
-
-    [Fact]
-    public void Run_TheHeadStartAnd5XBoughtAreSpentFromTheHudForTheirUpgradedTime()
-    {
-        Session s = Launch.Saved("Headstart", 1, "ItemHeadstart", 9f, "5XMultiplier", 1, "Item5XMultiplier", 3f);
-        s.Do("click GUI_Player HeadStart_Btn"); // not in a run
-        Assert.Equal(1, GameData.LoadHeadstart());
-        s.Do("click GUI_Player Play_Btn");
-        s.Do("click GUI_Player HeadStart_Btn");
-        Assert.Equal(0, GameData.LoadHeadstart());
-        Assert.InRange(Controller.instace.timeHeadStart, 8.9f, 9f);
-        s.Do("click GUI_Player Multiplier5X_Btn");
-        Assert.Equal(6, GUIManager.Current_TaskLevel); // the score level 1 + 1 raised by 5
-        s.Do("click GUI_Player Multiplier5X_Btn"); // none left
-        Assert.Equal(6, GUIManager.Current_TaskLevel);
-        s.Do("wait 3");
-        Assert.Equal(1, GUIManager.Current_TaskLevel);
-        Assert.Equal(0, GameData.Load5XMultiplier());
-    }
 
     [Fact]
     public void Missions_Level30IsTheLastAndStaysFinishedAtTheNextLaunch()

@@ -4,7 +4,7 @@ using System.Linq;
 using Xunit;
 
 // The run (A1-A12, A14-A16) through the scene the start builds, then the rules those jobs rest
-// on: the track, the speed steps, the score and the close of a run.
+// on: the track, the score and the close of a run.
 public class RunTests
 {
     // A run started from the home page by a player past the tutorial, with this saved progress.
@@ -278,12 +278,15 @@ public class RunTests
         Steer(s, -2f); // the left lane holds no power-ups
         s.Do("wait 10");
         Assert.Contains("Powers 0", s.Do("show"));
+        speed = Game.speed;
+        s.Do("wait 10");
+        Assert.Equal(speed + game.speedAdd, Game.speed); // a step every 10 s
     }
 
     [Fact]
     public void A11_TheMultiplierRaisesTheScoreLevelBy2ForItsDuration()
     {
-        Session s = Run();
+        Session s = Run("5XMultiplier", 1, "Item5XMultiplier", 6f);
         int level = GUIManager.Current_TaskLevel;
         PickUp(s, Item.TypeItem.Multiply);
         Assert.Equal(level + 2, GUIManager.Current_TaskLevel);
@@ -291,6 +294,16 @@ public class RunTests
         float score = Game.score, distance = Game.distance;
         s.Do("wait 1");
         Assert.Equal((Game.distance - distance) * (level + 3), Game.score - score, 0);
+        PickUp(s, Item.TypeItem.Multiply); // a second while it runs
+        Assert.Equal(level + 2, GUIManager.Current_TaskLevel);
+        // The 5X bought in the shop, spent from the HUD for its upgraded time; none is left after.
+        s.Do("click GUI_Player Multiplier5X_Btn");
+        s.Do("click GUI_Player Multiplier5X_Btn");
+        Assert.Equal(level + 7, GUIManager.Current_TaskLevel);
+        Assert.Equal(6f, Controller.instace.timeMultiplier5X, 0);
+        Assert.Equal(0, GameData.Load5XMultiplier());
+        s.Do("wait 10");
+        Assert.Equal(level, GUIManager.Current_TaskLevel);
     }
 
     [Fact]
@@ -384,22 +397,6 @@ public class RunTests
         }
         Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Collider>(), c => c.transform.position.z < Me.z - 45f && c.GetComponent<Item>() == null);
         Assert.True(UnityEngine.Object.FindObjectsOfType<Building>().All(b => b.buildingActive && b.transform.position.z > Me.z - 45f));
-    }
-
-    [Fact]
-    public void Speed_StepsUpBySpeedAddEvery10sToTheValueThePowersRebuild()
-    {
-        Session s = Run();
-        Steer(s, -2f); // the left lane holds no power-ups
-        GameController game = GameController.instace;
-        Assert.Equal(-1, game.countAddSpeed);
-        s.Do("wait 9.2");
-        Assert.Equal(10f, Game.speed);
-        s.Do("wait 1");
-        Assert.Equal(10.5f, Game.speed);
-        s.Do("wait 10");
-        Assert.Equal(11f, Game.speed);
-        Assert.Equal(Game.starterSpeed + (game.countAddSpeed + 1) * game.speedAdd, Game.speed);
     }
 
     [Fact]

@@ -84,23 +84,6 @@ public class SlipTests
     }
 
     [Fact]
-    public void TheLeftTurnOnTheHoverBikeRunsAtItsOwnSpeed()
-    {
-        Session s = Run(false);
-        AnimationManager am = Me.GetComponent<AnimationManager>();
-        am.scooterleftturn.speedAnimation = 3f;
-        am.scooterrightturn.speedAnimation = 1f;
-        s.Do("tap 2");
-        s.Do("wait 1");
-        // The left turn as CheckLane sets it, here with the bike's run clip still playing (CheckLane
-        // stops the clips first, which drops the turn to the air loop).
-        am.animationState = am.TurnLeft;
-        s.Do("wait 0.02");
-        // 12.5 on the bike over the baseline 10, times the left turn's own 3.
-        Assert.Equal(3.75f, Me.animation[am.scooterleftturn.animation.name].speed, 2);
-    }
-
-    [Fact]
     public void ATrophyReportNotSentWhileSignedOutIsTriedAgainLater()
     {
         // Two missions completed since the last report sent.

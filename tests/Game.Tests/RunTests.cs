@@ -4,7 +4,7 @@ using System.Linq;
 using Xunit;
 
 // The run (A1-A12, A14-A16) through the scene the start builds, then the rules those jobs rest
-// on: the track, the speed steps, the score and the close of a run.
+// on: the track, the score and the close of a run.
 public class RunTests
 {
     // A run started from the home page by a player past the tutorial, with this saved progress.
@@ -74,6 +74,8 @@ public class RunTests
 
     static string Clip(AudioSource source) { return source.clip == null ? null : source.clip.name; }
 
+    static string Shown(GameObject text) { return text.GetComponent<UnityEngine.UI.Text>().text; }
+
     [Fact]
     public void A1_ASwipeMovesToTheNextLaneWithAStep()
     {
@@ -133,6 +135,7 @@ public class RunTests
         s.Do("click GUI_Player SaveMe_Btn");
         Assert.Contains("running", s.Do("wait 0.5"));
         Assert.Equal(0, GameData.LoadKey());
+        Assert.Equal("0", Shown(Coin_Key_Details.instance.Key_Text));
 
         s.Do("wait 3");
         Crash(s);
@@ -150,6 +153,7 @@ public class RunTests
         Steer(s, barrier.transform.position.x);
         while (Me.z < barrier.transform.position.z + 1f) s.Do("wait 0.05");
         Assert.Equal(1, Missions.Mission_Dodge_Barrier);
+        Assert.Equal(1, Missions.Onerun_Mission_Dodge);
 
         Collision_Test tunnel = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.Tunnel);
         while (Me.z < tunnel.transform.position.z + 8f) s.Do("wait 0.05");
@@ -197,12 +201,14 @@ public class RunTests
         int hearts = Objectives.OneRun_HeartPower;
         PickUp(s, Item.TypeItem.Heart);
         Assert.Equal(1, GameData.LoadKey());
+        Assert.Equal("1", Shown(Coin_Key_Details.instance.Key_Text));
         Assert.Equal(1, Missions.Mission_Heart);
         Assert.Equal(hearts + 1, Objectives.OneRun_HeartPower);
         PickUp(s, Item.TypeItem.Face);
         s.Do("wait 0.1");
         Assert.Equal(1, GameData.LoadFaces());
-        Assert.Equal("1", Coin_Key_Details.instance.Face_Text.GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("1", Shown(Coin_Key_Details.instance.Face_Text));
+        Assert.False(Coin_Key_Details.instance.isfaceupdate); // counted to the end
     }
 
     [Fact]
@@ -267,12 +273,20 @@ public class RunTests
         s.Do("wait 6.5");
         GameController game = GameController.instace;
         Assert.Equal(Game.starterSpeed + (game.countAddSpeed + 1) * game.speedAdd, Game.speed, 2);
+        // Three more, the last taken while the one before runs: one power more, not two.
+        for (int i = 0; i < 3; i++) PickUp(s, Item.TypeItem.Slow);
+        Steer(s, -2f); // the left lane holds no power-ups
+        s.Do("wait 10");
+        Assert.Contains("Powers 0", s.Do("show"));
+        speed = Game.speed;
+        s.Do("wait 10");
+        Assert.Equal(speed + game.speedAdd, Game.speed); // a step every 10 s
     }
 
     [Fact]
     public void A11_TheMultiplierRaisesTheScoreLevelBy2ForItsDuration()
     {
-        Session s = Run();
+        Session s = Run("5XMultiplier", 1, "Item5XMultiplier", 6f);
         int level = GUIManager.Current_TaskLevel;
         PickUp(s, Item.TypeItem.Multiply);
         Assert.Equal(level + 2, GUIManager.Current_TaskLevel);
@@ -280,24 +294,39 @@ public class RunTests
         float score = Game.score, distance = Game.distance;
         s.Do("wait 1");
         Assert.Equal((Game.distance - distance) * (level + 3), Game.score - score, 0);
+        PickUp(s, Item.TypeItem.Multiply); // a second while it runs
+        Assert.Equal(level + 2, GUIManager.Current_TaskLevel);
+        // The 5X bought in the shop, spent from the HUD for its upgraded time; none is left after.
+        s.Do("click GUI_Player Multiplier5X_Btn");
+        s.Do("click GUI_Player Multiplier5X_Btn");
+        Assert.Equal(level + 7, GUIManager.Current_TaskLevel);
+        Assert.Equal(6f, Controller.instace.timeMultiplier5X, 0);
+        Assert.Equal(0, GameData.Load5XMultiplier());
+        s.Do("wait 10");
+        Assert.Equal(level, GUIManager.Current_TaskLevel);
     }
 
     [Fact]
     public void A12_ADoubleTapRidesAStoredHoverBikeForTheShopsDuration()
     {
-        Session s = Run("GetFriend", 1, "ItemScooter", 4f);
+        Session s = Run("GetFriend", 2, "ItemScooter", 4f);
         s.Do("wait 0.5");
         float speed = Game.speed;
         s.Do("tap 2");
         Assert.True(Controller.instace.isScooter);
         Assert.Equal(2, CameraFollow.instace.anglechange);
         Assert.Equal(speed * 1.25f, Game.speed, 2);
-        Assert.Equal(0, GameData.LoadFriend());
+        Assert.Equal(1, GameData.LoadFriend());
         s.Do("wait 4");
         Assert.False(Controller.instace.isScooter);
         Assert.Equal(1, CameraFollow.instace.anglechange);
         Assert.Equal(1, Missions.Mission_Hoverbike_use);
         Assert.Equal(1, Missions.Mission_Hoverbike_Use_withoutcrashing);
+        s.Do("tap 2");
+        Game.life = 0; // the run lost on the bike
+        s.Do("wait 0.1");
+        s.Do("click GUI_Player SaveMe_Close_Btn");
+        Assert.Equal(1, GameData.LoadMission_Hoverbike_Use_Crashing());
     }
 
     [Fact]
@@ -374,22 +403,6 @@ public class RunTests
         }
         Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Collider>(), c => c.transform.position.z < Me.z - 45f && c.GetComponent<Item>() == null);
         Assert.True(UnityEngine.Object.FindObjectsOfType<Building>().All(b => b.buildingActive && b.transform.position.z > Me.z - 45f));
-    }
-
-    [Fact]
-    public void Speed_StepsUpBySpeedAddEvery10sToTheValueThePowersRebuild()
-    {
-        Session s = Run();
-        Steer(s, -2f); // the left lane holds no power-ups
-        GameController game = GameController.instace;
-        Assert.Equal(-1, game.countAddSpeed);
-        s.Do("wait 9.2");
-        Assert.Equal(10f, Game.speed);
-        s.Do("wait 1");
-        Assert.Equal(10.5f, Game.speed);
-        s.Do("wait 10");
-        Assert.Equal(11f, Game.speed);
-        Assert.Equal(Game.starterSpeed + (game.countAddSpeed + 1) * game.speedAdd, Game.speed);
     }
 
     [Fact]

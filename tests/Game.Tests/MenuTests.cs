@@ -498,7 +498,7 @@ public class MenuTests
             Assert.Equal(names[n] == "Ann" ? Color.green : Color.white, r.Name.GetComponent<Text>().color);
             n++;
         }
-        Assert.Equal(3, n); // one row each, though the list was built again as the panel started
+        Assert.Equal(3, n);
         s.Do("click Engine loggedOut ok");
         Assert.False(gamelogic_engine.al_login);
         Assert.True(Active("GUI_Player/HomePage"));

@@ -47,8 +47,7 @@ static class Inspector
             if (p != null && (!p.CanRead || p.GetIndexParameters().Length > 0)) continue;
             Type type = f != null ? f.FieldType : p != null ? p.PropertyType : null;
             if (type == null || !Plain(type)) continue;
-            try { values.Add(m.Name + " " + Format(f != null ? f.GetValue(target) : p.GetValue(target))); }
-            catch (TargetInvocationException) { }
+            values.Add(m.Name + " " + Format(f != null ? f.GetValue(target) : p.GetValue(target)));
         }
         return values;
     }

@@ -23,12 +23,12 @@ public class PatternSystem : MonoBehaviour
     /// row naming the left, middle and right lane ('.' is empty).
     /// </summary>
     static readonly string[] patterns = {
-        "c.. c.. cB. c.. .m. ...",
+        "c.. c.. cB. c.. .m. .V.",
         ".c. .c. .c. B.B .c. .c.",
         "..c T.c ..c ..c .X. ...",
         "c.. c.. c.. .j. .c. .c.",
         ".c. .r. ... V.. ..c ..c",
-        "c.c c.c .T. ... .x. ...",
+        "c.c c.c .T. ..V .x. ...",
         "..c ..c .s. B.. ..c ..c",
         "... .w. c.. c.. cX. ...",
         ".c. .h. .c. UUU .c. .f.",

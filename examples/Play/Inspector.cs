@@ -52,12 +52,13 @@ static class Inspector
         return values;
     }
 
-    // Numbers, bools, strings, enums, vectors and colours, and arrays or lists of those.
+    // Numbers, bools, strings, enums, vectors, colours and UI vertices, and arrays or lists of those.
     static bool Plain(Type t)
     {
         if (t.IsArray) return Plain(t.GetElementType());
         if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Plain(t.GetGenericArguments()[0]);
-        return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Quaternion) || t == typeof(Color);
+        return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Quaternion) || t == typeof(Color)
+            || t == typeof(UIVertex);
     }
 
     static string Format(object v)

@@ -104,7 +104,7 @@ public static partial class Scene
         {
             GameObject button = Obj(item + "_Btn", parent);
             Label(button, "Label", item.ToString().Replace('_', ' '));
-            Add<ButtonAnimation>(button, b => b.typeItem = item);
+            Add<ButtonAnimation>(button, b => b.typeItem = item).button.End_Pos_Y = -5f; // pressed, the image sinks 5 px
         }
     }
 }

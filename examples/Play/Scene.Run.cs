@@ -64,7 +64,8 @@ public static partial class Scene
         GameObject car = templates[12] = Obstacle(prefabs, "Car", Collision_Test.CollideWith.Car, new Vector3(0f, 0.75f, 2f), new Vector3(2f, 1.5f, 4f));
         car.AddComponent<AudioSource>();
         Add<CarHorn>(car, h => h.HornSound = Array.ConvertAll(new[] { "Horn_Left", "Horn_Middle", "Horn_Right" }, n => new AudioClip { name = n }));
-        templates[13] = Obstacle(prefabs, "Tunnel", Collision_Test.CollideWith.Tunnel, new Vector3(0f, 2.5f, 7.5f), new Vector3(2f, 5f, 15f));
+        GameObject tunnel = templates[13] = Obstacle(prefabs, "Tunnel", Collision_Test.CollideWith.Tunnel, new Vector3(0f, 2.5f, 7.5f), new Vector3(2f, 5f, 15f));
+        Obstacle(tunnel, "Tunnel_Stone", Collision_Test.CollideWith.Tunne_Stone, new Vector3(0f, 2.5f, 1f), new Vector3(2f, 5f, 2f)); // the mouth
 
         GameObject controller = Obj("GameController");
         controller.AddComponent<GameAttribute>();

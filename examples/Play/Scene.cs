@@ -57,7 +57,7 @@ public static partial class Scene
         Add<AnimationStop>(Obj("StreetLights", traffic), a => a.typeObj = AnimationStop.TypeObject.Car_Light);
         Add<AnimationStop>(Obj("Indicators", traffic), a => a.typeObj = AnimationStop.TypeObject.Car_Indigator);
         GameObject ambience = Obj("Ambience", traffic);
-        ambience.AddComponent<AudioSource>();
+        ambience.AddComponent<AudioSource>().clip = new AudioClip { name = "Ambience" };
         Add<AnimationStop>(ambience);
         // One object of each other kind that a pause freezes.
         foreach ((string name, Type part, AnimationStop.TypeObject type) in new[] {

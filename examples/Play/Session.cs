@@ -19,6 +19,9 @@ public class Session
     static readonly Dictionary<string, Vector3> Swipes = new Dictionary<string, Vector3> {
         { "left", new Vector3(-100f, 5f) }, { "right", new Vector3(100f, 5f) }, { "up", new Vector3(5f, 100f) }, { "down", new Vector3(5f, -100f) } };
 
+    // The native calls printed so far, from the launch's on.
+    int callsPrinted;
+
     public Session(string prefsPath = null)
     {
         Host.Reset();
@@ -41,7 +44,7 @@ public class Session
         string[] w = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return "";
         int errors = Host.Errors.Count, unbuilt = Host.Unbuilt.Count, urls = Application.openedURLs.Count;
-        int calls = MainPanelActivity.calls.Count;
+        int calls = Math.Min(callsPrinted, MainPanelActivity.calls.Count);
         string result;
         try { result = Run(w); }
         catch (Exception) { return "usage: key NAME | swipe left|right|up|down | tap N | wait SECONDS | click OBJECT METHOD [ARG] | gui N | load LEVEL | look OBJECT | native NAME VALUE... | show | quit"; }
@@ -53,7 +56,8 @@ public class Session
             Exception e = Host.Errors[i];
             errorsSeen.Add(e.GetType().Name + " in " + (e.TargetSite == null ? "?" : e.TargetSite.DeclaringType.Name + "." + e.TargetSite.Name));
         }
-        return result + Lines("no scene ", Host.Unbuilt, unbuilt) + Lines("native: ", MainPanelActivity.calls, Math.Min(calls, MainPanelActivity.calls.Count))
+        callsPrinted = MainPanelActivity.calls.Count;
+        return result + Lines("no scene ", Host.Unbuilt, unbuilt) + Lines("native: ", MainPanelActivity.calls, Math.Min(calls, callsPrinted))
             + Lines("url: ", Application.openedURLs, urls) + Lines("error: ", errorsSeen, 0);
     }
 
@@ -124,6 +128,7 @@ public class Session
             case "show":
                 return "level " + (Application.loadedLevelName == "" ? "(first scene)" : Application.loadedLevelName)
                     + "\nui: " + Texts() + "\nrun: " + Status() + "\npowers: " + Powers()
+                    + (Application.targetFrameRate != -1 ? "\nframe rate: " + Application.targetFrameRate : "")
                     + (GUIManager.istutorial ? "\ntutorial: " + (string.IsNullOrEmpty(GUIManager.str_tuto) ? "not started" : GUIManager.str_tuto)
                         + (GUIManager.istuto_checkpoint ? " (waiting for that gesture)" : "") : "");
             case "quit":

@@ -156,12 +156,14 @@ public class RunTests
         Assert.Equal(1, Missions.Onerun_Mission_Dodge);
 
         Collision_Test tunnel = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.Tunnel);
+        while (Me.z < tunnel.transform.position.z + 1f) s.Do("wait 0.05");
+        Assert.True(CameraFollow.instace.isTunnelStone); // its stone mouth
         while (Me.z < tunnel.transform.position.z + 8f) s.Do("wait 0.05");
         Assert.True(CameraFollow.instace.isTunnel);
         Assert.Equal(Me.y + 2f, CameraFollow.instace.transform.position.y, 1);
         while (Me.z < tunnel.transform.position.z + 16f) s.Do("wait 0.05");
         s.Do("wait 0.3");
-        Assert.False(CameraFollow.instace.isTunnel);
+        Assert.False(CameraFollow.instace.isTunnel || CameraFollow.instace.isTunnelStone);
     }
 
     [Fact]

@@ -28,7 +28,7 @@ public static partial class Scene
         // coin prompt the other panels open too.
         Shop1 shop = canvas.Find("Shop1").GetComponent<Shop1>();
         Label(shop.Back_btn, "Label", "Back");
-        Add<ButtonAnimation>(shop.Back_btn, b => b.typeItem = TypeItem.Upgrade_Back);
+        Add<ButtonAnimation>(shop.Back_btn, b => b.typeItem = TypeItem.Upgrade_Back).button.End_Pos_Y = -5f;
         GameObject prompt = shop.Coin_Purchase_Prompt;
         Label(prompt, "Title", "Not enough coins");
 

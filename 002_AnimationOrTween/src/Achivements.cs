@@ -1577,6 +1577,14 @@ public class Achivements : MonoBehaviour
     /// </summary>
     void AchivementAssign(int i)
     {
+        // Every level reloads which of its tasks are saved as done, so a done task is not
+        // evaluated again.
+        for (int j = 0; j < achivment.Length; j++)
+        {
+            achivment[j].Task_Done = PlayerPrefs.GetInt(i.ToString() + "" + j.ToString());
+            achivment[j].Done_Image.SetActive(achivment[j].Task_Done == 1);
+            achivment[j].SkipBtn.SetActive(achivment[j].Task_Done == 0);
+        }
         if (i == 1)
         {
             for (int j = 0; j < achivment.Length; j++)
@@ -1587,8 +1595,8 @@ public class Achivements : MonoBehaviour
                         achivment[j].Text.GetComponent<Text>().text = "Collect 500 Coins";
                         achivment[j].Target = 500;
                         achivment[j].typeachivement = TypeAchivement.MissionCoin;
-                        // Only the level 1 branch creates the save keys and reloads Task_Done from
-                        // them. Other levels keep whatever Task_Done the slots already hold.
+                        // Only the level 1 branch creates the save keys. Other levels read a
+                        // missing key as 0.
                         String key = i.ToString() + "" + j.ToString();
                         // The first visit stores 0, so later GetInt reads find an explicit "not
                         // done".
@@ -1869,7 +1877,7 @@ public class Achivements : MonoBehaviour
                     case 1:
                         achivment[j].Text.GetComponent<Text>().text = "use 1 HoverBike without \ncrashing";
                         achivment[j].Target = 1;
-                        achivment[j].typeachivement = TypeAchivement.Mission_Hoverbike_use;
+                        achivment[j].typeachivement = TypeAchivement.Mission_Hoverbike_Use_withoutcrashing;
                         break;
 
                     case 2:
@@ -1923,7 +1931,7 @@ public class Achivements : MonoBehaviour
                     case 0:
                         achivment[j].Text.GetComponent<Text>().text = "Score 4000 points without \ncollecting coins.";
                         achivment[j].Target = 4000;
-                        achivment[j].typeachivement = TypeAchivement.Mission_Coin_without_Magnet;
+                        achivment[j].typeachivement = TypeAchivement.Mission_Score_Without_Coins;
                         break;
 
                     case 1:
@@ -2073,7 +2081,7 @@ public class Achivements : MonoBehaviour
                     case 0:
                         achivment[j].Text.GetComponent<Text>().text = "Jump over 4 trains";
                         achivment[j].Target = 4;
-                        achivment[j].typeachivement = TypeAchivement.MissionJump;
+                        achivment[j].typeachivement = TypeAchivement.Mission_Jump_Train;
                         break;
 
                     case 1:

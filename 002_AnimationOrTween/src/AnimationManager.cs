@@ -375,9 +375,9 @@ public class AnimationManager : MonoBehaviour {
 	{
 		if(controller.isScooter)
 		{
-			// A scooter turn starts only from the scooter run clip. Otherwise it drops to the air
-			// loop.
-			if(!animation.IsPlaying(scooterrun.animation.name))
+			// A scooter turn starts only from the scooter run clip and goes on while its own clip
+			// plays. Otherwise it drops to the air loop.
+			if(!animation.IsPlaying(scooterrun.animation.name) && !animation.IsPlaying(scooterleftturn.animation.name))
 			{
 				animationState = JumpLoop;
 				return;
@@ -476,7 +476,7 @@ public class AnimationManager : MonoBehaviour {
 	{
 		if(controller.isScooter)
 		{
-			if(!animation.IsPlaying(scooterrun.animation.name))
+			if(!animation.IsPlaying(scooterrun.animation.name) && !animation.IsPlaying(scooterrightturn.animation.name))
 			{
 				animationState = JumpLoop;
 				return;

@@ -165,13 +165,14 @@ public class AnimationStop : MonoBehaviour {
 			
 			case TypeObject.Car_Light:
 			GameObject objs = GameObject.Find("SettingMaterial");
-			// The blink restarts only if a pause actually stopped it.
+			// The blink restarts only if a pause actually stopped it, once for all the lights;
+			// each light is resumed.
 			if(objs.GetComponent<CarLight>().is_light_on && is_Temp_Light_Off)
 			{
 				GameObject.Find("SettingMaterial").GetComponent<CarLight>().OnPause_Start_Light();
-				is_paused = false;
 				is_Temp_Light_Off = false;
 			}
+			is_paused = false;
 			break;
 			
 			
@@ -180,9 +181,9 @@ public class AnimationStop : MonoBehaviour {
 			if(objs.GetComponent<CarLight>().is_light_on && is_Temp_Indi_Off)
 			{
 				GameObject.Find("SettingMaterial").GetComponent<CarLight>().OnPause_Start_Indi();
-				is_paused = false;
 				is_Temp_Indi_Off = false;
 			}
+			is_paused = false;
 			break;
 			
 			case TypeObject.Obj_ParticleEmitter:

@@ -56,15 +56,16 @@ public class Coin_Key_Details : MonoBehaviour
     }
 
     /// <summary>
-    /// Counts the shown value from the saved total toward oldcoin, playing GetCoin each frame. Step
-    /// is fixed at start: 200 saved, oldcoin 100, deltaTime 0.02 gives 2 per frame, 50 frames.
+    /// Counts the shown value from the saved total toward oldcoin, down or up, playing GetCoin each
+    /// frame. Step is fixed at start, at least one: 200 saved, oldcoin 100, deltaTime 0.02 gives 2
+    /// per frame, 50 frames.
     /// </summary>
     IEnumerator Coin_Update(int oldcoin)
     {
         float t = ((TotalCoins - oldcoin) * Time.deltaTime);
         while (TotalCoins != oldcoin)
         {
-            TotalCoins = (int)Mathf.MoveTowards(TotalCoins, oldcoin, t);
+            TotalCoins = (int)Mathf.MoveTowards(TotalCoins, oldcoin, Mathf.Max(Mathf.Abs(t), 1f));
             Coin_Text.GetComponent<UnityEngine.UI.Text>().text = TotalCoins.ToString();
             SoundManager.instance.PlayingSound("GetCoin");
             yield return 0;

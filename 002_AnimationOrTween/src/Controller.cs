@@ -595,6 +595,7 @@ public class Controller : MonoBehaviour
 
     void CheckLane()
     {
+            // On the ground the bike's run clip keeps playing, since its turn starts from it.
             #region
             if (positionStand == Position.Middle)
             {
@@ -602,7 +603,7 @@ public class Controller : MonoBehaviour
                 {
                     if (characterController.isGrounded)
                     {
-                        animation.Stop();
+                        if (!isScooter) animation.Stop();
                         animationManager.animationState = animationManager.TurnRight;
                     }
                     else
@@ -631,7 +632,7 @@ public class Controller : MonoBehaviour
                 {
                     if (characterController.isGrounded)
                     {
-                        animation.Stop();
+                        if (!isScooter) animation.Stop();
                         animationManager.animationState = animationManager.TurnLeft;
                     }
                     else
@@ -681,7 +682,7 @@ public class Controller : MonoBehaviour
                 {
                     if (characterController.isGrounded)
                     {
-                        animation.Stop();
+                        if (!isScooter) animation.Stop();
                         animationManager.animationState = animationManager.TurnRight;
                     }
                     else
@@ -725,7 +726,7 @@ public class Controller : MonoBehaviour
                 {
                     if (characterController.isGrounded)
                     {
-                        animation.Stop();
+                        if (!isScooter) animation.Stop();
                         animationManager.animationState = animationManager.TurnLeft;
                     }
                     else
@@ -1714,6 +1715,13 @@ public class Controller : MonoBehaviour
     }
     void Hand()
     {
+            // The hand loops its swipe while the step waits for the gesture, and goes once it is
+            // made.
+            if (GUIManager.istuto_checkpoint)
+            {
+                Invoke("Hand", 1.0f);
+                return;
+            }
             guimanager.Hand.SetActive(false);
             guimanager.Tutorial_Text.SetActive(false);
         

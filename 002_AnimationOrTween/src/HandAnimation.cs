@@ -39,6 +39,7 @@ public class HandAnimation : MonoBehaviour {
 		guimanager.Hand.GetComponent<TweenPosition> ().style = UITweener.Style.Once;
 		guimanager.Hand.GetComponent<TweenPosition>().from = Controller.instace.start_pos;
 		guimanager.Hand.GetComponent<TweenPosition>().to = Controller.instace.end_pos;		
+		guimanager.Hand.GetComponent<TweenPosition>().duration = 0.5f;
 		guimanager.Hand.GetComponent<TweenPosition>().enabled = true;
 	
 	}
@@ -185,8 +186,7 @@ public class HandAnimation : MonoBehaviour {
 			
 		}
 
+		// The ripple only ends; the hand's tween finishing its segment advances the step.
 		guimanager.HandCircle.SetActive (false);
-		// When the ripple ends, the tutorial step advances.
-		FinishDoubleTap ();
 	}
 }

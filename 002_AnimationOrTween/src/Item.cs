@@ -135,8 +135,8 @@ public class Item : MonoBehaviour
     }
 
     /// <summary>
-    /// Starts the hover bike for the duration the shop keeps under "ItemScooter" (3 s until the
-    /// shop has seeded it), with its start effects on the player.
+    /// Starts the hover bike for the duration the shop keeps under "ItemScooter" (15 s, its first
+    /// tier, until the shop has seeded it), with its start effects on the player.
     /// </summary>
     public void ScooterPower(GameObject startParticle, GameObject startParticle1)
     {
@@ -146,6 +146,6 @@ public class Item : MonoBehaviour
         }
         GUIManager.PowerActive++;
         Achivements.instanc.Mission_Hoverbike_use++;
-        Controller.instace.Scooter(PlayerPrefs.GetFloat("ItemScooter", 3f));
+        Controller.instace.Scooter(PlayerPrefs.GetFloat("ItemScooter", 15f));
     }
 }

@@ -624,22 +624,21 @@ public class Objectives : MonoBehaviour
                 }
                 else if (Total_Complete == 1)
                 {
-                    Target = 25;
+                    Target = 12;
                     Prize = 6;
                     Cup_Image.GetComponent<Image>().sprite = Cup_Silver;
                     Title_Text.GetComponent<Text>().text = "Mega Achivements";
-                    Desc_Text.GetComponent<Text>().text = "Complete 25 Achivments";
+                    Desc_Text.GetComponent<Text>().text = "Complete 12 Achivments";
                     Prize_Text.GetComponent<Text>().text = "" + Prize;
                 }
 
                 else if (Total_Complete == 2)
                 {
-                    Target = 30;
+                    // All the other goals: this one's own gold tier is the one being reached.
+                    Target = Achievements_Array.Length - 1;
                     Prize = 9;
                     Cup_Image.GetComponent<Image>().sprite = Cup_Gold;
                     Title_Text.GetComponent<Text>().text = "Jumbo Achivements";
-                    // Target 30 is above the 15 goals that can be finished, so the gold tier's bar
-                    // can at most reach 50%.
                     Desc_Text.GetComponent<Text>().text = "Complete All Achivments";
                     Prize_Text.GetComponent<Text>().text = "" + Prize;
                 }
@@ -1462,8 +1461,10 @@ public class Objectives : MonoBehaviour
     public void Claim_Btn()
     {
         SoundManager.instance.PlayingSound("Claim_Button");
-        // Balances the increment made when this button was shown.
+        // Balances the increment made when this button was shown. The button is hidden, so a
+        // next tier already reached is shown and counted again.
         No_of_Claims--;
+        ClaimBtn.SetActive(false);
         GameData.SaveKey(GameData.LoadKey() + Prize);
         // Refreshes the shown key total after saving it.
         Coin_Key_Details.instance.KeyUpdate();
@@ -1877,12 +1878,19 @@ public class Objectives : MonoBehaviour
                 ObjectiveHandler();
                 break;
         }
+        // The goals whose gold tier is claimed, read again so the entry counting them sees this
+        // claim while the screen stays open.
+        for (int i = 0; i < Achievements_Array.Length; i++)
+        {
+            int[] Achi = PlayerPrefsX.GetIntArray("Achiv_" + (i + 1).ToString());
+            Achievements_Array[i] = Achi[Achi.Length - 1];
+        }
         // Lets the rest of the GUI react to the new key total and tier state.
         guimanager.NotifyUpdate();
     }
     /// <summary>
-    /// Counts goals with a claimed gold tier, from 0 to 15. Only Achievements_Array is read, and it
-    /// is filled in OnEnable.
+    /// Counts goals with a claimed gold tier, from 0 to 15. Only Achievements_Array is read; it is
+    /// filled in OnEnable and after each claim.
     /// </summary>
     void Check_Complete_Achievements()
     {

@@ -28,9 +28,9 @@ public class ParticleHandler : MonoBehaviour
 		// local space.
 		parti.transform.localPosition = new	Vector3(0,2f,5f);
 
-		// The string resolves to the parameterless Destroy below; calling particle again within
-		// three seconds overwrites parti, so the earlier instance is never destroyed.
-		Invoke ("Destroy", 3);
+		// Each spawned effect is destroyed three seconds on, even when particle runs again
+		// within them.
+		Destroy (parti, 3);
 	}
 	void Destroy(){
 		Destroy (parti);

@@ -51,8 +51,8 @@ public class PowerupsHandler : MonoBehaviour
 		}
 		this.heart_purchase.Avialable_Power.GetComponent<Text>().text = string.Empty + this.Total_Heart;
 		this.heart_purchase.Price_Text.GetComponent<Text>().text = string.Empty + this.heart_purchase.Price;
-		// Cached balance used by every purchase check; it is only as current as the last enable or
-		// purchase made on this screen.
+		// Cached balance; every purchase reloads it before its check, since the hover bike's
+		// purchases on this screen spend coins too.
 		this.coin = GameData.LoadCoin();
 	}
 
@@ -277,16 +277,16 @@ public class PowerupsHandler : MonoBehaviour
 
 	/// <summary>
 	/// Spends coins to add 3 seconds to powers[i]. Used for both head start and the multiplier
-	/// despite its name. When the cached balance is below the price, the panel is hidden and the
+	/// despite its name. When the saved balance is below the price, the panel is hidden and the
 	/// coin-purchase prompt shown instead.
 	/// </summary>
 	private void HeadStartBooster(int i)
 	{
-		if (this.coin >= this.powers[i].Upgrade_Price)
+		if (GameData.LoadCoin() >= this.powers[i].Upgrade_Price)
 		{
-			// The balance is reloaded from storage before subtracting, so the upgrade is charged
-			// against the saved coin count rather than the cached one; the check above still uses
-			// the cached value.
+			// The balance is reloaded from storage before subtracting, so the upgrade is checked
+			// and charged against the saved coin count rather than the cached one, which the hover
+			// bike's purchases on this panel do not change.
 			this.coin = GameData.LoadCoin();
 			this.coin -= this.powers[i].Upgrade_Price;
 			this.powers[i].duration += 3f;
@@ -352,6 +352,7 @@ public class PowerupsHandler : MonoBehaviour
 		{
 			return;
 		}
+		this.coin = GameData.LoadCoin();
 		if (this.coin >= this.powers[num].Price)
 		{
 			this.coin -= this.powers[num].Price;
@@ -382,6 +383,7 @@ public class PowerupsHandler : MonoBehaviour
 		{
 			return;
 		}
+		this.coin = GameData.LoadCoin();
 		if (this.coin >= this.powers[num].Price)
 		{
 			this.coin -= this.powers[num].Price;
@@ -412,6 +414,7 @@ public class PowerupsHandler : MonoBehaviour
 		{
 			return;
 		}
+		this.coin = GameData.LoadCoin();
 		if (this.coin >= this.heart_purchase.Price)
 		{
 			this.coin -= this.heart_purchase.Price;

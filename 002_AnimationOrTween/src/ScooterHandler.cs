@@ -50,11 +50,11 @@ public class ScooterHandler : MonoBehaviour
 	void Start ()
 	{
 		guimanager = GameObject.Find ("GUI_Player").GetComponent<GUIManager> ();
-		// A first run seeds 3.0 s. SetUpgradePrice only changes price, level and bars for a
-		// duration of exactly 15, 18, 21, 24 or 27, or any value of 30 and above; other values
-		// leave them as they are.
+		// A first run seeds 15 s, the first tier. SetUpgradePrice only changes price, level and
+		// bars for a duration of exactly 15, 18, 21, 24 or 27, or any value of 30 and above; other
+		// values leave them as they are.
 		if (!PlayerPrefs.HasKey (PowerName)) {
-			duration = 3.0f;
+			duration = 15.0f;
 			PlayerPrefs.SetFloat (PowerName, duration);
 		} else
 			duration = PlayerPrefs.GetFloat (PowerName);
@@ -192,10 +192,10 @@ public class ScooterHandler : MonoBehaviour
 
 	void ScooterBooster ()
 	{
-		// The check uses the cached coin, but the charge is taken from freshly loaded coins.
-		// Example: an upgrade from duration 15 costs 500 and moves to 18, whose upgrade costs
-		// 1000.
-		if (coin >= UpgradePrice) {
+		// The check and the charge use freshly loaded coins, which the other purchases on this
+		// panel may have spent. Example: an upgrade from duration 15 costs 500 and moves to 18,
+		// whose upgrade costs 1000.
+		if (GameData.LoadCoin () >= UpgradePrice) {
 			SoundManager.instance.PlayingSound ("Upgrade_Sound");
 			coin = GameData.LoadCoin ();
 			coin = coin - UpgradePrice;
@@ -242,7 +242,8 @@ public class ScooterHandler : MonoBehaviour
 			return;
 		SoundManager.instance.PlayingSound ("Button");
 		
-		// Uses the cached coin, which is not reloaded from GameData as it is in the upgrade path.
+		// Reloaded from GameData, as in the upgrade path.
+		coin = GameData.LoadCoin ();
 		if (coin >= Scooter_Price) {
 			coin = coin - Scooter_Price;
 			Coin_Key_Details.instance.CoinUpdate (coin);

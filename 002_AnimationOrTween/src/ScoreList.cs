@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ScoreList : MonoBehaviour
+public class ScoreList
 {
 	public Sprite  Icon;
 	public string 	Name;

@@ -96,6 +96,8 @@ public class Shop1 : MonoBehaviour
 	{
 		BoostPanel.SetActive(false);
 		StorePanel.SetActive(true);
+		Store_btn.SetActive(false);
+		Boost_btn.SetActive(true);
 		handler=1;	
 		SoundManager.instance.PlayingSound("Button");
 	}

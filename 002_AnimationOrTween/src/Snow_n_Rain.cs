@@ -31,19 +31,23 @@ public class Snow_n_Rain : MonoBehaviour
 	{
 		transform.GetChild (0).gameObject.SetActive (false);
 		transform.GetChild (1).gameObject.SetActive (true);
+		StopCoroutine ("RainEnd");
 		StartCoroutine ("RainStart");
 	}
 
 	public void Rain_Stop ()
 	{
 		// The static ran picks which effect fades: 0 is snow, 1 is rain, and any other value does
-		// nothing. Stopping before restarting keeps repeated calls to a single fade.
+		// nothing. Stopping before restarting keeps repeated calls to a single fade, and a fade-in
+		// still running is stopped so the two do not cancel each other out.
 		if (ran == 0) {
+			StopCoroutine ("SnowStart");
 			StopCoroutine ("SnowEnd");
 			StartCoroutine ("SnowEnd");
 			isSnowEnd = true;
 			transform.GetChild (1).gameObject.SetActive (false);
 		} else if (ran == 1) {
+			StopCoroutine ("RainStart");
 			StopCoroutine ("RainEnd");
 			StartCoroutine ("RainEnd");
 			isSnowEnd = true;
@@ -55,6 +59,7 @@ public class Snow_n_Rain : MonoBehaviour
 	{
 		transform.GetChild (1).gameObject.SetActive (false);
 		transform.GetChild (0).gameObject.SetActive (true);
+		StopCoroutine ("SnowEnd");
 		StartCoroutine ("SnowStart");
 	}
 

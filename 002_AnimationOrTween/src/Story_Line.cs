@@ -36,12 +36,17 @@ public class Story_Line : MonoBehaviour {
 
 	public void Page_1_Btn()
 	{
+		// The page's own advance is stopped; the next page's goes on from there.
+		StopAllCoroutines ();
+		Page_no = 2;
 		Page_1.SetActive (false);
 		Page_2.SetActive (true);
 		StartCoroutine (Alpha (Page_2));
 	}
 	public void Page_2_Btn()
 	{
+		StopAllCoroutines ();
+		Page_no = 3;
 		Page_2.SetActive (false);
 		Page_3.SetActive (true);
 		StartCoroutine (Alpha (Page_3));

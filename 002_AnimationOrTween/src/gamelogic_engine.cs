@@ -485,11 +485,12 @@ private void loggedIn(string msg)
 
                 WWW url = new WWW(fbLink[3]);
 				Texture2D textFb2 =new Texture2D(128, 128, TextureFormat.DXT1, false);
-                // Waits for the download before filling the texture; the arrays may be replaced or
-                // nulled meanwhile by ScoreDetails or ScorePosted.
+                // Waits for the download before filling the texture; the picture goes into the
+                // array of this fetch, which ScoreDetails or ScorePosted may replace meanwhile.
+                Texture2D[] pics = FriendsProfilePicArray;
                 yield return url as object;
                 url.LoadImageIntoTexture(textFb2);
-                FriendsProfilePicArray[i] = textFb2;
+                pics[i] = textFb2;
         }
     }
 

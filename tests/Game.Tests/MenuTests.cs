@@ -45,7 +45,7 @@ public class MenuTests
             float z = Controller.instace.transform.position.z;
             s.Do("wait 1");
             Assert.Equal(z, Controller.instace.transform.position.z); // held
-            if (i >= 5) Assert.True(Active("GUI_Player/Hand")); // the hand shows the double jump and tap
+            Assert.True(Active("GUI_Player/Hand")); // the hand shows the step's gesture
             if (i == 5)
             {
                 // The hand's tween steps on through HandAnimation.FinishTest: the second swipe
@@ -53,6 +53,14 @@ public class MenuTests
                 Transform hand = GameObject.Find("GUI_Player/Hand").transform;
                 WaitFor(s, () => hand.localPosition.y > Controller.instace.end_pos.y + 0.49f);
                 Assert.Equal(Controller.instace.end_pos.y + 0.5f, hand.localPosition.y, 2);
+            }
+            if (i == 6)
+            {
+                // Two taps, each one step on, then the hand rests 4 s at the start.
+                TweenPosition tween = GameObject.Find("GUI_Player/Hand").GetComponent<TweenPosition>();
+                WaitFor(s, () => tween.duration == 4f);
+                s.Do("wait 1");
+                Assert.Equal(4f, tween.duration);
             }
             s.Do(gestures[i]);
             if (steps[i] == "DoubleJump") s.Do("swipe up"); // the second jump, in the air
@@ -103,6 +111,10 @@ public class MenuTests
         s.Do("click Story Page_1_Btn");
         Assert.True(Active("Story/Page_2"));
         Assert.False(Active("Story/Page_1"));
+        s.Do("click Story Page_2_Btn");
+        s.Do("wait 4.2"); // page 1's own advance, had it gone on, would show page 2 again
+        Assert.False(Active("Story/Page_2"));
+        Assert.True(Active("Story/Page_3"));
 
         s = Launch.GamePlay();
         s.Do("wait 4.2"); // page 1 fades in over 1.5 s and stays 2.5 s, then page 2 comes
@@ -164,9 +176,11 @@ public class MenuTests
         s.Do("wait 1.1");
         Assert.Equal(6f, PlayerPrefs.GetFloat("ItemHeadstart"));
         Assert.Equal("1000", Text("Boost_Panel/Headstart/Upgrade_Price_Text"));
-        s.Do("click Boost_Panel Upgrade_Btn_Click"); // the hover bike's first upgrade, from the 3 s seeded
+        Assert.Equal("Hover Machine lasts\nfor 18 Seconds", Text("Boost_Panel/Power_Decs")); // its first tier, seeded
+        s.Do("click Boost_Panel Upgrade_Btn_Click"); // the hover bike's first upgrade
         s.Do("wait 1.1");
-        Assert.Equal(6f, PlayerPrefs.GetFloat("ItemScooter"));
+        Assert.Equal(18f, PlayerPrefs.GetFloat("ItemScooter"));
+        Assert.Equal("1000", Text("Boost_Panel/UpgradePrice_Text"));
         Assert.Equal(2000 - 500 - 500, GameData.LoadCoin());
     }
 
@@ -174,12 +188,15 @@ public class MenuTests
     public void B6_AHoverBikeIsBoughtIntoTheStockTheRunSpends()
     {
         Session s = Launch.Saved();
-        GameData.SaveCoin(700);
+        GameData.SaveCoin(2200);
         Press(s, "HomePage/Upgrade_Btn");
+        s.Do("click Boost_Panel Heartpurchase_Buy_Btn"); // spent on the same panel first
+        s.Do("wait 1.1");
         s.Do("click Boost_Panel Scooter_Buy_Btn");
         s.Do("wait 1.1");
         Assert.Equal(1, GameData.LoadFriend());
         Assert.Equal(200, GameData.LoadCoin());
+        Assert.Equal("200", Text("Boost_Panel/Coin_Key_Details/Coin_Text"));
         Assert.Equal(1, Achivements.instanc.Mission_HoverBike_Purchase);
     }
 
@@ -449,6 +466,49 @@ public class MenuTests
         {
             File.Delete(path);
         }
+    }
+
+    [Fact]
+    public void Missions_ALaterLevelsSavedTaskIsNotDoneAgainInARun()
+    {
+        // Level 2: "Collect 200 coins in one run" saved as done.
+        Session s = Launch.Saved("Current_TaskLevel", 2, "20", 1);
+        s.Do("click GUI_Player Play_Btn");
+        s.Do("wait 0.5");
+        Achivements.instanc.Onerun_Mission_Coin = 200; // the run's 200th coin, as Item counts it
+        s.Do("wait 0.1");
+        Assert.Null(GameObject.Find("Canvas/AchivementDone(Clone)"));
+    }
+
+    [Fact]
+    public void Missions_EachTaskCountsItsOwnCounter()
+    {
+        // Level, task, its target, the counter it reads, and a like counter it must not read.
+        foreach ((int level, int task, int target, string own, string other) in new[] {
+            (8, 1, 1, "Mission_Hoverbike_Use_withoutcrashing", "Mission_Hoverbike_use"),
+            (10, 0, 4000, "Mission_Score_Without_Coins", "Mission_Coin_without_Magnet"),
+            (15, 0, 4, "Mission_Jump_Train", "MissionJump") })
+        {
+            string key = level + "" + task;
+            Launch.Saved("Current_TaskLevel", level, other, target).Do("wait 0.1");
+            Assert.Equal(0, PlayerPrefs.GetInt(key));
+            Launch.Saved("Current_TaskLevel", level, own, target).Do("wait 0.1");
+            Assert.Equal(1, PlayerPrefs.GetInt(key));
+        }
+    }
+
+    [Fact]
+    public void Trophies_TheLastGoalsGoldIsClaimableOnceEveryOtherGoldIs()
+    {
+        object[] saved = new object[30];
+        for (int i = 0; i < 15; i++)
+        {
+            saved[2 * i] = "Achiv_" + (i + 1);
+            saved[2 * i + 1] = i == 3 ? new[] { 1, 1, 0 } : new[] { 1, 1, 1 }; // "Complete All Achivments" left
+        }
+        Session s = Launch.Saved(saved);
+        Press(s, "HomePage/Objective_Btn");
+        Assert.True(Active("Objective_4/ClaimBtn"));
     }
 
     [Fact]

@@ -319,7 +319,11 @@ public class RunTests
         Assert.Equal(2, CameraFollow.instace.anglechange);
         Assert.Equal(speed * 1.25f, Game.speed, 2);
         Assert.Equal(1, GameData.LoadFriend());
-        s.Do("wait 4");
+        s.Do("wait 1");
+        s.Do("swipe left"); // the bike's own turn, played through
+        s.Do("wait 0.1");
+        Assert.True(Controller.instace.animation.IsPlaying("scooterleftturn"));
+        s.Do("wait 3");
         Assert.False(Controller.instace.isScooter);
         Assert.Equal(1, CameraFollow.instace.anglechange);
         Assert.Equal(1, Missions.Mission_Hoverbike_use);
@@ -355,6 +359,14 @@ public class RunTests
         s.Do("wait 0.5");
         Assert.True(lights.is_light_on);
         Assert.True(lights.Light.GetFloat("_Brightness") < 3.5f);
+        // More car lights hold and go on as one.
+        AudioSource[] engines = new AudioSource[2];
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject lit = new GameObject("CarLights");
+            engines[i] = lit.AddComponent<AudioSource>();
+            lit.AddComponent<AnimationStop>().typeObj = AnimationStop.TypeObject.Car_Light;
+        }
         s.Do("click GUI_Player Pause_Btn");
         float held = lights.Light.GetFloat("_Brightness");
         s.Do("wait 1");
@@ -373,6 +385,9 @@ public class RunTests
         s.Do("wait 0.6");
         Assert.True(car.audio.isPlaying);
         Assert.Equal(car.HornSound[(int)car.transform.position.x / 2 + 1], car.audio.clip);
+        Game.life = 0; // the run lost: every car light's sound stops
+        s.Do("wait 0.1");
+        Assert.All(engines, e => Assert.False(e.isPlaying));
     }
 
     [Fact]
@@ -385,9 +400,12 @@ public class RunTests
         float rising = weather.GetComponent<ParticleEmitter>().maxEmission;
         s.Do("wait 1");
         Assert.True(weather.GetComponent<ParticleEmitter>().maxEmission > rising);
-        Crash(s);
+        Game.life = 0; // the run lost while the weather still comes in
         s.Do("wait 0.5");
         Assert.True(Snow_n_Rain.instace.isSnowEnd);
+        float fading = weather.GetComponent<ParticleEmitter>().maxEmission;
+        s.Do("wait 0.5");
+        Assert.True(weather.GetComponent<ParticleEmitter>().maxEmission < fading);
         s.Do("click GUI_Player SaveMe_Close_Btn");
         Assert.False(weather.gameObject.activeSelf);
     }

@@ -25,7 +25,7 @@ static class Launch
     }
 
     // A progress file of a player past the consent and the tutorial, with this saved progress
-    // (key, value pairs; an int or a float each).
+    // (key, value pairs; an int, a float or an int array each).
     public static string Prefs(params object[] saved)
     {
         string path = Path.GetTempFileName();
@@ -35,6 +35,7 @@ static class Launch
         for (int i = 0; i < saved.Length; i += 2)
         {
             if (saved[i + 1] is float f) PlayerPrefs.SetFloat((string)saved[i], f);
+            else if (saved[i + 1] is int[] a) PlayerPrefsX.SetIntArray((string)saved[i], a);
             else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
         }
         PlayerPrefs.Save();

@@ -1572,8 +1572,8 @@ public class Achivements : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the three slots with text, Target and type for task level i. Levels outside 1 to 30
-    /// leave the slots unchanged.
+    /// Fills the three slots with text, Target and type for task level i, and their saved done
+    /// flags. Levels outside 1 to 30 leave the slots' tasks unchanged.
     /// </summary>
     void AchivementAssign(int i)
     {

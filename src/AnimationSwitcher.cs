@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Character-select effects. Each switch plays the character's clip and spawns its flame under the
-/// camera. The new flame replaces the reference stored in GameController.instace.
+/// camera. The new flame replaces the reference stored in GameController.instance.
 /// </summary>
 public class AnimationSwitcher : MonoBehaviour {
 	
@@ -52,25 +52,25 @@ public class AnimationSwitcher : MonoBehaviour {
 	void ParicleHandler(GameObject ps, Vector3 pos, Vector3 rot)
 	{
 		// The spawn point is overridden by the local position set after parenting.
-		GameController.instace.Flame_1  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
-		GameController.instace.Flame_1.transform.parent = cam.gameObject.transform;
-		GameController.instace.Flame_1.transform.localPosition = pos;
-		GameController.instace.Flame_1.transform.localRotation = Quaternion.Euler(rot);
+		GameController.instance.Flame_1  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
+		GameController.instance.Flame_1.transform.parent = cam.gameObject.transform;
+		GameController.instance.Flame_1.transform.localPosition = pos;
+		GameController.instance.Flame_1.transform.localRotation = Quaternion.Euler(rot);
 	}
 	
 	void ParicleHandler2(GameObject ps, Vector3 pos, Vector3 rot)
 	{
-		GameController.instace.Flame_2  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
-		GameController.instace.Flame_2.transform.parent = cam.gameObject.transform;
-		GameController.instace.Flame_2.transform.localPosition = pos;
-		GameController.instace.Flame_2.transform.localRotation = Quaternion.Euler(rot);
+		GameController.instance.Flame_2  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
+		GameController.instance.Flame_2.transform.parent = cam.gameObject.transform;
+		GameController.instance.Flame_2.transform.localPosition = pos;
+		GameController.instance.Flame_2.transform.localRotation = Quaternion.Euler(rot);
 	}
 	
 	void ParicleHandler3(GameObject ps, Vector3 pos, Vector3 rot)
 	{
-		GameController.instace.Flame_3  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
-		GameController.instace.Flame_3.transform.parent = cam.gameObject.transform;
-		GameController.instace.Flame_3.transform.localPosition = pos;
-		GameController.instace.Flame_3.transform.localRotation = Quaternion.Euler(rot);
+		GameController.instance.Flame_3  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
+		GameController.instance.Flame_3.transform.parent = cam.gameObject.transform;
+		GameController.instance.Flame_3.transform.localPosition = pos;
+		GameController.instance.Flame_3.transform.localRotation = Quaternion.Euler(rot);
 	}
 }

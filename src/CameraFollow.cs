@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class CameraFollow : MonoBehaviour
 {
-    public static CameraFollow instace;
+    public static CameraFollow instance;
 
     public Transform target;
     public int anglechange = 1;
@@ -20,7 +20,7 @@ public class CameraFollow : MonoBehaviour
 
     void Awake()
     {
-        instace = this;
+        instance = this;
     }
 
     void LateUpdate()

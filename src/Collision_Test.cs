@@ -87,11 +87,11 @@ public class Collision_Test : MonoBehaviour
             case CollideWith.Container_Roof:
                 break;
             case CollideWith.Tunne_Stone:
-                CameraFollow.instace.isTunnelStone = true;
+                CameraFollow.instance.isTunnelStone = true;
                 temp_count++;
                 break;
             case CollideWith.Tunnel:
-                CameraFollow.instace.isTunnel = true;
+                CameraFollow.instance.isTunnel = true;
                 temp_count_Tunnel++;
                 break;
             case CollideWith.Container:
@@ -142,11 +142,11 @@ public class Collision_Test : MonoBehaviour
 
     void CameraRepos()
     {
-        CameraFollow.instace.isTunnelStone = false;
+        CameraFollow.instance.isTunnelStone = false;
     }
     void CameraRepos_Tunnel()
     {
-        CameraFollow.instace.isTunnel = false;
+        CameraFollow.instance.isTunnel = false;
     }
     /// <summary>
     /// Zeroes both tunnel counters 0.2 s later.

@@ -35,7 +35,7 @@ public class Controller : MonoBehaviour
     AnimationManager animationManager;
     Vector3 direction;
     Vector3 currectPosCharacter;
-    public static Controller instace;
+    public static Controller instance;
     public bool isrocketrunanim, isrocketturn,isGymnasticskill,isLaneChange;
     public bool isPlay;
     public GameObject Particle_JetPack;
@@ -95,7 +95,7 @@ public class Controller : MonoBehaviour
     void Start()
     {
         // Static access point used by other scripts; the last instance started wins.
-        instace = this;
+        instance = this;
         guimanager = GameObject.Find("GUI_Player").GetComponent<GUIManager>();
         game_controller = GameObject.Find("GameController").GetComponent<GameController>();
         characterController = this.GetComponent<CharacterController>();
@@ -122,7 +122,7 @@ public class Controller : MonoBehaviour
         animationManager.animationState = animationManager.SkateHolding;
         // SkateHolding waits on this clip, so it is started here.
         animation.Play(animationManager.skateholding.animation.name);
-        CameraFollow.instace.isplaybtn = true;
+        CameraFollow.instance.isplaybtn = true;
         WaitStart();
     }
     public void Reset()
@@ -452,7 +452,7 @@ public class Controller : MonoBehaviour
         {
             if (transform.position.x < 1.95f && !checkSideCollision)
             {
-                CameraFollow.instace.ActiveShake();
+                CameraFollow.instance.ActiveShake();
                 positionStand = Position.Middle;
                 checkSideCollision = true;
                 SoundManager.instance.PlayingSound2("SideHit2");
@@ -465,7 +465,7 @@ public class Controller : MonoBehaviour
         {
             if (transform.position.x > -1.95f && !checkSideCollision)
             {
-                CameraFollow.instace.ActiveShake();
+                CameraFollow.instance.ActiveShake();
                 positionStand = Position.Middle;
                 checkSideCollision = true;
                 SoundManager.instance.PlayingSound2("SideHit2");
@@ -483,7 +483,7 @@ public class Controller : MonoBehaviour
 
             if (transform.position.x < -0.05f && !checkSideCollision)
             {
-                CameraFollow.instace.ActiveShake();
+                CameraFollow.instance.ActiveShake();
                 if (transform.position.x > -.5f)
                 {
                     positionStand = Position.Middle;
@@ -500,7 +500,7 @@ public class Controller : MonoBehaviour
             }
             else if (transform.position.x > 0.05f && !checkSideCollision)
             {
-                CameraFollow.instace.ActiveShake();
+                CameraFollow.instance.ActiveShake();
                 if (transform.position.x < .5f)
                 {
                     positionStand = Position.Middle;
@@ -1466,7 +1466,7 @@ public class Controller : MonoBehaviour
         isSwitch = true;
         isScooter = true;
         timeScooter = time;
-        CameraFollow.instace.anglechange = 2;
+        CameraFollow.instance.anglechange = 2;
         StartCoroutine("CancleScooter");
     }
 
@@ -1526,7 +1526,7 @@ public class Controller : MonoBehaviour
         SoundManager.instance.PlayingSound("PowerUp_End");
         
         game_controller.is_StopAddSpeed = false;
-        CameraFollow.instace.anglechange = 1;
+        CameraFollow.instance.anglechange = 1;
         isSwitch = false;
     }
     /// <summary>
@@ -1542,7 +1542,7 @@ public class Controller : MonoBehaviour
         GUIManager.PowerActive--;
         SoundManager.instance.Bgm_PitchLow();
         SoundManager.instance.PlayingSound("PowerUp_End");
-        CameraFollow.instace.anglechange = 1;
+        CameraFollow.instance.anglechange = 1;
         isSwitch = false;
     }
     public void HeadStart(float speed, float time)
@@ -1609,13 +1609,13 @@ public class Controller : MonoBehaviour
 
 
     /// <summary>
-    /// The effect is spawned on Controller.instace, parented to it so it follows, and raised 0.5 on
+    /// The effect is spawned on Controller.instance, parented to it so it follows, and raised 0.5 on
     /// local y.
     /// </summary>
     void initEffect(GameObject prefab)
     {
-        GameObject _prefab = Instantiate(prefab, Controller.instace.transform.position, Quaternion.identity) as GameObject;
-        _prefab.transform.parent = Controller.instace.transform;
+        GameObject _prefab = Instantiate(prefab, Controller.instance.transform.position, Quaternion.identity) as GameObject;
+        _prefab.transform.parent = Controller.instance.transform;
 
         _prefab.transform.localPosition = new Vector3(_prefab.transform.localPosition.x, _prefab.transform.localPosition.y + .5f, _prefab.transform.localPosition.z);
 

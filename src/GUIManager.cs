@@ -94,7 +94,7 @@ public class GUIManager : MonoBehaviour
         Score_Prompt[2].GetComponent<Text>().text = "Powers " + PowerActive;
         Score_Prompt[3].GetComponent<Text>().text = "Deaths " + TotalDeath;
         // The next tutorial step stops the runner once it reaches the step's position.
-        if (istutorial && ga.isPlaying && !istuto_checkpoint && tuto_step < Tuto_Pos.Length && Controller.instace.transform.position.z >= Tuto_Pos[tuto_step])
+        if (istutorial && ga.isPlaying && !istuto_checkpoint && tuto_step < Tuto_Pos.Length && Controller.instance.transform.position.z >= Tuto_Pos[tuto_step])
         {
             TutorialStep();
         }
@@ -108,7 +108,7 @@ public class GUIManager : MonoBehaviour
         {
             // The step needs the double-jump power; its end lowers PowerActive as a pickup's does.
             PowerActive++;
-            Controller.instace.JumpDouble(5f);
+            Controller.instance.JumpDouble(5f);
             HandAnimation.instance.HandAnimationDoubleJump();
         }
         else if (str_tuto == "DoubleTap")
@@ -120,7 +120,7 @@ public class GUIManager : MonoBehaviour
         }
         else
         {
-            Controller.instace.HandAnimation();
+            Controller.instance.HandAnimation();
         }
     }
 
@@ -137,27 +137,27 @@ public class GUIManager : MonoBehaviour
         }
         GameAttribute.gameAttribute.isPlaying = true;
         GameAttribute.gameAttribute.life = 1;
-        Controller.instace.Play();
+        Controller.instance.Play();
     }
 
     // The head start and the 5X multiplier bought in the shop, spent from the HUD during a run.
     public void HeadStart_Btn()
     {
-        if (GameData.LoadHeadstart() > 0 && GameAttribute.gameAttribute.isPlaying && !Controller.instace.isHeadStart)
+        if (GameData.LoadHeadstart() > 0 && GameAttribute.gameAttribute.isPlaying && !Controller.instance.isHeadStart)
         {
             GameData.SaveHeadstart(GameData.LoadHeadstart() - 1);
             PowerActive++;
-            Controller.instace.HeadStart(GameAttribute.gameAttribute.speed * 2f, PlayerPrefs.GetFloat("ItemHeadstart", 3f));
+            Controller.instance.HeadStart(GameAttribute.gameAttribute.speed * 2f, PlayerPrefs.GetFloat("ItemHeadstart", 3f));
         }
     }
 
     public void Multiplier5X_Btn()
     {
-        if (GameData.Load5XMultiplier() > 0 && GameAttribute.gameAttribute.isPlaying && !Controller.instace.isMultiplier5X)
+        if (GameData.Load5XMultiplier() > 0 && GameAttribute.gameAttribute.isPlaying && !Controller.instance.isMultiplier5X)
         {
             GameData.Save5XMultiplier(GameData.Load5XMultiplier() - 1);
             PowerActive++;
-            Controller.instace.Multiplier5X(PlayerPrefs.GetFloat("Item5XMultiplier", 3f));
+            Controller.instance.Multiplier5X(PlayerPrefs.GetFloat("Item5XMultiplier", 3f));
         }
     }
 
@@ -191,12 +191,12 @@ public class GUIManager : MonoBehaviour
         SaveMe_Panel.SetActive(false);
         GameAttribute.gameAttribute.life = 1;
         GameAttribute.gameAttribute.isPlaying = true;
-        Controller.instace.SaveMeReset();
+        Controller.instance.SaveMeReset();
     }
 
     public void SaveMe_Close_Btn()
     {
-        GameController.instace.EndGame();
+        GameController.instance.EndGame();
         isplaybtn = false;
         HomePage_true();
     }
@@ -355,7 +355,7 @@ public class GUIManager : MonoBehaviour
         GameData.SaveMissionComplete(GameData.LoadMissionComplete() + 1);
         Objectives.OneRun_MissionComplete++;
         // The multipliers' bonus is left out of the level.
-        int bonus = (Controller.instace.isMultiply ? 2 : 0) + (Controller.instace.isMultiplier5X ? 5 : 0);
+        int bonus = (Controller.instance.isMultiply ? 2 : 0) + (Controller.instance.isMultiplier5X ? 5 : 0);
         if (Current_TaskLevel - bonus == 30)
         {
             isachivement_Complete = true;

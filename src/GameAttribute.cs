@@ -24,6 +24,6 @@ public class GameAttribute : MonoBehaviour
 
     public void ActiveShakeCamera()
     {
-        CameraFollow.instace.ActiveShake();
+        CameraFollow.instance.ActiveShake();
     }
 }

@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class GameController : MonoBehaviour
 {
-    public static GameController instace;
+    public static GameController instance;
 
     // Normal speed is starterSpeed + (countAddSpeed + 1) * speedAdd, the value the powers rebuild;
     // -1 means no step yet, so a run starts at starterSpeed.
@@ -25,7 +25,7 @@ public class GameController : MonoBehaviour
 
     void Awake()
     {
-        instace = this;
+        instance = this;
     }
 
     void Start()
@@ -43,14 +43,14 @@ public class GameController : MonoBehaviour
             wasPlaying = ga.isPlaying;
             if (!wasPlaying)
             {
-                Snow_n_Rain.instace.Rain_Stop();
+                Snow_n_Rain.instance.Rain_Stop();
             }
             else
             {
                 // ran picks snow (0) or rain (1); Rain_Stop fades the one it names.
                 Snow_n_Rain.ran = Random.Range(0, 2);
-                if (Snow_n_Rain.ran == 0) Snow_n_Rain.instace.Snow_Start();
-                else Snow_n_Rain.instace.Rain_Start();
+                if (Snow_n_Rain.ran == 0) Snow_n_Rain.instance.Snow_Start();
+                else Snow_n_Rain.instance.Rain_Start();
             }
             CarLight carLight = GameObject.Find("SettingMaterial").GetComponent<CarLight>();
             if (!carLight.is_light_on)
@@ -64,7 +64,7 @@ public class GameController : MonoBehaviour
         {
             return;
         }
-        Controller c = Controller.instace;
+        Controller c = Controller.instance;
         Achivements a = Achivements.instanc;
         float run = ga.speed * Time.deltaTime;
         ga.distance += run;
@@ -139,7 +139,7 @@ public class GameController : MonoBehaviour
             Achivements.instanc.Mission_Beat_HighScore++;
         }
         // The powers end first: a hover bike still running counts its crash before the save.
-        Controller.instace.Reset();
+        Controller.instance.Reset();
         Achivements.instanc.Achivement_Reset();
         Objectives.Reset();
         gamelogic_engine.show_fulladscounter++;
@@ -151,8 +151,8 @@ public class GameController : MonoBehaviour
         ga.distance = ga.score = stepTime = flown = laneFrom = skillFrom = 0f;
         countAddSpeed = -1;
         is_StopAddSpeed = false;
-        CameraFollow.instace.isplaybtn = false;
-        Snow_n_Rain.instace.Reset();
+        CameraFollow.instance.isplaybtn = false;
+        Snow_n_Rain.instance.Reset();
         PatternSystem.instance.Reset();
     }
 }

@@ -37,8 +37,8 @@ public class HandAnimation : MonoBehaviour {
 		// Each segment plays once. The loop comes from FinishDoubleJump setting new from, to and
 		// duration values and then rewinding the tween.
 		guimanager.Hand.GetComponent<TweenPosition> ().style = UITweener.Style.Once;
-		guimanager.Hand.GetComponent<TweenPosition>().from = Controller.instace.start_pos;
-		guimanager.Hand.GetComponent<TweenPosition>().to = Controller.instace.end_pos;		
+		guimanager.Hand.GetComponent<TweenPosition>().from = Controller.instance.start_pos;
+		guimanager.Hand.GetComponent<TweenPosition>().to = Controller.instance.end_pos;		
 		guimanager.Hand.GetComponent<TweenPosition>().duration = 0.5f;
 		guimanager.Hand.GetComponent<TweenPosition>().enabled = true;
 	
@@ -54,30 +54,30 @@ public class HandAnimation : MonoBehaviour {
 
 		switch (tutojump_count) {
 		case 1:
-			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instace.start_pos;
-			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instace.end_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.start_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.end_pos;
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.5f;
 			break;
 		case 2:
-			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instace.end_pos;
-			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instace.end_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.end_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.end_pos;
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.15f;
 			break;
 		case 3:
 			// The second swipe runs 0.4 below to 0.5 above end_pos.y at the start x and z. With
 			// end_pos.y = 1, it goes from y 0.6 to y 1.5.
-			guimanager.Hand.GetComponent<TweenPosition> ().from = new Vector3(Controller.instace.start_pos.x,Controller.instace.end_pos.y-0.4f,Controller.instace.start_pos.z);
-			guimanager.Hand.GetComponent<TweenPosition> ().to = new Vector3(Controller.instace.start_pos.x,Controller.instace.end_pos.y+0.5f,Controller.instace.start_pos.z);
+			guimanager.Hand.GetComponent<TweenPosition> ().from = new Vector3(Controller.instance.start_pos.x,Controller.instance.end_pos.y-0.4f,Controller.instance.start_pos.z);
+			guimanager.Hand.GetComponent<TweenPosition> ().to = new Vector3(Controller.instance.start_pos.x,Controller.instance.end_pos.y+0.5f,Controller.instance.start_pos.z);
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.5f;
 			break;
 		case 4:
-			guimanager.Hand.GetComponent<TweenPosition> ().from = new Vector3(Controller.instace.start_pos.x,Controller.instace.end_pos.y+0.5f,Controller.instace.start_pos.z);
-			guimanager.Hand.GetComponent<TweenPosition> ().to = new Vector3(Controller.instace.start_pos.x,Controller.instace.end_pos.y+0.5f,Controller.instace.start_pos.z);
+			guimanager.Hand.GetComponent<TweenPosition> ().from = new Vector3(Controller.instance.start_pos.x,Controller.instance.end_pos.y+0.5f,Controller.instance.start_pos.z);
+			guimanager.Hand.GetComponent<TweenPosition> ().to = new Vector3(Controller.instance.start_pos.x,Controller.instance.end_pos.y+0.5f,Controller.instance.start_pos.z);
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.3f;
 			break;
 		case 5:
-			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instace.start_pos;
-			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instace.start_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.start_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.start_pos;
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.5f;
 			break;
 		}
@@ -108,10 +108,10 @@ public class HandAnimation : MonoBehaviour {
 		guimanager.HandCircle.SetActive(true);
 		// The circle sits at x 0, 0.15 above and 0.08 further along z than end_pos, where the hand
 		// stops to tap.
-		guimanager.HandCircle.transform.localPosition = new Vector3(0,Controller.instace.end_pos.y+0.15f,Controller.instace.end_pos.z+0.08f);
+		guimanager.HandCircle.transform.localPosition = new Vector3(0,Controller.instance.end_pos.y+0.15f,Controller.instance.end_pos.z+0.08f);
 		guimanager.Hand.GetComponent<TweenPosition> ().style = UITweener.Style.Once;
-		guimanager.Hand.GetComponent<TweenPosition>().from = Controller.instace.start_pos;
-		guimanager.Hand.GetComponent<TweenPosition>().to = Controller.instace.end_pos;		
+		guimanager.Hand.GetComponent<TweenPosition>().from = Controller.instance.start_pos;
+		guimanager.Hand.GetComponent<TweenPosition>().to = Controller.instance.end_pos;		
 		guimanager.Hand.GetComponent<TweenPosition>().duration = 0.3f;
 		guimanager.Hand.GetComponent<TweenPosition>().enabled = true;
 	}
@@ -125,8 +125,8 @@ public class HandAnimation : MonoBehaviour {
 		// the hand back and firing a ripple; 5 holds at start for 4 s before repeating.
 		switch (tutojump_count) {
 		case 1:
-			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instace.start_pos;
-			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instace.end_pos;		
+			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.start_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.end_pos;		
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.35f;
 			break;
 		case 2:
@@ -136,13 +136,13 @@ public class HandAnimation : MonoBehaviour {
 			// scale and alpha at once.
 			StopCoroutine ("RippleStart");
 			StartCoroutine ("RippleStart");
-			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instace.end_pos;
-			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instace.start_pos;		
+			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.end_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.start_pos;		
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.2f;
 			break;
 		case 3:
-			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instace.start_pos;
-			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instace.end_pos;		
+			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.start_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.end_pos;		
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.35f;
 			break;
 		case 4:
@@ -150,13 +150,13 @@ public class HandAnimation : MonoBehaviour {
 			guimanager.HandCircle.transform.localScale = Vector3.zero;
 			StopCoroutine ("RippleStart");
 			StartCoroutine ("RippleStart");
-			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instace.end_pos;
-			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instace.start_pos;		
+			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.end_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.start_pos;		
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 0.1f;
 			break;
 		case 5:
-			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instace.start_pos;
-			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instace.start_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.start_pos;
+			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.start_pos;
 			guimanager.Hand.GetComponent<TweenPosition> ().duration = 4f;
 			break;
 		}

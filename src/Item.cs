@@ -54,7 +54,7 @@ public class Item : MonoBehaviour
     /// </summary>
     public void CoinSoundEffects()
     {
-        if (Controller.instace.isRocket)
+        if (Controller.instance.isRocket)
         {
             Coin_Pitch += 0.05f;
             Jetpack_Coin_Sound_Manager.instance.TimerStrat(true, 0.3f);
@@ -68,7 +68,7 @@ public class Item : MonoBehaviour
 
     public void ItemGet()
     {
-        Controller c = Controller.instace;
+        Controller c = Controller.instance;
         Achivements a = Achivements.instanc;
         switch (typeItem)
         {
@@ -142,10 +142,10 @@ public class Item : MonoBehaviour
     {
         foreach (GameObject particle in new GameObject[] { startParticle, startParticle1 })
         {
-            (Instantiate(particle, Controller.instace.transform.position, Quaternion.identity) as GameObject).transform.parent = Controller.instace.transform;
+            (Instantiate(particle, Controller.instance.transform.position, Quaternion.identity) as GameObject).transform.parent = Controller.instance.transform;
         }
         GUIManager.PowerActive++;
         Achivements.instanc.Mission_Hoverbike_use++;
-        Controller.instace.Scooter(PlayerPrefs.GetFloat("ItemScooter", 15f));
+        Controller.instance.Scooter(PlayerPrefs.GetFloat("ItemScooter", 15f));
     }
 }

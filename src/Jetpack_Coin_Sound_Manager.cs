@@ -13,7 +13,7 @@ public class Jetpack_Coin_Sound_Manager : MonoBehaviour {
 
 	void Update () {
 		// The countdown only runs during the rocket ride after a coin was collected.
-		if(Controller.instace != null && Controller.instace.isRocket && isCoinCollect) {
+		if(Controller.instance != null && Controller.instance.isRocket && isCoinCollect) {
 			if(Timer >= 0.01f) {
 				Timer -= 1.0f * Time.deltaTime;
 			}

@@ -73,7 +73,7 @@ public class PatternSystem : MonoBehaviour
             foreach (ColliderSpawnCheck section in sections)
             {
                 float z = section.transform.position.z - length - behind;
-                if (z > Controller.instace.transform.position.z + 2 * rowLength)
+                if (z > Controller.instance.transform.position.z + 2 * rowLength)
                 {
                     Lay(section, z);
                 }

@@ -26,11 +26,11 @@ public class PlayerTemp : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Forwards the button press to Player_Temp1.instace, which is only set once that script's
+	/// Forwards the button press to Player_Temp1.instance, which is only set once that script's
 	/// Start has run.
 	/// </summary>
 	public void Btn()
 	{
-		Player_Temp1.instace.AnimationChange();
+		Player_Temp1.instance.AnimationChange();
 	}
 }

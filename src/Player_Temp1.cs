@@ -4,14 +4,14 @@ public class Player_Temp1 : MonoBehaviour
 {
 	public GameObject Scooter;
 	public GameObject Hoverboard;
-	public static Player_Temp1 instace;
+	public static Player_Temp1 instance;
 	int counter;
 
 	// Use this for initialization
 	void Start ()
 	{
-		// Any script calling through instace before this Start runs finds it null.
-		instace = this;
+		// Any script calling through instance before this Start runs finds it null.
+		instance = this;
 	}
 	
 	public void ScooterActive()

@@ -11,13 +11,13 @@ public class Snow_n_Rain : MonoBehaviour
 	public GameObject Snow_Camera;
 	public bool isSnowEnd;
 	public static int ran;
-	public static Snow_n_Rain instace;
+	public static Snow_n_Rain instance;
 
 	// Use this for initialization
 	void Start ()
 	{
-		// instace stays null until the first Start has run.
-		instace = this;	
+		// instance stays null until the first Start has run.
+		instance = this;	
 	}
 
 	void LateUpdate ()

@@ -191,7 +191,7 @@ public class Session
     static string Status()
     {
         GameAttribute g = GameAttribute.gameAttribute;
-        Controller c = Controller.instace;
+        Controller c = Controller.instance;
         if (g == null || c == null) return string.Format(CultureInfo.InvariantCulture, "t {0:0.00}s", Time.time);
         Vector3 p = c.transform.position;
         return string.Format(CultureInfo.InvariantCulture,
@@ -203,7 +203,7 @@ public class Session
     // The powers whose timers run, with the seconds left.
     static string Powers()
     {
-        Controller c = Controller.instace;
+        Controller c = Controller.instance;
         if (c == null) return "none";
         float[] time = { c.timeMagnet, c.timeJump, c.timeRocket, c.timeHeadStart, c.timeMultiply, c.timeMultiplier5X, c.timeScooter, c.timeSprint, c.timeSlow };
         string[] name = { "magnet", "double jump", "jetpack", "head start", "2x", "5x", "hover bike", "sprint", "slow" };

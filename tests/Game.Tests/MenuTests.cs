@@ -42,17 +42,17 @@ public class MenuTests
         {
             WaitFor(s, () => GUIManager.istuto_checkpoint);
             Assert.Equal(steps[i], GUIManager.str_tuto);
-            float z = Controller.instace.transform.position.z;
+            float z = Controller.instance.transform.position.z;
             s.Do("wait 1");
-            Assert.Equal(z, Controller.instace.transform.position.z); // held
+            Assert.Equal(z, Controller.instance.transform.position.z); // held
             Assert.True(Active("GUI_Player/Hand")); // the hand shows the step's gesture
             if (i == 5)
             {
                 // The hand's tween steps on through HandAnimation.FinishTest: the second swipe
                 // ends 0.5 above end_pos.
                 Transform hand = GameObject.Find("GUI_Player/Hand").transform;
-                WaitFor(s, () => hand.localPosition.y > Controller.instace.end_pos.y + 0.49f);
-                Assert.Equal(Controller.instace.end_pos.y + 0.5f, hand.localPosition.y, 2);
+                WaitFor(s, () => hand.localPosition.y > Controller.instance.end_pos.y + 0.49f);
+                Assert.Equal(Controller.instance.end_pos.y + 0.5f, hand.localPosition.y, 2);
             }
             if (i == 6)
             {
@@ -65,11 +65,11 @@ public class MenuTests
             s.Do(gestures[i]);
             if (steps[i] == "DoubleJump") s.Do("swipe up"); // the second jump, in the air
             s.Do("wait 0.2");
-            Assert.True(Controller.instace.transform.position.z > z); // released
+            Assert.True(Controller.instance.transform.position.z > z); // released
         }
         Assert.Equal("Finish", GUIManager.str_tuto);
         Assert.False(PlayerPrefsX.GetBool("istutorial"));
-        Assert.True(Controller.instace.timeScooter > 0); // the hover bike the last step gave
+        Assert.True(Controller.instance.timeScooter > 0); // the hover bike the last step gave
         Assert.Empty(Host.Errors);
     }
 

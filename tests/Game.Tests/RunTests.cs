@@ -15,7 +15,7 @@ public class RunTests
         return s;
     }
 
-    static Vector3 Me { get { return Controller.instace.transform.position; } }
+    static Vector3 Me { get { return Controller.instance.transform.position; } }
     static GameAttribute Game { get { return GameAttribute.gameAttribute; } }
     static Achivements Missions { get { return Achivements.instanc; } }
 
@@ -88,7 +88,7 @@ public class RunTests
         s.Do("swipe right");
         s.Do("swipe right");
         s.Do("wait 0.8");
-        Assert.Equal(Controller.Position.Right, Controller.instace.positionStand);
+        Assert.Equal(Controller.Position.Right, Controller.instance.positionStand);
         Assert.Equal(2f, Me.x, 2);
     }
 
@@ -101,7 +101,7 @@ public class RunTests
         float single = 0f;
         for (int i = 0; i < 60; i++, Host.Step()) single = Mathf.Max(single, Me.y);
         Assert.Equal(1, Missions.MissionJump);
-        Assert.True(Controller.instace.characterController.isGrounded);
+        Assert.True(Controller.instance.characterController.isGrounded);
 
         PickUp(s, Item.TypeItem.JumpDouble);
         s.Do("swipe up");
@@ -118,7 +118,7 @@ public class RunTests
         Session s = Run();
         s.Do("wait 1");
         s.Do("swipe down");
-        AnimationManager animation = Controller.instace.GetComponent<AnimationManager>();
+        AnimationManager animation = Controller.instance.GetComponent<AnimationManager>();
         Assert.True(animation.animationState == animation.Roll);
         Assert.Equal("Roll", Clip(SoundManager.instance.effects));
         Assert.Equal(1, Missions.Mission_Roll);
@@ -157,13 +157,13 @@ public class RunTests
 
         Collision_Test tunnel = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.Tunnel);
         while (Me.z < tunnel.transform.position.z + 1f) s.Do("wait 0.05");
-        Assert.True(CameraFollow.instace.isTunnelStone); // its stone mouth
+        Assert.True(CameraFollow.instance.isTunnelStone); // its stone mouth
         while (Me.z < tunnel.transform.position.z + 8f) s.Do("wait 0.05");
-        Assert.True(CameraFollow.instace.isTunnel);
-        Assert.Equal(Me.y + 2f, CameraFollow.instace.transform.position.y, 1);
+        Assert.True(CameraFollow.instance.isTunnel);
+        Assert.Equal(Me.y + 2f, CameraFollow.instance.transform.position.y, 1);
         while (Me.z < tunnel.transform.position.z + 16f) s.Do("wait 0.05");
         s.Do("wait 0.3");
-        Assert.False(CameraFollow.instace.isTunnel || CameraFollow.instace.isTunnelStone);
+        Assert.False(CameraFollow.instance.isTunnel || CameraFollow.instance.isTunnelStone);
     }
 
     [Fact]
@@ -218,7 +218,7 @@ public class RunTests
     {
         Session s = Run();
         PickUp(s, Item.TypeItem.Magnet);
-        Assert.True(Controller.instace.magnet.activeSelf);
+        Assert.True(Controller.instance.magnet.activeSelf);
         Steer(s, Me.x > -1f ? -2f : 0f);
         Item[] beside = UnityEngine.Object.FindObjectsOfType<Item>().Where(it => it.typeItem == Item.TypeItem.Coin
             && Mathf.Abs(it.transform.position.x - Me.x) > 1f && it.transform.position.z > Me.z && it.transform.position.z < Me.z + 30f).ToArray();
@@ -227,7 +227,7 @@ public class RunTests
         Assert.All(beside, it => Assert.False(it.gameObject.activeSelf));
         Assert.Equal(Game.coin, Missions.Mission_Coin_with_Magnet + Missions.Mission_Coin_without_Magnet);
         s.Do("wait 6.7");
-        Assert.False(Controller.instace.magnet.activeSelf);
+        Assert.False(Controller.instance.magnet.activeSelf);
         Assert.Equal(1, Missions.Mission_Magnet);
     }
 
@@ -245,8 +245,8 @@ public class RunTests
         s.Do("wait 3");
         Assert.True(Game.coin > coins + 5);
         s.Do("wait 2.1");
-        Assert.False(Controller.instace.isRocket);
-        Assert.InRange(Controller.instace.timeSprint, 1.3f, 1.5f);
+        Assert.False(Controller.instance.isRocket);
+        Assert.InRange(Controller.instance.timeSprint, 1.3f, 1.5f);
         s.Do("wait 0.5");
         Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Item>(), it => it.transform.position.y == 5f && it.transform.position.z > Me.z + 15f);
         Assert.Equal(1, Missions.Onerun_Mission_Jetpack);
@@ -259,10 +259,10 @@ public class RunTests
         Session s = Run("Headstart", 1);
         s.Do("click GUI_Player HeadStart_Btn");
         s.Do("wait 1");
-        Assert.True(Controller.instace.isHeadStart);
+        Assert.True(Controller.instance.isHeadStart);
         Assert.InRange(Me.y, 3.95f, 4f);
         s.Do("wait 2.5");
-        Assert.False(Controller.instace.isHeadStart);
+        Assert.False(Controller.instance.isHeadStart);
         Assert.Equal(3, Missions.Mission_FlyTime);
     }
 
@@ -273,7 +273,7 @@ public class RunTests
         float speed = PickUp(s, Item.TypeItem.Slow);
         Assert.Equal(speed / 1.7f, Game.speed, 2);
         s.Do("wait 6.5");
-        GameController game = GameController.instace;
+        GameController game = GameController.instance;
         Assert.Equal(Game.starterSpeed + (game.countAddSpeed + 1) * game.speedAdd, Game.speed, 2);
         // Three more, the last taken while the one before runs: one power more, not two.
         for (int i = 0; i < 3; i++) PickUp(s, Item.TypeItem.Slow);
@@ -292,7 +292,7 @@ public class RunTests
         int level = GUIManager.Current_TaskLevel;
         PickUp(s, Item.TypeItem.Multiply);
         Assert.Equal(level + 2, GUIManager.Current_TaskLevel);
-        Assert.Equal(10f, Controller.instace.timeMultiply, 1);
+        Assert.Equal(10f, Controller.instance.timeMultiply, 1);
         float score = Game.score, distance = Game.distance;
         s.Do("wait 1");
         Assert.Equal((Game.distance - distance) * (level + 3), Game.score - score, 0);
@@ -302,7 +302,7 @@ public class RunTests
         s.Do("click GUI_Player Multiplier5X_Btn");
         s.Do("click GUI_Player Multiplier5X_Btn");
         Assert.Equal(level + 7, GUIManager.Current_TaskLevel);
-        Assert.Equal(6f, Controller.instace.timeMultiplier5X, 0);
+        Assert.Equal(6f, Controller.instance.timeMultiplier5X, 0);
         Assert.Equal(0, GameData.Load5XMultiplier());
         s.Do("wait 10");
         Assert.Equal(level, GUIManager.Current_TaskLevel);
@@ -315,17 +315,17 @@ public class RunTests
         s.Do("wait 0.5");
         float speed = Game.speed;
         s.Do("tap 2");
-        Assert.True(Controller.instace.isScooter);
-        Assert.Equal(2, CameraFollow.instace.anglechange);
+        Assert.True(Controller.instance.isScooter);
+        Assert.Equal(2, CameraFollow.instance.anglechange);
         Assert.Equal(speed * 1.25f, Game.speed, 2);
         Assert.Equal(1, GameData.LoadFriend());
         s.Do("wait 1");
         s.Do("swipe left"); // the bike's own turn, played through
         s.Do("wait 0.1");
-        Assert.True(Controller.instace.animation.IsPlaying("scooterleftturn"));
+        Assert.True(Controller.instance.animation.IsPlaying("scooterleftturn"));
         s.Do("wait 3");
-        Assert.False(Controller.instace.isScooter);
-        Assert.Equal(1, CameraFollow.instace.anglechange);
+        Assert.False(Controller.instance.isScooter);
+        Assert.Equal(1, CameraFollow.instance.anglechange);
         Assert.Equal(1, Missions.Mission_Hoverbike_use);
         Assert.Equal(1, Missions.Mission_Hoverbike_Use_withoutcrashing);
         s.Do("tap 2");
@@ -341,7 +341,7 @@ public class RunTests
         Session s = Run();
         // The pickups laid ahead would start their own clips.
         foreach (Item item in UnityEngine.Object.FindObjectsOfType<Item>()) item.gameObject.SetActive(false);
-        AnimationManager animation = Controller.instace.GetComponent<AnimationManager>();
+        AnimationManager animation = Controller.instance.GetComponent<AnimationManager>();
         Assert.True(animation.animationState == animation.SkateHolding);
         s.Do("wait 1.5");
         Assert.True(animation.animationState == animation.Run);
@@ -395,14 +395,14 @@ public class RunTests
     {
         Session s = Run();
         s.Do("wait 1");
-        Transform weather = Snow_n_Rain.instace.transform.GetChild(Snow_n_Rain.ran);
+        Transform weather = Snow_n_Rain.instance.transform.GetChild(Snow_n_Rain.ran);
         Assert.True(weather.gameObject.activeSelf);
         float rising = weather.GetComponent<ParticleEmitter>().maxEmission;
         s.Do("wait 1");
         Assert.True(weather.GetComponent<ParticleEmitter>().maxEmission > rising);
         Game.life = 0; // the run lost while the weather still comes in
         s.Do("wait 0.5");
-        Assert.True(Snow_n_Rain.instace.isSnowEnd);
+        Assert.True(Snow_n_Rain.instance.isSnowEnd);
         float fading = weather.GetComponent<ParticleEmitter>().maxEmission;
         s.Do("wait 0.5");
         Assert.True(weather.GetComponent<ParticleEmitter>().maxEmission < fading);

@@ -116,8 +116,8 @@ public class SceneTests
         s.Do("wait 0.3");
         s.Do("click CharacterSelect AnimationSwitch_Char_2");
         Assert.True(GameObject.Find("CharacterSelect").GetComponent<Animation>().IsPlaying("Char_Anim_2"));
-        Assert.Same(GameObject.Find("Camera").transform, GameController.instace.Flame_2.transform.parent);
-        Assert.Equal(new Vector3(1.51f, -0.55f, 11.89f), GameController.instace.Flame_2.transform.localPosition);
+        Assert.Same(GameObject.Find("Camera").transform, GameController.instance.Flame_2.transform.parent);
+        Assert.Equal(new Vector3(1.51f, -0.55f, 11.89f), GameController.instance.Flame_2.transform.localPosition);
         Assert.Empty(Host.Errors);
     }
 
@@ -146,7 +146,7 @@ public class SceneTests
     public void B21_EffectsRemoveThemselvesAndTheSkateboardPoseIsReappliedAfter02s()
     {
         Session s = Launch.GamePlay();
-        Controller player = Controller.instace;
+        Controller player = Controller.instance;
         GameObject end = (GameObject)UnityEngine.Object.Instantiate(player.HoverMachineEnd_Particle, Vector3.zero, Quaternion.identity);
         GameObject blast = (GameObject)UnityEngine.Object.Instantiate(player.HoverMachineBlast_Particle, Vector3.zero, Quaternion.identity);
         s.Do("wait 1.9");

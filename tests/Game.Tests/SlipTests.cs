@@ -17,7 +17,7 @@ public class SlipTests
         return s;
     }
 
-    static Controller Me { get { return Controller.instace; } }
+    static Controller Me { get { return Controller.instance; } }
 
     [Fact]
     public void AMagnetCountsDownOverFramesHoldsWhilePausedAndEnds()

@@ -1364,10 +1364,10 @@ public class Achivements : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the floating "task complete" popup for slot i of level j. It only appears mid-run
+    /// Shows the floating "task complete" popup for a slot of a level. It only appears mid-run
     /// while the player is alive and the play button state is set.
     /// </summary>
-    void AchivementPromptTrue(int i, int j)
+    void AchivementPromptTrue(int slot, int level)
     {
         // When the panel sits at the local origin, no popup is spawned.
         if (this.transform.localPosition == new Vector3(0, 0, 0))
@@ -1377,15 +1377,15 @@ public class Achivements : MonoBehaviour
         if (GameAttribute.gameAttribute.isPlaying && GameAttribute.gameAttribute.life > 0 && TaskCounter > 0 && guimanager.isplaybtn)
         {
             // Call Achivement Completed UI
-            Vector3 temp = new Vector3(0, 300, 0);
-            GameObject tempObj = (GameObject)Instantiate(AchivementCompeletePrompt, temp, Quaternion.identity);
-            tempObj.transform.SetParent(guimanager.Convas.transform);
-            tempObj.animation.Play();
-            tempObj.transform.localPosition = temp;
+            Vector3 promptPosition = new Vector3(0, 300, 0);
+            GameObject prompt = (GameObject)Instantiate(AchivementCompeletePrompt, promptPosition, Quaternion.identity);
+            prompt.transform.SetParent(guimanager.Convas.transform);
+            prompt.animation.Play();
+            prompt.transform.localPosition = promptPosition;
             // Scale is forced to 1 because parenting under the canvas can change the instantiated
             // scale.
-            tempObj.transform.localScale = new Vector3(1, 1, 1);
-            tempObj.GetComponent<AchivementDone>().AchivementText1(i, j);
+            prompt.transform.localScale = new Vector3(1, 1, 1);
+            prompt.GetComponent<AchivementDone>().AchivementText1(slot, level);
         }
     }
 
@@ -2567,13 +2567,13 @@ public class Achivements : MonoBehaviour
     }
 
     /// <summary>
-    /// Marks slot j of level i as done in memory and in PlayerPrefs, then refreshes the progress
+    /// Marks a slot of a level as done in memory and in PlayerPrefs, then refreshes the progress
     /// display.
     /// </summary>
-    void TaskDone(int i, int j)
+    void TaskDone(int level, int slot)
     {
-        achivment[j].Task_Done = 1;
-        String key = i.ToString() + "" + j.ToString();
+        achivment[slot].Task_Done = 1;
+        String key = level.ToString() + "" + slot.ToString();
         PlayerPrefs.SetInt(key, 1);
         istaskdone = true;
         CheckAchivement_Complete();

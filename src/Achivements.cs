@@ -2586,25 +2586,25 @@ public class Achivements : MonoBehaviour
     void CheckAchivement_Complete()
     {
         // Each flag is 0 or 1, so the sum is at most 3 even if the array is longer.
-        int a1 = 0, b1 = 0, c1 = 0;
+        int slot0Done = 0, slot1Done = 0, slot2Done = 0;
 
         for (int i = 0; i < achivment.Length; i++)
         {
             String key = GUIManager.Current_TaskLevel.ToString() + "" + i.ToString();
             if (PlayerPrefs.GetInt(key) == 1 && i == 0)
             {
-                a1 = 1;
+                slot0Done = 1;
             }
             if (PlayerPrefs.GetInt(key) == 1 && i == 1)
             {
-                b1 = 1;
+                slot1Done = 1;
             }
             if (PlayerPrefs.GetInt(key) == 1 && i == 2)
             {
-                c1 = 1;
+                slot2Done = 1;
             }
         }
-        TaskCounter = a1 + b1 + c1;
+        TaskCounter = slot0Done + slot1Done + slot2Done;
         // With zero tasks done, none of these branches runs, and the bar and text keep their
         // previous values.
         if (TaskCounter == 1)

@@ -86,10 +86,10 @@ public class Objectives : MonoBehaviour
     }
     GUIManager guimanager;
     /// <summary>
-    /// Achive is the live progress value for the current goal. AchievementComplete is the number of
+    /// Progress is the live value for the current goal. AchievementComplete is the number of
     /// goals with all three tiers claimed.
     /// </summary>
-    int Achive, AchievementComplete;
+    int Progress, AchievementComplete;
     /// <summary>
     /// Loads or creates all saved state every time the screen opens. This must run before Start and
     /// Update read the arrays and flags.
@@ -371,7 +371,7 @@ public class Objectives : MonoBehaviour
         {
             case TypeObjective.Unlock_Character:
                 //Check for Achivements
-                Achive = GameData.LoadPlayer();
+                Progress = GameData.LoadPlayer();
                 int Total_Complete = 0;
                 // Claimed tiers are contiguous from index 0, so this count, from 0 to 3, is also
                 // the index of the tier in progress.
@@ -424,7 +424,7 @@ public class Objectives : MonoBehaviour
                 // Checking !activeSelf makes No_of_Claims rise once per shown button, not once per
                 // frame. Total_Complete != 3 stops a finished goal from offering a claim with its
                 // stale Target.
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -432,11 +432,11 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target)
+                else if (Progress < Target)
                 {
                     // Integer percent, rounded down, for example 1 of 2 gives 50. The fill is that
                     // percent over 100, giving 0.5, so the bar and its label always match.
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -450,7 +450,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.Complete_Mission:
                 //Check for Achivements
-                Achive = GameData.LoadMissionComplete();
+                Progress = GameData.LoadMissionComplete();
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_2.Length; i++)
                 {
@@ -502,7 +502,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -510,26 +510,26 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target)
+                else if (Progress < Target)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
                     Completed_Text.SetActive(false);
                     Bar.GetComponent<Image>().fillAmount = Value_Float;
                     // Counting goals show raw counts such as "7 / 10" instead of a percent.
-                    Percentage_Text.GetComponent<Text>().text = Achive + " / " + Target;
+                    Percentage_Text.GetComponent<Text>().text = Progress + " / " + Target;
                     // New progress since the last report, for example 15 live against a 12
                     // baseline gives 3. A zero or negative value sends nothing.
-                    diff = Achive - int_Complete_Mission;
+                    diff = Progress - int_Complete_Mission;
                     // Reports against the tier now in progress, named in achivement_name above.
                     IncrementalAchivementUnlock1(achivement_name, diff);
                 }
                 break;
             case TypeObjective.Collect_Face:
                 //Check for Achivements
-                Achive = GameData.LoadFaces();
+                Progress = GameData.LoadFaces();
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_3.Length; i++)
                 {
@@ -581,7 +581,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -589,22 +589,22 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target)
+                else if (Progress < Target)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
                     Completed_Text.SetActive(false);
                     Bar.GetComponent<Image>().fillAmount = Value_Float;
-                    Percentage_Text.GetComponent<Text>().text = Achive + " / " + Target;
-                    diff = Achive - int_Collect_Face;
+                    Percentage_Text.GetComponent<Text>().text = Progress + " / " + Target;
+                    diff = Progress - int_Collect_Face;
                     IncrementalAchivementUnlock1(achivement_name, diff);
                 }
                 break;
             case TypeObjective.Complete_Achivement:
                 //Check for Achivements
-                Achive = AchievementComplete;
+                Progress = AchievementComplete;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_4.Length; i++)
                 {
@@ -651,7 +651,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -659,21 +659,21 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target)
+                else if (Progress < Target)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
                     Completed_Text.SetActive(false);
                     Bar.GetComponent<Image>().fillAmount = Value_Float;
-                    Percentage_Text.GetComponent<Text>().text = Achive + " / " + Target;
+                    Percentage_Text.GetComponent<Text>().text = Progress + " / " + Target;
 
                 }
                 break;
             case TypeObjective.Pickup_PowerUps:
                 //Check for Achivements
-                Achive = GameData.LoadMissionPowerups();
+                Progress = GameData.LoadMissionPowerups();
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_5.Length; i++)
                 {
@@ -725,7 +725,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -733,21 +733,21 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target)
+                else if (Progress < Target)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
                     Completed_Text.SetActive(false);
                     Bar.GetComponent<Image>().fillAmount = Value_Float;
-                    Percentage_Text.GetComponent<Text>().text = Achive + " / " + Target;
-                    diff = Achive - int_Pickup_PowerUps;
+                    Percentage_Text.GetComponent<Text>().text = Progress + " / " + Target;
+                    diff = Progress - int_Pickup_PowerUps;
                     IncrementalAchivementUnlock1(achivement_name, diff);
                 }
                 break;
             case TypeObjective.Unlock_Outfits:
-                Achive = GameData.LoadPurchasedOutfit();
+                Progress = GameData.LoadPurchasedOutfit();
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_6.Length; i++)
                 {
@@ -793,7 +793,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -801,9 +801,9 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target)
+                else if (Progress < Target)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -816,7 +816,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.Score_without_Coins:
                 //Check For Achivemetns
-                Achive = Achivements.instanc.Onerun_Mission_Score_Without_Coins;
+                Progress = Achivements.instanc.Onerun_Mission_Score_Without_Coins;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_7.Length; i++)
                 {
@@ -862,7 +862,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -874,9 +874,9 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target && !is_Onerun_Mission_Score_Without_Coins)
+                else if (Progress < Target && !is_Onerun_Mission_Score_Without_Coins)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -889,7 +889,7 @@ public class Objectives : MonoBehaviour
 
             case TypeObjective.Complete_Missions_OneRun:
                 //Check For Achivemetns
-                Achive = OneRun_MissionComplete;
+                Progress = OneRun_MissionComplete;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_8.Length; i++)
                 {
@@ -935,7 +935,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -945,9 +945,9 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target && !is_OneRun_MissionComplete)
+                else if (Progress < Target && !is_OneRun_MissionComplete)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -959,7 +959,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.DoubleJump_MiddleLane:
                 //Check For Achivemetns
-                Achive = OneRun_DoubleJump_MiddleLane;
+                Progress = OneRun_DoubleJump_MiddleLane;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_9.Length; i++)
                 {
@@ -1005,7 +1005,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -1014,9 +1014,9 @@ public class Objectives : MonoBehaviour
                     is_OneRun_DoubleJump_MiddleLane = true;
                     PlayerPrefsX.SetBool("is_OneRun_DoubleJump_MiddleLane", is_OneRun_DoubleJump_MiddleLane);
                 }
-                else if (Achive < Target && !is_OneRun_DoubleJump_MiddleLane)
+                else if (Progress < Target && !is_OneRun_DoubleJump_MiddleLane)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -1028,7 +1028,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.FB_Top_Runner_Beat:
                 //Check For Achivemetns
-                Achive = GameData.LoadFBTopRunnerBeat();
+                Progress = GameData.LoadFBTopRunnerBeat();
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_10.Length; i++)
                 {
@@ -1074,7 +1074,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -1082,9 +1082,9 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target)
+                else if (Progress < Target)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -1096,7 +1096,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.No_Gymnastic_skills:
                 //Check For Achivemetns
-                Achive = No_Gymnastic_Score;
+                Progress = No_Gymnastic_Score;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_11.Length; i++)
                 {
@@ -1142,7 +1142,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -1152,9 +1152,9 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target && !is_No_Gymnastic_Score)
+                else if (Progress < Target && !is_No_Gymnastic_Score)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -1166,7 +1166,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.Run_Straight:
                 //Check For Achivemetns
-                Achive = OneRun_SingleLane_Distance;
+                Progress = OneRun_SingleLane_Distance;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_12.Length; i++)
                 {
@@ -1212,7 +1212,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -1222,9 +1222,9 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target && !is_OneRun_SingleLane_Distance)
+                else if (Progress < Target && !is_OneRun_SingleLane_Distance)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -1236,7 +1236,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.Pickup_Heart:
                 //Check For Achivemetns
-                Achive = OneRun_HeartPower;
+                Progress = OneRun_HeartPower;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_13.Length; i++)
                 {
@@ -1282,7 +1282,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -1292,9 +1292,9 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target && !is_OneRun_HeartPower)
+                else if (Progress < Target && !is_OneRun_HeartPower)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -1306,7 +1306,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.Collect_Coins:
                 //Check For Achivemetns
-                Achive = OneRun_Coin;
+                Progress = OneRun_Coin;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_14.Length; i++)
                 {
@@ -1352,7 +1352,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -1362,9 +1362,9 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target && !is_OneRun_Coin)
+                else if (Progress < Target && !is_OneRun_Coin)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
@@ -1376,7 +1376,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.Use_Hover_Machine:
                 //Check For Achivemetns
-                Achive = GameData.LoadMission_Hoverbike_use();
+                Progress = GameData.LoadMission_Hoverbike_use();
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_15.Length; i++)
                 {
@@ -1428,7 +1428,7 @@ public class Objectives : MonoBehaviour
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(false);
                 }
-                if (Achive >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
+                if (Progress >= Target && Total_Complete != 3 && !ClaimBtn.activeSelf)
                 {
                     ProgressBar.SetActive(false);
                     ClaimBtn.SetActive(true);
@@ -1436,16 +1436,16 @@ public class Objectives : MonoBehaviour
                     Completed_Text.SetActive(false);
 
                 }
-                else if (Achive < Target)
+                else if (Progress < Target)
                 {
-                    int Value = (Achive * 100) / Target;
+                    int Value = (Progress * 100) / Target;
                     float Value_Float = ((float)Value) / 100;
                     ProgressBar.SetActive(true);
                     ClaimBtn.SetActive(false);
                     Completed_Text.SetActive(false);
                     Bar.GetComponent<Image>().fillAmount = Value_Float;
-                    Percentage_Text.GetComponent<Text>().text = Achive + " / " + Target;
-                    diff = Achive - int_Use_Hover_Machine;
+                    Percentage_Text.GetComponent<Text>().text = Progress + " / " + Target;
+                    diff = Progress - int_Use_Hover_Machine;
                     IncrementalAchivementUnlock1(achivement_name, diff);
                 }
                 break;

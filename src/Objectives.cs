@@ -524,7 +524,7 @@ public class Objectives : MonoBehaviour
                     // baseline gives 3. A zero or negative value sends nothing.
                     diff = Progress - int_Complete_Mission;
                     // Reports against the tier now in progress, named in achivement_name above.
-                    IncrementalAchivementUnlock1(achivement_name, diff);
+                    ReportIncrementalProgress(achivement_name, diff);
                 }
                 break;
             case TypeObjective.Collect_Face:
@@ -599,7 +599,7 @@ public class Objectives : MonoBehaviour
                     Bar.GetComponent<Image>().fillAmount = Value_Float;
                     Percentage_Text.GetComponent<Text>().text = Progress + " / " + Target;
                     diff = Progress - int_Collect_Face;
-                    IncrementalAchivementUnlock1(achivement_name, diff);
+                    ReportIncrementalProgress(achivement_name, diff);
                 }
                 break;
             case TypeObjective.Complete_Achivement:
@@ -743,7 +743,7 @@ public class Objectives : MonoBehaviour
                     Bar.GetComponent<Image>().fillAmount = Value_Float;
                     Percentage_Text.GetComponent<Text>().text = Progress + " / " + Target;
                     diff = Progress - int_Pickup_PowerUps;
-                    IncrementalAchivementUnlock1(achivement_name, diff);
+                    ReportIncrementalProgress(achivement_name, diff);
                 }
                 break;
             case TypeObjective.Unlock_Outfits:
@@ -1446,7 +1446,7 @@ public class Objectives : MonoBehaviour
                     Bar.GetComponent<Image>().fillAmount = Value_Float;
                     Percentage_Text.GetComponent<Text>().text = Progress + " / " + Target;
                     diff = Progress - int_Use_Hover_Machine;
-                    IncrementalAchivementUnlock1(achivement_name, diff);
+                    ReportIncrementalProgress(achivement_name, diff);
                 }
                 break;
         }
@@ -1915,19 +1915,19 @@ public class Objectives : MonoBehaviour
         OneRun_Coin = 0;
     }
     /// <summary>
-    /// ischecked is true while a report coroutine is running, so the per-frame calls from
+    /// isReporting is true while a report coroutine is running, so the per-frame calls from
     /// ObjectiveHandler do not start one coroutine per frame.
     /// </summary>
-    bool is_login, ischecked;
+    bool is_login, isReporting;
     /// <summary>
     /// Starts an incremental report only when there is new progress and no report is already
     /// running.
     /// </summary>
-    void IncrementalAchivementUnlock1(string achivement_name, int diff)
+    void ReportIncrementalProgress(string achivement_name, int diff)
     {
-        if (diff >= 1 && !ischecked)
+        if (diff >= 1 && !isReporting)
         {
-            StartCoroutine(CheckInternet_Connection(achivement_name, diff));
+            StartCoroutine(SendProgressWhenOnline(achivement_name, diff));
         }
     }
     /// <summary>
@@ -1949,10 +1949,10 @@ public class Objectives : MonoBehaviour
     /// Sends progress only when the player is signed in and a test request succeeds. The baseline
     /// is advanced only after the call, so the same progress is not counted twice.
     /// </summary>
-    IEnumerator CheckInternet_Connection(string achivement_name, int diff)
+    IEnumerator SendProgressWhenOnline(string achivement_name, int diff)
     {
         // Set before any waiting, so frames that run during the request start no second coroutine.
-        ischecked = true;
+        isReporting = true;
         using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
             using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
@@ -1970,7 +1970,7 @@ public class Objectives : MonoBehaviour
             // offered again.
             if (www.error != null)
             {
-                ischecked = false;
+                isReporting = false;
                 yield break;
             }
             using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
@@ -1984,7 +1984,7 @@ public class Objectives : MonoBehaviour
                     activity.Call("CallUnlockIncrementalAchievements", achivement_name, diff);
                 }
             }
-            ischecked = false;
+            isReporting = false;
             // Raises the baseline by what was sent, for example from 12 to 15 after sending 3. It
             // is saved so a restart does not send the same steps again.
             if (typeobjective == TypeObjective.Complete_Mission)
@@ -2010,7 +2010,7 @@ public class Objectives : MonoBehaviour
         }
         else
         {
-            ischecked = false;
+            isReporting = false;
         }
     }
 }

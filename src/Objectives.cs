@@ -147,10 +147,10 @@ public class Objectives : MonoBehaviour
         //Achievements Array
         for (int i = 0; i < Achievements_Array.Length; i++)
         {
-            int[] Achi = PlayerPrefsX.GetIntArray("Achiv_" + (i + 1).ToString());
+            int[] tiers = PlayerPrefsX.GetIntArray("Achiv_" + (i + 1).ToString());
             // Checks only the last tier. Tiers are claimed in order by PrizeHandler, so a 1 here
             // means all three are claimed.
-            if (Achi[Achi.Length - 1] == 1)
+            if (tiers[tiers.Length - 1] == 1)
             {
                 Achievements_Array[i] = 1;
             }
@@ -1509,7 +1509,7 @@ public class Objectives : MonoBehaviour
                 // Saved before the report and the refresh, so a failed native call cannot lose the
                 // claim.
                 PlayerPrefsX.SetIntArray("Achiv_1", Achiv_1);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.Complete_Mission:
@@ -1584,7 +1584,7 @@ public class Objectives : MonoBehaviour
                     }
                 }
                 PlayerPrefsX.SetIntArray("Achiv_4", Achiv_4);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.Pickup_PowerUps:
@@ -1633,7 +1633,7 @@ public class Objectives : MonoBehaviour
                     }
                 }
                 PlayerPrefsX.SetIntArray("Achiv_6", Achiv_6);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.Score_without_Coins:
@@ -1662,7 +1662,7 @@ public class Objectives : MonoBehaviour
                 is_Onerun_Mission_Score_Without_Coins = false;
                 PlayerPrefsX.SetBool("is_Onerun_Mission_Score_Without_Coins", is_Onerun_Mission_Score_Without_Coins);
                 PlayerPrefsX.SetIntArray("Achiv_7", Achiv_7);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
 
@@ -1690,7 +1690,7 @@ public class Objectives : MonoBehaviour
                 is_OneRun_MissionComplete = false;
                 PlayerPrefsX.SetBool("is_OneRun_MissionComplete", is_OneRun_MissionComplete);
                 PlayerPrefsX.SetIntArray("Achiv_8", Achiv_8);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.DoubleJump_MiddleLane:
@@ -1717,7 +1717,7 @@ public class Objectives : MonoBehaviour
                 is_OneRun_DoubleJump_MiddleLane = false;
                 PlayerPrefsX.SetBool("is_OneRun_DoubleJump_MiddleLane", false);
                 PlayerPrefsX.SetIntArray("Achiv_9", Achiv_9);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.FB_Top_Runner_Beat:
@@ -1742,7 +1742,7 @@ public class Objectives : MonoBehaviour
                     }
                 }
                 PlayerPrefsX.SetIntArray("Achiv_10", Achiv_10);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.No_Gymnastic_skills:
@@ -1769,7 +1769,7 @@ public class Objectives : MonoBehaviour
                 is_No_Gymnastic_Score = false;
                 PlayerPrefsX.SetBool("is_No_Gymnastic_Score", is_No_Gymnastic_Score);
                 PlayerPrefsX.SetIntArray("Achiv_11", Achiv_11);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.Run_Straight:
@@ -1796,7 +1796,7 @@ public class Objectives : MonoBehaviour
                 is_OneRun_SingleLane_Distance = false;
                 PlayerPrefsX.SetBool("is_OneRun_SingleLane_Distance", is_OneRun_SingleLane_Distance);
                 PlayerPrefsX.SetIntArray("Achiv_12", Achiv_12);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.Pickup_Heart:
@@ -1823,7 +1823,7 @@ public class Objectives : MonoBehaviour
                 is_OneRun_HeartPower = false;
                 PlayerPrefsX.SetBool("is_OneRun_HeartPower", is_OneRun_HeartPower);
                 PlayerPrefsX.SetIntArray("Achiv_13", Achiv_13);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.Collect_Coins:
@@ -1850,7 +1850,7 @@ public class Objectives : MonoBehaviour
                 is_OneRun_Coin = false;
                 PlayerPrefsX.SetBool("is_OneRun_Coin", is_OneRun_Coin);
                 PlayerPrefsX.SetIntArray("Achiv_14", Achiv_14);
-                ReportAchivementUnlock(typeobjective, achivement_name);
+                ReportAchievementUnlock(typeobjective, achivement_name);
                 ObjectiveHandler();
                 break;
             case TypeObjective.Use_Hover_Machine:
@@ -1882,8 +1882,8 @@ public class Objectives : MonoBehaviour
         // claim while the screen stays open.
         for (int i = 0; i < Achievements_Array.Length; i++)
         {
-            int[] Achi = PlayerPrefsX.GetIntArray("Achiv_" + (i + 1).ToString());
-            Achievements_Array[i] = Achi[Achi.Length - 1];
+            int[] tiers = PlayerPrefsX.GetIntArray("Achiv_" + (i + 1).ToString());
+            Achievements_Array[i] = tiers[tiers.Length - 1];
         }
         // Lets the rest of the GUI react to the new key total and tier state.
         guimanager.NotifyUpdate();
@@ -1934,7 +1934,7 @@ public class Objectives : MonoBehaviour
     /// Calls into the Android activity through its static ctx field. This works only in an Android
     /// build where that activity class exists.
     /// </summary>
-    void ReportAchivementUnlock(TypeObjective t, string achivement_name)
+    void ReportAchievementUnlock(TypeObjective t, string achivement_name)
     {
         using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {

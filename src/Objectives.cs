@@ -86,10 +86,10 @@ public class Objectives : MonoBehaviour
     }
     GUIManager guimanager;
     /// <summary>
-    /// Progress is the live value for the current goal. AchievementComplete is the number of
+    /// Progress is the live value for the current goal. CompletedAchievements is the number of
     /// goals with all three tiers claimed.
     /// </summary>
-    int Progress, AchievementComplete;
+    int Progress, CompletedAchievements;
     /// <summary>
     /// Loads or creates all saved state every time the screen opens. This must run before Start and
     /// Update read the arrays and flags.
@@ -604,7 +604,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.Complete_Achivement:
                 //Check for Achivements
-                Progress = AchievementComplete;
+                Progress = CompletedAchievements;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_4.Length; i++)
                 {
@@ -1894,12 +1894,12 @@ public class Objectives : MonoBehaviour
     /// </summary>
     void Check_Complete_Achievements()
     {
-        AchievementComplete = 0;
+        CompletedAchievements = 0;
         for (int i = 0; i < Achievements_Array.Length; i++)
         {
             if (Achievements_Array[i] == 1)
             {
-                AchievementComplete++;
+                CompletedAchievements++;
             }
         }
     }

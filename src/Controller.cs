@@ -34,7 +34,7 @@ public class Controller : MonoBehaviour
 
     AnimationManager animationManager;
     Vector3 direction;
-    Vector3 currectPosCharacter;
+    Vector3 currentPosCharacter;
     public static Controller instance;
     public bool isrocketrunanim, isrocketturn,isGymnasticskill,isLaneChange;
     public bool isPlay;
@@ -47,7 +47,7 @@ public class Controller : MonoBehaviour
 	public bool isrunStart;
     public bool is_jump;
     bool checkSideCollision;
-    float countDeleyInput, CountSide_Collision;
+    float countDelayInput, CountSide_Collision;
     #region Action
     private void OnTriggerEnter(Collider col)
     {
@@ -113,10 +113,10 @@ public class Controller : MonoBehaviour
     {
         // The collider may have been turned off by MoveBack at the previous game over.
         characterController.collider.enabled=true;
-        PalyWait();
+        PlayWait();
     }
     
-    void PalyWait()
+    void PlayWait()
     {
 
         animationManager.animationState = animationManager.SkateHolding;
@@ -382,7 +382,7 @@ public class Controller : MonoBehaviour
             if (directInput == DirectionInput.Up && jumpSecond)
             {
                 isGymnasticskill = true;
-                JumpSeccond();
+                SecondJump();
                 jumpSecond = false;
             }
 
@@ -523,11 +523,11 @@ public class Controller : MonoBehaviour
         if (checkSideCollision)
         {
 
-            countDeleyInput += Time.deltaTime;
-            if (countDeleyInput >= 1f)
+            countDelayInput += Time.deltaTime;
+            if (countDelayInput >= 1f)
             {
                 checkSideCollision = false;
-                countDeleyInput = 0;
+                countDelayInput = 0;
             }
         }
     }
@@ -586,7 +586,7 @@ public class Controller : MonoBehaviour
         Achivements.instanc.Onerun_Mission_Jump++;
     }
 
-    void JumpSeccond()
+    void SecondJump()
     {
         animationManager.animationState = animationManager.JumpSecond;
         // The second jump is 15% stronger than the first.

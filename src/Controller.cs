@@ -47,7 +47,7 @@ public class Controller : MonoBehaviour
 	public bool isrunStart;
     public bool is_jump;
     bool checkSideCollision;
-    float countDelayInput, CountSide_Collision;
+    float countDelayInput, sideHitTime;
     #region Action
     private void OnTriggerEnter(Collider col)
     {
@@ -136,10 +136,10 @@ public class Controller : MonoBehaviour
         jumpSecond = false;
         isRoll = false;
         is_jump = false;
-        CountSide_Collision = 0f;
+        sideHitTime = 0f;
         animationManager.Reset();
         this.StopAllCoroutines();
-        Reset2();
+        UndoActivePowers();
     }
         void WaitReset()
     {
@@ -152,10 +152,10 @@ public class Controller : MonoBehaviour
         jumpSecond = false;
         isRoll = false;
         is_jump = false;
-        CountSide_Collision = 0f;
+        sideHitTime = 0f;
         animationManager.Reset();
         this.StopAllCoroutines();
-        Reset2();
+        UndoActivePowers();
     }
     
 
@@ -171,11 +171,11 @@ public class Controller : MonoBehaviour
         jumpSecond = false;
         isRoll = false;
         is_jump = false;
-        CountSide_Collision = 0f;
+        sideHitTime = 0f;
         magnet.SetActive(false);
         GameObject.FindGameObjectWithTag("Skateboard1").GetComponent<SkateBoardCtrl>().SkateboardReset();
         this.StopAllCoroutines();
-        Reset2();
+        UndoActivePowers();
         WaitStart();
         SoundManager.instance.PlayingSound("SaveMeSound");
         // issaveme must be set before Sprint. With it set, the sprint leaves the in-game music
@@ -189,7 +189,7 @@ public class Controller : MonoBehaviour
     /// speed-hold flag. It runs after StopAllCoroutines so the slow-down restorer cannot also undo
     /// the same power.
     /// </summary>
-    void Reset2()
+    void UndoActivePowers()
     {
         if (timeScooter > 0)
         {
@@ -334,15 +334,15 @@ public class Controller : MonoBehaviour
     void MoveBack()
     {
         float newPosZ = this.transform.position.z - .5f;
-        Vector3 tempSpeed = this.transform.position;
-        bool isLoop = false;
-        while (!isLoop)
+        Vector3 sinkingPos = this.transform.position;
+        bool reachedBack = false;
+        while (!reachedBack)
         {
-            tempSpeed.y -= 1f * Time.deltaTime;
+            sinkingPos.y -= 1f * Time.deltaTime;
             this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(this.transform.position.x, this.transform.position.y, newPosZ), 2f*Time.deltaTime);
             if ((this.transform.position.z - newPosZ) < 0.05f)
             {
-                isLoop = true;
+                reachedBack = true;
             }
 
         }
@@ -537,7 +537,7 @@ public class Controller : MonoBehaviour
         // A first hit, with the counter at 0, only opens the danger screen, and not while a
         // scooter or sprint timer runs. A hit while the counter is above 0.01 costs a life and
         // plays the death animation.
-        if (CountSide_Collision == 0f)
+        if (sideHitTime == 0f)
         {
                 if (timeScooter <= 0.0f&&timeSprint <= 0.0f)
                 {
@@ -545,7 +545,7 @@ public class Controller : MonoBehaviour
                     guimanager.StartCoroutine("DangerScreen");
                 }
         }
-        else if (CountSide_Collision > 0.01f)
+        else if (sideHitTime > 0.01f)
         {
             GameAttribute.gameAttribute.life--;
             guimanager.TotalDeath++;
@@ -557,12 +557,12 @@ public class Controller : MonoBehaviour
     }
     IEnumerator TimerStart()
     {
-        while (CountSide_Collision < 3f)
+        while (sideHitTime < 3f)
         {
-            CountSide_Collision += 1f * Time.deltaTime;
+            sideHitTime += 1f * Time.deltaTime;
             yield return null;
         }
-        CountSide_Collision = 0;
+        sideHitTime = 0;
         guimanager.StartCoroutine("DangerScreen_Close");
     }
     void QuickGround()
@@ -831,9 +831,9 @@ public class Controller : MonoBehaviour
 			    else if (Input.GetKeyDown(KeyCode.A))
 			    {
 			        // Two presses of A within 0.5 s start the scooter. The first press opens the
-			        // window and sets count to 1. The timer below closes the window and resets
-			        // count.
-			        if (time > 0 && count == 1)
+			        // window and sets keyTapCount to 1. The timer below closes the window and resets
+			        // keyTapCount.
+			        if (keyTapWindow > 0 && keyTapCount == 1)
 			        {
 			            directInput = DirectionInput.DoubleTap;
 			            activeInput = false;
@@ -841,8 +841,8 @@ public class Controller : MonoBehaviour
 			        }
 			        else
 			        {
-			            time = 0.5f;
-			            count += 1;
+			            keyTapWindow = 0.5f;
+			            keyTapCount += 1;
 			        }
 			    }
 			    #endregion
@@ -854,18 +854,18 @@ public class Controller : MonoBehaviour
             directInput = DirectionInput.Null;
         }
 
-        if (time > 0)
+        if (keyTapWindow > 0)
         {
-            time -= 1.0f * Time.deltaTime;
+            keyTapWindow -= 1.0f * Time.deltaTime;
         }
         else
         {
-            time = 0f;
-            count = 0;
+            keyTapWindow = 0f;
+            keyTapCount = 0;
         }
     }
-    int count = 0;
-    float time = 0;
+    int keyTapCount = 0;
+    float keyTapWindow = 0;
     void TouchInput()
     {
         if (Input.GetMouseButtonDown(0))
@@ -915,26 +915,26 @@ public class Controller : MonoBehaviour
 
         currentPos = Input.mousePosition;
     }
-    int Keytap;
-    private float Start_Time;
+    int tapsInWindow;
+    private float firstTapTime;
     void CheckDoubleTap(float ang)
     {
 
         // A tap counts when the pointer x has not moved since the last sample. A second tap within
         // 0.5 s is a double tap. In the air it is accepted only on the tutorial DoubleTap step. On
         // the ground it is accepted on that step or outside the tutorial.
-        if (Time.time - Start_Time > 0.5f && Keytap > 0)
+        if (Time.time - firstTapTime > 0.5f && tapsInWindow > 0)
         {
-            Keytap = 0;
+            tapsInWindow = 0;
         }
-        if (Input.mousePosition.x == currentPos.x && Keytap == 0)
+        if (Input.mousePosition.x == currentPos.x && tapsInWindow == 0)
         {
-            Keytap = 1;
-            Start_Time = Time.time;
+            tapsInWindow = 1;
+            firstTapTime = Time.time;
         }
-        else if (Input.mousePosition.x == currentPos.x && Keytap > 0)
+        else if (Input.mousePosition.x == currentPos.x && tapsInWindow > 0)
         {
-            if (Time.time - Start_Time <= 0.5f)
+            if (Time.time - firstTapTime <= 0.5f)
             {
                 if (!characterController.isGrounded)
                 {
@@ -942,7 +942,7 @@ public class Controller : MonoBehaviour
 				{
                         directInput = DirectionInput.DoubleTap;
                         activeInput = false;
-                        Keytap = 0;
+                        tapsInWindow = 0;
                     }
                     else
                     {
@@ -955,20 +955,20 @@ public class Controller : MonoBehaviour
                     {
                         directInput = DirectionInput.DoubleTap;
                         activeInput = false;
-                        Keytap = 0;
+                        tapsInWindow = 0;
                     }
                     else if (!GUIManager.istutorial )
                     {
                         directInput = DirectionInput.DoubleTap;
                         activeInput = false;
-                        Keytap = 0;
+                        tapsInWindow = 0;
                     }
                     
                 }
             }
-            else if (Time.time - Start_Time > 0.5f)
+            else if (Time.time - firstTapTime > 0.5f)
             {
-                Keytap = 0;
+                tapsInWindow = 0;
             }
 
         }
@@ -1129,13 +1129,13 @@ public class Controller : MonoBehaviour
 
             if (touch.phase == TouchPhase.Began)
             {
-                temp_current = Input.mousePosition;
+                touchStartPos = Input.mousePosition;
             }
             // Candidate tap: a touch held under 0.5 s that ended with x moved between 0 and 0.2
             // px. tapCount is read 0.01 s later.
             if (touch.phase == TouchPhase.Ended && touchDuration < 0.5f)
             {
-                if (Input.mousePosition.x - temp_current.x <= 0.2f && Input.mousePosition.x - temp_current.x >= 0.0f)
+                if (Input.mousePosition.x - touchStartPos.x <= 0.2f && Input.mousePosition.x - touchStartPos.x >= 0.0f)
                 {
                     StartCoroutine("singleOrDouble");
                 }
@@ -1148,7 +1148,7 @@ public class Controller : MonoBehaviour
     }
     float touchDuration;
     Touch touch;
-    Vector2 temp_current;
+    Vector2 touchStartPos;
     IEnumerator singleOrDouble()
     {
         yield return new WaitForSeconds(0.01f);
@@ -1530,7 +1530,7 @@ public class Controller : MonoBehaviour
         isSwitch = false;
     }
     /// <summary>
-    /// The crash path used by Reset2. It hides the scooter and restores the hoverboard and camera
+    /// The crash path used by UndoActivePowers. It hides the scooter and restores the hoverboard and camera
     /// angle without touching speed.
     /// </summary>
     void DestroyScooter()
@@ -1614,10 +1614,10 @@ public class Controller : MonoBehaviour
     /// </summary>
     void initEffect(GameObject prefab)
     {
-        GameObject _prefab = Instantiate(prefab, Controller.instance.transform.position, Quaternion.identity) as GameObject;
-        _prefab.transform.parent = Controller.instance.transform;
+        GameObject effect = Instantiate(prefab, Controller.instance.transform.position, Quaternion.identity) as GameObject;
+        effect.transform.parent = Controller.instance.transform;
 
-        _prefab.transform.localPosition = new Vector3(_prefab.transform.localPosition.x, _prefab.transform.localPosition.y + .5f, _prefab.transform.localPosition.z);
+        effect.transform.localPosition = new Vector3(effect.transform.localPosition.x, effect.transform.localPosition.y + .5f, effect.transform.localPosition.z);
 
     }
     #region Dead

@@ -1481,9 +1481,8 @@ public class Controller : MonoBehaviour
 				// resets it to 1.
 				if (timeScooter < 1f && SoundManager.sfx == 1)
 				{
-					float speedsound = .5f * Time.deltaTime;
 
-					Scooter_Gameobject.audio.pitch -= speedsound;
+					Scooter_Gameobject.audio.pitch -= .5f * Time.deltaTime;
 				}
 			}
             yield return null;

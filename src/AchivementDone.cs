@@ -13,7 +13,7 @@ public class AchivementDone : MonoBehaviour {
 		public GameObject Text;
 	}
 	public Achivementdone achivedone;
-	Vector3 TagetPos;
+	Vector3 targetPos;
 	/// <summary>
 	/// Start overwrites this with each new popup, so it refers to the latest one.
 	/// </summary>
@@ -21,14 +21,14 @@ public class AchivementDone : MonoBehaviour {
 	/// <summary>
 	/// Keeps Update from starting FadeOut more than once for this popup.
 	/// </summary>
-	bool sss;
+	bool fadeStarted;
 
 	float time=100f;
 
 			// Use this for initialization
 			void Start () {
 			instancAchive = this;
-			TagetPos=new Vector3 (0, 450, 0);
+			targetPos=new Vector3 (0, 450, 0);
 
 	}
 	
@@ -37,9 +37,9 @@ public class AchivementDone : MonoBehaviour {
 			// Uses the legacy Animation component's default clip. A normalizedTime above 0.95
 			// means 95% of the clip has played. The fade only starts while GameAttribute reports
 			// the game as playing.
-			if (GameAttribute.gameAttribute.isPlaying && animation[animation.clip.name].normalizedTime>0.95f && !sss) 
+			if (GameAttribute.gameAttribute.isPlaying && animation[animation.clip.name].normalizedTime>0.95f && !fadeStarted) 
 			{
-				sss=true;
+				fadeStarted=true;
 				StartCoroutine("FadeOut");
 			}
 		}
@@ -73,7 +73,7 @@ public class AchivementDone : MonoBehaviour {
 		// of the coroutine.
 		Destroy(gameObject);
 		Achivements.instanc.istaskdone=true;
-		sss=false;
+		fadeStarted=false;
 		
 		}
 
@@ -88,18 +88,18 @@ public class AchivementDone : MonoBehaviour {
 
 
 	/// <summary>
-	/// Sets the text for task i (0 to 2) of group j (1 to 30). Any other pair leaves the text
+	/// Sets the text for task taskIndex (0 to 2) of level taskLevel (1 to 30). Any other pair leaves the text
 	/// unchanged. Example: AchivementText1(1, 1) shows "Score 1000 points\nin one run done."
 	/// </summary>
-	public void AchivementText1(int i, int j)
+	public void AchivementText1(int taskIndex, int taskLevel)
 	{
 		// The suffix begins with a space. After a "\n" it starts the second line with that space;
 		// otherwise it follows the last word directly.
 		string a=" done.";
-		switch (j) 
+		switch (taskLevel) 
 		{
 		case 1:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Collect 500 Coins\n" +a;
@@ -113,7 +113,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 2:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Collect 200 coins\nin one run"+a;
@@ -127,7 +127,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 3:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Pick up 2 sprint\npowerups"+a;
@@ -141,7 +141,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 4:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Spend 2000 coins\n"+a;
@@ -155,7 +155,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 5:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Collect 2500 Coins\n"+a;
@@ -169,7 +169,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 6:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Use 1 HoverBike\n"+a;
@@ -183,7 +183,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 7:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Beat high score\n"+a;
@@ -197,7 +197,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 8:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Pick up 40 coins\nwith a magnet"+a;
@@ -211,7 +211,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 9:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Score 20000 points\nin one run"+a;
@@ -225,7 +225,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 10:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Score 4000 points without\ncollecting coins"+a;
@@ -239,7 +239,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 11:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Dodge 40 barriers\n"+a;
@@ -253,7 +253,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 12:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Pick up 160 coins\nwith Magnet"+a;
@@ -267,7 +267,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 13:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Pick up 4 hearts\n"+a;
@@ -281,7 +281,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 14:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Collect 100000 Points\n"+a;
@@ -295,7 +295,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 15:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Jump over 4 trains\n"+a;
@@ -309,7 +309,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 16:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Pickup 15 coins\nwith magnet"+a;
@@ -323,7 +323,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 17:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Use 3 hoverbike\nwithout crashing"+a;
@@ -337,7 +337,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 18:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Colect 250000 points\n"+a;
@@ -352,7 +352,7 @@ public class AchivementDone : MonoBehaviour {
 			break;
 			
 		case 19:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Jump over 4 Trains\n"+a;
@@ -366,7 +366,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 20:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Dodge 80 Barriers\n"+a;
@@ -380,7 +380,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 21:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Use 8 hoverbike\n"+a;
@@ -394,7 +394,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 22:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Pick up 15 flyboard\n"+a;
@@ -408,7 +408,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 23:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Score 120000 Points in\none run "+a;
@@ -423,7 +423,7 @@ public class AchivementDone : MonoBehaviour {
 			break;
 		
 		case 24:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Collect 500000 points\n"+a;
@@ -437,7 +437,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 25:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Jump 50 times in\none run"+a;
@@ -451,7 +451,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 26:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Collect 750 Coins\none run"+a;
@@ -465,7 +465,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 27:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Jump over 4 Trains in\none run"+a;
@@ -479,7 +479,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 28:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Dodge 30 barriers in\none run"+a;
@@ -493,7 +493,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 29:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="use 4 hoverbike in one run\nwithout crashing"+a;
@@ -507,7 +507,7 @@ public class AchivementDone : MonoBehaviour {
 			}
 			break;
 		case 30:
-			switch (i) 
+			switch (taskIndex) 
 			{
 			case 0:
 				achivedone.Text.GetComponent<Text> ().text ="Slide 30 times in\ntotal"+a;

@@ -32,8 +32,8 @@ public class GameData : MonoBehaviour {
 	}
 
 	//the PurchasedOutfit  variable
-	public static void SavePurchasedOutfit(int player) {
-		PlayerPrefs.SetInt("PurchasedOutfit", player);
+	public static void SavePurchasedOutfit(int purchasedOutfit) {
+		PlayerPrefs.SetInt("PurchasedOutfit", purchasedOutfit);
 	}
 	public static int LoadPurchasedOutfit() {
 		return PlayerPrefs.GetInt("PurchasedOutfit", 0);
@@ -266,8 +266,8 @@ public class GameData : MonoBehaviour {
 	}
 
 	//the Mission Current Score variable
-	public static void SaveMissionCurrentScore(int curentscore) {
-		PlayerPrefs.SetInt("MissionCurrentScore", curentscore);
+	public static void SaveMissionCurrentScore(int currentScore) {
+		PlayerPrefs.SetInt("MissionCurrentScore", currentScore);
 	}
 	public static int LoadMissionCurrentScore() {
 		return PlayerPrefs.GetInt("MissionCurrentScore", 0);

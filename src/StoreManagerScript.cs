@@ -19,7 +19,7 @@ public class StoreManagerScript : MonoBehaviour
 	List<string> buyItemId = new List<string>();
 	private string[] GoogleItems;
 	public static string[] GooglePrice;
-	private string[] PriceIndex;
+	private string[] pricesByItem;
 
 	string PurchaseId = "NA";
 	void Start()
@@ -46,7 +46,7 @@ public class StoreManagerScript : MonoBehaviour
 		Items = new string[] {"com.subwaysurf.removeads", "com.subwaysurf.pack_1", "com.subwaysurf.pack_2", "com.subwaysurf.pack_3", "com.subwaysurf.pack_4", "com.subwaysurf.pack_5" };
 		GoogleItems = new string[]{ "0", "0", "0", "0", "0", "0" };
 		GooglePrice = new string[]{ "$ 0.99", "$ 1.99", "$ 2.99", "$ 3.99", "$ 4.99", "$ 5.99" };
-		PriceIndex = new string[]{ "0", "0", "0", "0", "0", "0" };
+		pricesByItem = new string[]{ "0", "0", "0", "0", "0", "0" };
 		ItemsPrice = new int[] { 5000, 12000, 21000, 32000, 45000, 60000 };
 		string skusPublicKey = "YOUR_GOOGLE_PLAY_LICENSE_PUBLIC_KEY";
 		Prime31.GoogleIAB.init(skusPublicKey);
@@ -546,22 +546,21 @@ public class StoreManagerScript : MonoBehaviour
 	{
 		for (int i = 0; i < GooglePrice.Length; i++) {
 			if (PlayerPrefs.HasKey ("PRICE_" + (i + 1).ToString ())) {
-				string text = PlayerPrefs.GetString ("PRICE_" + (i + 1).ToString ());
-				string[] array = text.Split (new char[]{ ';' });
-				if (array.Length == 2) {
-					GooglePrice [i] = array [0];
-					GoogleItems [i] = array [1];
+				string[] priceAndSku = PlayerPrefs.GetString ("PRICE_" + (i + 1).ToString ()).Split (new char[]{ ';' });
+				if (priceAndSku.Length == 2) {
+					GooglePrice [i] = priceAndSku [0];
+					GoogleItems [i] = priceAndSku [1];
 				}
 			}
 		}
 		for (int i = 0; i < Items.Length; i++) {
 			for (int j = 0; j < Items.Length; j++) {
 				if (Items [i].Contains (GoogleItems [j]) || Items [i].Equals (GoogleItems [j])) {
-					PriceIndex [i] = GooglePrice [j];
+					pricesByItem [i] = GooglePrice [j];
 				}
 			}
 		}
-		GooglePrice = PriceIndex;
+		GooglePrice = pricesByItem;
 	}
 	void RemoveAds()
 	{

@@ -42,7 +42,7 @@ public class gamelogic_engine : MonoBehaviour {
 	public GameObject PrivacyPolicy_Prompt;
 	
 	public static int fullAds_counter;
-	private int temp;
+	private int swipe_frame;
 	
 	public static bool is_active_menu;  							//menu
     public static bool is_show_prompt;
@@ -81,8 +81,8 @@ public class gamelogic_engine : MonoBehaviour {
 	public string[] req_str;
 	public int fb_mail_req_length;
 	public int fb_mail_receive_length;
-	private int get_req_i;
-	private int get_rec_i;
+	private int req_count;
+	private int rec_count;
 	
 		////////
 		string[] req_string_arr;
@@ -226,27 +226,27 @@ private IEnumerator Hide()
 }
 
 	/// <summary>
-	/// Cycles the more-games texture while the prompt is open: one image for temp 30..51, the other
+	/// Cycles the more-games texture while the prompt is open: one image for swipe_frame 30..51, the other
 	/// for 0..29, wrapping every 52 frames.
 	/// </summary>
 	void SwipeTexture()
 	{
             if (is_show_prompt)
             {
-                if (temp >= 30)
+                if (swipe_frame >= 30)
                 {
                     games = more_games;
                 }
-                else if (temp < 30)
+                else if (swipe_frame < 30)
                 {
                     games = download_games;
                 }
 
-                if(temp > 50)
+                if(swipe_frame > 50)
                 {
-                    temp = 0;
+                    swipe_frame = 0;
                 }
-                temp++;
+                swipe_frame++;
             }
 	}
 
@@ -289,12 +289,12 @@ private IEnumerator Hide()
 
         #region Exit_Prompt
         if (is_show_prompt) {
-			 prompt_cp();
+			 draw_exit_prompt();
 		}
 		
 		#endregion
 	}
-void prompt_cp()
+void draw_exit_prompt()
 {
             GUI.skin = ads_skin;
             GUI.skin = ads_skin;
@@ -444,18 +444,18 @@ private void loggedIn(string msg)
 					{
 							try
 							{
-                            string[] tmp = jobj_Activity.Call<string[]>("getFriendsArray");
+                            string[] friends = jobj_Activity.Call<string[]>("getFriendsArray");
                                 // Exceptions from the native call or the log line are swallowed,
                                 // so a failed fetch leaves the previous values unchanged.
-                                if (tmp != null && tmp.Length > 0)
+                                if (friends != null && friends.Length > 0)
 								{
-									PlayerPrefs.SetInt("MyFacebookFriendListCount", tmp.Length);
-									get_length = tmp.Length;
+									PlayerPrefs.SetInt("MyFacebookFriendListCount", friends.Length);
+									get_length = friends.Length;
 									for (int i = 0; i < 1; i++)
 									{
 								//////////////////// add the self name and score
-										PlayerPrefs.SetString("MyFacebookName", tmp[0]);
-										Debug.Log("set name" + tmp[0] + "Limit Length " + get_length + "Score Length " + scoreArray.Length + " a "+ tmp.Length +"F L "+ FriendsNameArray.Length);
+										PlayerPrefs.SetString("MyFacebookName", friends[0]);
+										Debug.Log("set name" + friends[0] + "Limit Length " + get_length + "Score Length " + scoreArray.Length + " a "+ friends.Length +"F L "+ FriendsNameArray.Length);
 								////////////////////
 									}
 								}
@@ -476,21 +476,21 @@ private void loggedIn(string msg)
         // Entries use "##" as the separator: AppID, score, name, picture URL. Entries with fewer
         // than four fields leave slot i empty.
         string fbData = scoreArray[i].Replace("##", ",");
-        string[] fbLink = fbData.Split(',');
-        if (fbLink.Length > 3)
+        string[] fields = fbData.Split(',');
+        if (fields.Length > 3)
         {
-                FriendsAppIDArray[i] = fbLink[0].ToString();
-                FriendsScoreArray[i] = fbLink[1].ToString();
-                FriendsNameArray[i] = fbLink[2].ToString();
+                FriendsAppIDArray[i] = fields[0].ToString();
+                FriendsScoreArray[i] = fields[1].ToString();
+                FriendsNameArray[i] = fields[2].ToString();
 
-                WWW url = new WWW(fbLink[3]);
-				Texture2D textFb2 =new Texture2D(128, 128, TextureFormat.DXT1, false);
+                WWW url = new WWW(fields[3]);
+				Texture2D picture =new Texture2D(128, 128, TextureFormat.DXT1, false);
                 // Waits for the download before filling the texture; the picture goes into the
                 // array of this fetch, which ScoreDetails or ScorePosted may replace meanwhile.
                 Texture2D[] pics = FriendsProfilePicArray;
-                yield return url as object;
-                url.LoadImageIntoTexture(textFb2);
-                pics[i] = textFb2;
+                yield return url;
+                url.LoadImageIntoTexture(picture);
+                pics[i] = picture;
         }
     }
 
@@ -564,11 +564,11 @@ private void loggedIn(string msg)
 	    {
 	        if(!message.Equals("null"))
 	        {
-	            int tmp_i = PlayerPrefs.GetInt("total_friend_request");
+	            int total_requests = PlayerPrefs.GetInt("total_friend_request");
 	            // message must be an integer string other than "null"; int.Parse throws on
 	            // anything else.
-	            tmp_i+= int.Parse(message);
-	            PlayerPrefs.SetInt("total_friend_request",tmp_i);
+	            total_requests+= int.Parse(message);
+	            PlayerPrefs.SetInt("total_friend_request",total_requests);
 	        }
 	    }
 	
@@ -619,8 +619,8 @@ private void loggedIn(string msg)
 					       req_str = jobj_Activity.Call<string[]>("getRequestArray");
                             if (req_str != null && req_str.Length > 0)
 							{
-							 	get_req_i = 0;
-								get_rec_i = 0;
+							 	req_count = 0;
+								rec_count = 0;
 								 
 								req_string_arr = new string[req_str.Length];
 								rec_string_arr = new string[req_str.Length];
@@ -630,28 +630,28 @@ private void loggedIn(string msg)
 								for(int i=0; i<req_str.Length; i++)
 								{
 									string fbData = req_str[i].Replace("##", ",");
-        							string[] fbLink = fbData.Split(',');
+        							string[] fields = fbData.Split(',');
 									
 									// Only the two known type strings are kept; other entries are
 									// dropped. Every entry must have at least four fields, or
-									// indexing fbLink[3] throws.
-									if(fbLink[3].ToString()=="requesting for life")
+									// indexing fields[3] throws.
+									if(fields[3].ToString()=="requesting for life")
 									{
-										get_req_i++;
+										req_count++;
 										// Pre-increment then index by count-1 packs matches at the
-										// front, so only the first get_req_i slots are filled.
-										req_string_arr[get_req_i-1]=req_str[i];
+										// front, so only the first req_count slots are filled.
+										req_string_arr[req_count-1]=req_str[i];
 									}
-									else if(fbLink[3].ToString()=="Accepting Life request")
+									else if(fields[3].ToString()=="Accepting Life request")
 									{
-										get_rec_i++;
-										rec_string_arr[get_rec_i-1]=req_str[i];
+										rec_count++;
+										rec_string_arr[rec_count-1]=req_str[i];
 									}
 								}
 								
 								///////////////////
-								fb_mail_receive_length = get_rec_i;
-								fb_mail_req_length = get_req_i;
+								fb_mail_receive_length = rec_count;
+								fb_mail_req_length = req_count;
 								
 								// The capacities come from the counts taken above, so the later
 								// loops read only filled slots.
@@ -670,12 +670,12 @@ private void loggedIn(string msg)
 								for(int i=0; i<fb_mail_req_length; i++)		// for main request
 								{
 									string fbData = req_string_arr[i].Replace("##", ",");
-        							string[] fbLink = fbData.Split(',');
+        							string[] fields = fbData.Split(',');
 									
-									mail_request_AppIDArray.Add(fbLink[0].ToString());
-									mail_request_FriendsNameArray.Add(fbLink[1].ToString());
-									mail_request_unique_id.Add(fbLink[2].ToString());
-									mail_request_type.Add(fbLink[3].ToString());
+									mail_request_AppIDArray.Add(fields[0].ToString());
+									mail_request_FriendsNameArray.Add(fields[1].ToString());
+									mail_request_unique_id.Add(fields[2].ToString());
+									mail_request_type.Add(fields[3].ToString());
 								}
 								
 								///////// for receive ///////
@@ -683,12 +683,12 @@ private void loggedIn(string msg)
 								for(int i=0; i<fb_mail_receive_length; i++)		// for receive
 								{
 									string fbData = rec_string_arr[i].Replace("##", ",");
-        							string[] fbLink = fbData.Split(',');
+        							string[] fields = fbData.Split(',');
 									
-									mail_receive_AppIDArray.Add(fbLink[0].ToString());
-									mail_recieve_FriendsNameArray.Add(fbLink[1].ToString());
-									mail_receive_unique_id.Add(fbLink[2].ToString());
-									mail_receive_type.Add(fbLink[3].ToString());
+									mail_receive_AppIDArray.Add(fields[0].ToString());
+									mail_recieve_FriendsNameArray.Add(fields[1].ToString());
+									mail_receive_unique_id.Add(fields[2].ToString());
+									mail_receive_type.Add(fields[3].ToString());
 								}
 							}						
 					}

@@ -8,7 +8,7 @@ public class PowerupsHandler : MonoBehaviour
 	{
 		this.guimanager = GameObject.Find("GUI_Player").GetComponent<GUIManager>();
 		this.Total_Headstart = GameData.LoadHeadstart();
-		this.Total_5XMultipler = GameData.Load5XMultiplier();
+		this.Total_5XMultiplier = GameData.Load5XMultiplier();
 		this.Total_Heart = GameData.LoadKey();
 		// The index order matters: index 0 shows the head start stock and index 1 the 5X
 		// multiplier stock, matching SetUpgradePrice and the button handlers. Further entries get
@@ -32,7 +32,7 @@ public class PowerupsHandler : MonoBehaviour
 			}
 			else if (i == 1)
 			{
-				this.powers[i].Avialable_Power.GetComponent<Text>().text = string.Empty + this.Total_5XMultipler;
+				this.powers[i].Avialable_Power.GetComponent<Text>().text = string.Empty + this.Total_5XMultiplier;
 			}
 			this.powers[i].Price_Text.GetComponent<Text>().text = string.Empty + this.powers[i].Price;
 			this.powers[i].Upgrade_Price_Text.GetComponent<Text>().text = string.Empty + this.powers[i].Upgrade_Price;
@@ -171,7 +171,7 @@ public class PowerupsHandler : MonoBehaviour
 			if (this.powers[num].isupgradebtn)
 			{
 				this.powers[num].isupgradebtn = false;
-				this.HeadStartBooster(num);
+				this.UpgradePower(num);
 			}
 			this.powers[num].Upgrade_Price_Text.GetComponent<Text>().text = this.powers[num].Upgrade_Price.ToString();
 		}
@@ -269,7 +269,7 @@ public class PowerupsHandler : MonoBehaviour
 			if (this.powers[num2].isupgradebtn)
 			{
 				this.powers[num2].isupgradebtn = false;
-				this.HeadStartBooster(num2);
+				this.UpgradePower(num2);
 			}
 			this.powers[num2].Upgrade_Price_Text.GetComponent<Text>().text = this.powers[num2].Upgrade_Price.ToString();
 		}
@@ -277,10 +277,10 @@ public class PowerupsHandler : MonoBehaviour
 
 	/// <summary>
 	/// Spends coins to add 3 seconds to powers[i]. Used for both head start and the multiplier
-	/// despite its name. When the saved balance is below the price, the panel is hidden and the
+	/// When the saved balance is below the price, the panel is hidden and the
 	/// coin-purchase prompt shown instead.
 	/// </summary>
-	private void HeadStartBooster(int i)
+	private void UpgradePower(int i)
 	{
 		if (GameData.LoadCoin() >= this.powers[i].Upgrade_Price)
 		{
@@ -388,12 +388,12 @@ public class PowerupsHandler : MonoBehaviour
 		{
 			this.coin -= this.powers[num].Price;
 			Coin_Key_Details.instance.CoinUpdate(this.coin);
-			this.Total_5XMultipler++;
+			this.Total_5XMultiplier++;
 			Achivements.instanc.Mission_Spend_Coins += this.powers[num].Price;
 			GameData.SaveMission_Spend_Coins(Achivements.instanc.Mission_Spend_Coins);
-			this.powers[num].Avialable_Power.GetComponent<Text>().text = string.Empty + this.Total_5XMultipler;
+			this.powers[num].Avialable_Power.GetComponent<Text>().text = string.Empty + this.Total_5XMultiplier;
 			GameData.SaveCoin(this.coin);
-			GameData.Save5XMultiplier(this.Total_5XMultipler);
+			GameData.Save5XMultiplier(this.Total_5XMultiplier);
 		}
 		else
 		{
@@ -450,7 +450,7 @@ public class PowerupsHandler : MonoBehaviour
 
 	private int Total_Headstart;
 
-	private int Total_5XMultipler;
+	private int Total_5XMultiplier;
 
 	private int Total_Heart;
 

@@ -44,7 +44,7 @@ public class ScooterHandler : MonoBehaviour
 
 	GUIManager guimanager;
 
-	bool isbuybtnpressed;
+	bool isupgradebtnpressed;
 
 	// Use this for initialization
 	void Start ()
@@ -181,16 +181,16 @@ public class ScooterHandler : MonoBehaviour
 				}
 				// The click only sets a flag. The purchase runs here, after the price for the
 				// current tier is set, so the charge matches the price on screen.
-				if (isbuybtnpressed) {
-					isbuybtnpressed = false;
-					ScooterBooster ();
+				if (isupgradebtnpressed) {
+					isupgradebtnpressed = false;
+					UpgradeScooter ();
 				}
 			}
 		}
 		UpgradePrice_Text.GetComponent<Text> ().text = UpgradePrice.ToString ();
 	}
 
-	void ScooterBooster ()
+	void UpgradeScooter ()
 	{
 		// The check and the charge use freshly loaded coins, which the other purchases on this
 		// panel may have spent. Example: an upgrade from duration 15 costs 500 and moves to 18,
@@ -267,7 +267,7 @@ public class ScooterHandler : MonoBehaviour
 	public void Upgrade_Btn_Click ()
 	{
 		if (!Coin_Key_Details.instance.iscoinupdate) {
-			isbuybtnpressed = true;
+			isupgradebtnpressed = true;
 			SoundManager.instance.PlayingSound ("Button");
 		}
 	}

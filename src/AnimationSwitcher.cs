@@ -32,24 +32,24 @@ public class AnimationSwitcher : MonoBehaviour {
 		// The clip is added under its own name so Play can find it by that name.
 		animation.AddClip(Char_Anim_1, Char_Anim_1.name);
 		animation.Play(Char_Anim_1.name);
-		ParicleHandler(Ps1 , Particle_1_pos, Particle_1_rot);
+		ParticleHandler(Ps1 , Particle_1_pos, Particle_1_rot);
 	}
 	
 	public void AnimationSwitch_Char_2()
 	{
 		animation.AddClip(Char_Anim_2, Char_Anim_2.name);
 		animation.Play(Char_Anim_2.name);
-		ParicleHandler2(Ps2 , Particle_2_pos, Particle_2_rot);
+		ParticleHandler2(Ps2 , Particle_2_pos, Particle_2_rot);
 	}
 	
 	public void AnimationSwitch_Char_3()
 	{
 		animation.AddClip(Char_Anim_3, Char_Anim_3.name);
 		animation.Play(Char_Anim_3.name);
-		ParicleHandler3(Ps3 , Particle_3_pos, Particle_3_rot);
+		ParticleHandler3(Ps3 , Particle_3_pos, Particle_3_rot);
 	}
 	
-	void ParicleHandler(GameObject ps, Vector3 pos, Vector3 rot)
+	void ParticleHandler(GameObject ps, Vector3 pos, Vector3 rot)
 	{
 		// The spawn point is overridden by the local position set after parenting.
 		GameController.instance.Flame_1  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
@@ -58,7 +58,7 @@ public class AnimationSwitcher : MonoBehaviour {
 		GameController.instance.Flame_1.transform.localRotation = Quaternion.Euler(rot);
 	}
 	
-	void ParicleHandler2(GameObject ps, Vector3 pos, Vector3 rot)
+	void ParticleHandler2(GameObject ps, Vector3 pos, Vector3 rot)
 	{
 		GameController.instance.Flame_2  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
 		GameController.instance.Flame_2.transform.parent = cam.gameObject.transform;
@@ -66,7 +66,7 @@ public class AnimationSwitcher : MonoBehaviour {
 		GameController.instance.Flame_2.transform.localRotation = Quaternion.Euler(rot);
 	}
 	
-	void ParicleHandler3(GameObject ps, Vector3 pos, Vector3 rot)
+	void ParticleHandler3(GameObject ps, Vector3 pos, Vector3 rot)
 	{
 		GameController.instance.Flame_3  = Instantiate(ps, new Vector3(0, 2, 5), Quaternion.identity) as GameObject;
 		GameController.instance.Flame_3.transform.parent = cam.gameObject.transform;

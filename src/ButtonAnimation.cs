@@ -23,7 +23,7 @@ public class ButtonAnimation : MonoBehaviour {
 	private Vector3 End_Pos;
 	
 	private bool isbtnpressed = false;
-	private int handler = 0;
+	private int pressFrames = 0;
 	private bool isbtnanim_Done = false;
 	
 	
@@ -57,7 +57,7 @@ public class ButtonAnimation : MonoBehaviour {
 		{
 			// On the first frame of a press, the image moves and the click sound plays once, only
 			// if sfx is on.
-			if(handler == 0)
+			if(pressFrames == 0)
 			{
 				button.Image_2.transform.localPosition = End_Pos;
 				
@@ -67,15 +67,15 @@ public class ButtonAnimation : MonoBehaviour {
 				}
 				
 			}
-			else if(handler > 10)
+			else if(pressFrames > 10)
 			{
 				button.Image_2.transform.localPosition = Start_Pos;
-				handler = 0;
+				pressFrames = 0;
 				isbtnpressed = false;
 				isbtnanim_Done = true;
 			}
 			
-			handler += 1;
+			pressFrames += 1;
 		}
 
 		Action_Handler();
@@ -88,7 +88,7 @@ public class ButtonAnimation : MonoBehaviour {
 	void Btn_Pressed()
 	{
 		isbtnpressed = true;
-		handler = 0;
+		pressFrames = 0;
 	}
 	
 	void Action_Handler()

@@ -111,10 +111,10 @@ public class AnimationStop : MonoBehaviour {
 			break;
 			
 			case TypeObject.Car_Light:
-			GameObject objs = GameObject.Find("SettingMaterial");
+			GameObject settingMaterial = GameObject.Find("SettingMaterial");
 			// Nothing is marked paused while the lights are off, so this case runs again on every
 			// paused frame.
-			if(objs.GetComponent<CarLight>().is_light_on)
+			if(settingMaterial.GetComponent<CarLight>().is_light_on)
 			{
 				GameObject.Find("SettingMaterial").GetComponent<CarLight>().StopCoroutine("LightBlink");
 				
@@ -124,8 +124,8 @@ public class AnimationStop : MonoBehaviour {
 			break;
 			
 			case TypeObject.Car_Indigator:
-			objs = GameObject.Find("SettingMaterial");
-			if(objs.GetComponent<CarLight>().is_light_on)
+			settingMaterial = GameObject.Find("SettingMaterial");
+			if(settingMaterial.GetComponent<CarLight>().is_light_on)
 			{
 				GameObject.Find("SettingMaterial").GetComponent<CarLight>().StopCoroutine("IndiBlink");
 				
@@ -164,10 +164,10 @@ public class AnimationStop : MonoBehaviour {
 			break;
 			
 			case TypeObject.Car_Light:
-			GameObject objs = GameObject.Find("SettingMaterial");
+			GameObject settingMaterial = GameObject.Find("SettingMaterial");
 			// The blink restarts only if a pause actually stopped it, once for all the lights;
 			// each light is resumed.
-			if(objs.GetComponent<CarLight>().is_light_on && is_Temp_Light_Off)
+			if(settingMaterial.GetComponent<CarLight>().is_light_on && is_Temp_Light_Off)
 			{
 				GameObject.Find("SettingMaterial").GetComponent<CarLight>().OnPause_Start_Light();
 				is_Temp_Light_Off = false;
@@ -177,8 +177,8 @@ public class AnimationStop : MonoBehaviour {
 			
 			
 			case TypeObject.Car_Indigator:
-			objs = GameObject.Find("SettingMaterial");
-			if(objs.GetComponent<CarLight>().is_light_on && is_Temp_Indi_Off)
+			settingMaterial = GameObject.Find("SettingMaterial");
+			if(settingMaterial.GetComponent<CarLight>().is_light_on && is_Temp_Indi_Off)
 			{
 				GameObject.Find("SettingMaterial").GetComponent<CarLight>().OnPause_Start_Indi();
 				is_Temp_Indi_Off = false;

@@ -45,33 +45,33 @@ public class Coin_Key_Details : MonoBehaviour
    /// <summary>
    /// Only runs while the object is active, because a coroutine cannot start on an inactive one.
    /// </summary>
-   public void CoinUpdate(int oldcoin)
+   public void CoinUpdate(int targetCoins)
     {
         if (this.gameObject.activeSelf)
         {
             TotalCoins = GameData.LoadCoin();
-            StartCoroutine(Coin_Update(oldcoin));
+            StartCoroutine(Coin_Update(targetCoins));
             iscoinupdate = true;
         }
     }
 
     /// <summary>
-    /// Counts the shown value from the saved total toward oldcoin, down or up, playing GetCoin each
-    /// frame. Step is fixed at start, at least one: 200 saved, oldcoin 100, deltaTime 0.02 gives 2
+    /// Counts the shown value from the saved total toward targetCoins, down or up, playing GetCoin each
+    /// frame. Step is fixed at start, at least one: 200 saved, targetCoins 100, deltaTime 0.02 gives 2
     /// per frame, 50 frames.
     /// </summary>
-    IEnumerator Coin_Update(int oldcoin)
+    IEnumerator Coin_Update(int targetCoins)
     {
-        float t = ((TotalCoins - oldcoin) * Time.deltaTime);
-        while (TotalCoins != oldcoin)
+        float step = ((TotalCoins - targetCoins) * Time.deltaTime);
+        while (TotalCoins != targetCoins)
         {
-            TotalCoins = (int)Mathf.MoveTowards(TotalCoins, oldcoin, Mathf.Max(Mathf.Abs(t), 1f));
+            TotalCoins = (int)Mathf.MoveTowards(TotalCoins, targetCoins, Mathf.Max(Mathf.Abs(step), 1f));
             Coin_Text.GetComponent<UnityEngine.UI.Text>().text = TotalCoins.ToString();
             SoundManager.instance.PlayingSound("GetCoin");
             yield return 0;
         }
-        StopCoroutine(Coin_Update(oldcoin));
-        // The saved total ends equal to oldcoin. If the object is deactivated mid-count, the
+        StopCoroutine(Coin_Update(targetCoins));
+        // The saved total ends equal to targetCoins. If the object is deactivated mid-count, the
         // coroutine ends before this save.
         GameData.SaveCoin(TotalCoins);
         Coin_Text.GetComponent<UnityEngine.UI.Text>().text = TotalCoins.ToString();
@@ -84,27 +84,27 @@ public class Coin_Key_Details : MonoBehaviour
         Key_Text.GetComponent<UnityEngine.UI.Text>().text = "" + GameData.LoadKey();
     }
 
-    public void FaceUpdate(int oldface)
+    public void FaceUpdate(int targetFaces)
     {
         TotalFaces = GameData.LoadFaces();
-        StartCoroutine(Face_Update(oldface));
+        StartCoroutine(Face_Update(targetFaces));
         isfaceupdate = true;
     }
 
     /// <summary>
-    /// Counts the shown value up from the saved total to oldface, at least one a frame, then saves it.
+    /// Counts the shown value up from the saved total to targetFaces, at least one a frame, then saves it.
     /// </summary>
-    IEnumerator Face_Update(int oldface)
+    IEnumerator Face_Update(int targetFaces)
     {
-        float t = ((oldface - TotalFaces) * Time.deltaTime);
-        while (TotalFaces != oldface)
+        float step = ((targetFaces - TotalFaces) * Time.deltaTime);
+        while (TotalFaces != targetFaces)
         {
-            TotalFaces = (int)Mathf.MoveTowards(TotalFaces, oldface, Mathf.Max(t, 1f));
+            TotalFaces = (int)Mathf.MoveTowards(TotalFaces, targetFaces, Mathf.Max(step, 1f));
             Face_Text.GetComponent<UnityEngine.UI.Text>().text = TotalFaces.ToString();
             SoundManager.instance.PlayingSound("GetCoin");
             yield return 0;
         }
-        StopCoroutine(Face_Update(oldface));
+        StopCoroutine(Face_Update(targetFaces));
         GameData.SaveFaces(TotalFaces);
         Face_Text.GetComponent<UnityEngine.UI.Text>().text = TotalFaces.ToString();
         isfaceupdate = false;

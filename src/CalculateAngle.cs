@@ -3,24 +3,22 @@ using UnityEngine;
 public class CalculateAngle : MonoBehaviour {
 	
 	//calculation
-	public static float GetAngle(Vector3 form, Vector3 to)
+	public static float GetAngle(Vector3 from, Vector3 to)
 	{
-		Vector3 v3 = Vector3.zero;
-		v3.x = to.x;
-		v3.y = form.y;
+		Vector3 corner = Vector3.zero;
+		corner.x = to.x;
+		corner.y = from.y;
 		
-		float x = to.y - v3.y;
-		float y = v3.x - form.x;
-		float result = x / y;
+		float dy = to.y - corner.y;
+		float dx = corner.x - from.x;
 		
-		return RadToDegree(Mathf.Atan(result));
+		return RadToDegree(Mathf.Atan(dy / dx));
 	}
 	
-	public static float RadToDegree(float radius)
+	public static float RadToDegree(float radians)
 	{
 		
-		// Here 3.1415927 is pi.
-		return radius * 180 / 3.1415927f;
+		return radians * 180 / Mathf.PI;
 	}
 	
 }

@@ -64,42 +64,42 @@ public class GameController : MonoBehaviour
         {
             return;
         }
-        Controller c = Controller.instance;
-        Achivements a = Achivements.instanc;
+        Controller controller = Controller.instance;
+        Achivements achievements = Achivements.instanc;
         float run = ga.speed * Time.deltaTime;
         ga.distance += run;
         ga.score += run * (GUIManager.Current_TaskLevel + 1);
         // Whole points go to the score missions, and to the no-coin score while no coin is taken.
         int points = (int)ga.score - scored;
         scored += points;
-        a.MissionScore += points;
-        a.Onerun_Mission_Score += points;
+        achievements.MissionScore += points;
+        achievements.Onerun_Mission_Score += points;
         if (ga.coin == 0)
         {
-            a.Onerun_Mission_Score_Without_Coins += points;
+            achievements.Onerun_Mission_Score_Without_Coins += points;
         }
         // A lane change starts the straight-run distance again, a jump or roll the no-skill score.
-        if (c.isLaneChange)
+        if (controller.isLaneChange)
         {
-            c.isLaneChange = false;
+            controller.isLaneChange = false;
             laneFrom = ga.distance;
         }
-        if (c.isGymnasticskill)
+        if (controller.isGymnasticskill)
         {
-            c.isGymnasticskill = false;
+            controller.isGymnasticskill = false;
             skillFrom = ga.score;
         }
         Objectives.OneRun_SingleLane_Distance = (int)(ga.distance - laneFrom);
         Objectives.No_Gymnastic_Score = (int)(ga.score - skillFrom);
         // Each whole second of flight (rocket or head start) counts for the fly-time missions.
-        if (c.isRocket || c.isHeadStart)
+        if (controller.isRocket || controller.isHeadStart)
         {
             flown += Time.deltaTime;
             if (flown >= 1f)
             {
                 flown -= 1f;
-                a.Mission_FlyTime++;
-                a.Onerun_Mission_Flytime++;
+                achievements.Mission_FlyTime++;
+                achievements.Onerun_Mission_Flytime++;
             }
         }
         if (!is_StopAddSpeed)

@@ -32,13 +32,13 @@ public class AdCoVideoAdCalling : MonoBehaviour {
 	/// </summary>
 	void OnEnable()
 	{
-		gamelogic_engine.onClicked += showrewardButton;
+		gamelogic_engine.onClicked += updateRewardButton;
 		gamelogic_engine.ShowReward += RewardRecieved;
 		
 	}
 	void OnDisable()
 	{
-		gamelogic_engine.onClicked -= showrewardButton;
+		gamelogic_engine.onClicked -= updateRewardButton;
 		gamelogic_engine.ShowReward -= RewardRecieved;
 	}
 
@@ -62,7 +62,7 @@ public class AdCoVideoAdCalling : MonoBehaviour {
 	}
 
 
-	private void showrewardButton()
+	private void updateRewardButton()
 	{
 		if(gamelogic_engine.is_reward_btn)
 		{

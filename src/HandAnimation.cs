@@ -10,7 +10,7 @@ public class HandAnimation : MonoBehaviour {
 	/// This is the step of the five-step hand loop, kept in the range 1 to 5. Each Finish method
 	/// advances it and wraps 5 back to 1.
 	/// </summary>
-	int tutojump_count=1;
+	int handStep=1;
 	void Awake(){
 	instance = this;
 	// This requires an object named "GUI_Player" carrying a GUIManager. Otherwise guimanager is
@@ -31,7 +31,7 @@ public class HandAnimation : MonoBehaviour {
 	//Double Jump Tutorial
 	public void HandAnimationDoubleJump(){
 		// Reset to step 1 so that the next FinishTest moves the hand to step 2, a hold at end_pos.
-		tutojump_count=1;
+		handStep=1;
 		guimanager.Hand.SetActive (true);
 		guimanager.Tutorial_Text.SetActive(true);
 		// Each segment plays once. The loop comes from FinishDoubleJump setting new from, to and
@@ -46,13 +46,13 @@ public class HandAnimation : MonoBehaviour {
 	void FinishDoubleJump(){
 		// Steps for double jump are: 1 swipe start to end in 0.5 s; 2 hold at end for 0.15 s; 3
 		// second swipe; 4 hold for 0.3 s; 5 rest at start for 0.5 s.
-		if (tutojump_count >= 5) {
-			tutojump_count = 1;
+		if (handStep >= 5) {
+			handStep = 1;
 		} else {
-			tutojump_count++;
+			handStep++;
 		}
 
-		switch (tutojump_count) {
+		switch (handStep) {
 		case 1:
 			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.start_pos;
 			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.end_pos;
@@ -102,7 +102,7 @@ public class HandAnimation : MonoBehaviour {
 	}
 	//Double Tap Tutorial
 	public void HandAnimationDoubleTap(){
-		tutojump_count=1;
+		handStep=1;
 		guimanager.Hand.SetActive (true);
 		guimanager.Tutorial_Text.SetActive(true);
 		guimanager.HandCircle.SetActive(true);
@@ -116,14 +116,14 @@ public class HandAnimation : MonoBehaviour {
 		guimanager.Hand.GetComponent<TweenPosition>().enabled = true;
 	}
 	void FinishDoubleTap(){
-		if (tutojump_count >= 5) {
-			tutojump_count = 1;
+		if (handStep >= 5) {
+			handStep = 1;
 		} else {
-			tutojump_count++;
+			handStep++;
 		}
 		// Steps for double tap are: 1 and 3 move in to end_pos; 2 and 4 are the taps, each pulling
 		// the hand back and firing a ripple; 5 holds at start for 4 s before repeating.
-		switch (tutojump_count) {
+		switch (handStep) {
 		case 1:
 			guimanager.Hand.GetComponent<TweenPosition> ().from = Controller.instance.start_pos;
 			guimanager.Hand.GetComponent<TweenPosition> ().to = Controller.instance.end_pos;		
@@ -170,18 +170,18 @@ public class HandAnimation : MonoBehaviour {
 
 	}
 	IEnumerator RippleStart(){
-		float i = 0.3f;
-		float a = 1;
+		float scale = 0.3f;
+		float alpha = 1;
 		// The scale grows by 1 per second from 0.3 to 0.8, which takes about 0.5 s or 30 frames at
 		// 60 fps.
-		while(i < 0.8f)
+		while(scale < 0.8f)
 		{
-			i+= 1 * Time.deltaTime;
+			scale+= 1 * Time.deltaTime;
 			// Alpha drops by 1.2 per second, reaching about 0.4 at 0.5 s. The circle disappears by
 			// SetActive, not by fading to zero.
-			a -= 1.2f*Time.deltaTime;
-			guimanager.HandCircle.transform.localScale = new Vector3(i, i, i);
-			guimanager.HandCircle.GetComponent<MeshRenderer>().material.color = new Color(1, 1, 1, a);
+			alpha -= 1.2f*Time.deltaTime;
+			guimanager.HandCircle.transform.localScale = new Vector3(scale, scale, scale);
+			guimanager.HandCircle.GetComponent<MeshRenderer>().material.color = new Color(1, 1, 1, alpha);
 			yield return 0;
 			
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Switches between the boost and store panels. handler records which one ScripDeliver reopens: 0
+/// Switches between the boost and store panels. lastPanel records which one ScripDeliver reopens: 0
 /// for boost, 1 for store.
 /// </summary>
 public class Shop1 : MonoBehaviour
@@ -18,7 +18,7 @@ public class Shop1 : MonoBehaviour
 	GUIManager guimanager;	
 
 
-	int handler = 0;
+	int lastPanel = 0;
 	/// <summary>
 	/// Static so other scripts can raise it without a reference. Update clears it before showing
 	/// the prompt, so each raise shows it once.
@@ -39,7 +39,7 @@ public class Shop1 : MonoBehaviour
 	public void ScripDeliver()
 	{
 		// The toggle button shown is always the one leading to the other panel.
-		if(handler==0)
+		if(lastPanel==0)
 		{
 			BoostPanel.SetActive(true);
 			StorePanel.SetActive(false);
@@ -77,7 +77,7 @@ public class Shop1 : MonoBehaviour
 		StorePanel.SetActive(true);
 		Store_btn.SetActive(false);
 		Boost_btn.SetActive(true);
-		handler=1;
+		lastPanel=1;
 		SoundManager.instance.PlayingSound("Button");
 	}
 	
@@ -87,7 +87,7 @@ public class Shop1 : MonoBehaviour
 		StorePanel.SetActive(false);
 		Store_btn.SetActive(true);
 		Boost_btn.SetActive(false);
-		handler=0;
+		lastPanel=0;
 		SoundManager.instance.PlayingSound("Button");
 	}
 	
@@ -98,7 +98,7 @@ public class Shop1 : MonoBehaviour
 		StorePanel.SetActive(true);
 		Store_btn.SetActive(false);
 		Boost_btn.SetActive(true);
-		handler=1;	
+		lastPanel=1;	
 		SoundManager.instance.PlayingSound("Button");
 	}
 

@@ -20,20 +20,20 @@ public class Test : MonoBehaviour {
 	IEnumerator TextureChange()
 	{
 		yield return new WaitForSeconds(0.1f);
-		if(i==0)
+		if(textureIndex==0)
 		{
 		 Power.GetComponent<Renderer>().renderer.material.mainTexture = Power_Texture1;
-		 i=1;
+		 textureIndex=1;
 		}
-		else if(i==1)
+		else if(textureIndex==1)
 		{
 			Power.GetComponent<Renderer>().renderer.material.mainTexture = Power_Texture2;
-			i=2;
+			textureIndex=2;
 		}
-		else if(i==2)
+		else if(textureIndex==2)
 		{
 		  Power.GetComponent<Renderer>().renderer.material.mainTexture = Power_Texture3;
-			i=0;
+			textureIndex=0;
 		}
 		StartCoroutine("TextureChange");
 	}
@@ -47,11 +47,11 @@ public class Test : MonoBehaviour {
 		float[] f={0.1f,0.2f,0.3f,0.4f,0.5f,0.6f,0.7f,0.8f};
 		
 		
-		int a=0;
+		int swapScore=0;
 		
-		string s = string.Empty;
+		string swapName = string.Empty;
 		
-		float x = 0f;
+		float swapFloat = 0f;
 
 		for(int j=0; j < Score.Length; j++)
 		{
@@ -59,17 +59,17 @@ public class Test : MonoBehaviour {
 			{
 				if(Score[i] < Score[i+1])
 				{
-					a = Score[i+1];
+					swapScore = Score[i+1];
 					Score[i+1] = Score[i];
-					Score[i] = a;
+					Score[i] = swapScore;
 					
-					s = Name[i+1];
+					swapName = Name[i+1];
 					Name[i+1] = Name[i];
-					Name[i] = s;
+					Name[i] = swapName;
 					
-					x = f[i+1];
+					swapFloat = f[i+1];
 					f[i+1] = f[i];
-					f[i] = x;
+					f[i] = swapFloat;
 				}
 			}
 		}
@@ -88,7 +88,7 @@ public class Test : MonoBehaviour {
 	public GameObject Power;
 	public GameObject Bar;
 	
-	int i;
+	int textureIndex;
 	
 	int Percentage;
 	

@@ -52,17 +52,17 @@ public class TopRunner : MonoBehaviour {
 
 	void Facebook_ScoreList_Open()
 	{
-		int FriendsList = 0;
+		int friendCount = 0;
 
 		// A missing friends array counts as zero friends, and then the panel is left as already
 		// set.
 		if (engine.FriendsAppIDArray != null) {
-			FriendsList = engine.FriendsAppIDArray.Length;
+			friendCount = engine.FriendsAppIDArray.Length;
 		}
 
-		if (FriendsList > 0) {
+		if (friendCount > 0) {
 			FaceBook_Panel.SetActive (true);
-			Sorting (FriendsList);
+			Sorting (friendCount);
 
 		} else {
 
@@ -73,7 +73,7 @@ public class TopRunner : MonoBehaviour {
 	void Sorting(int limit)
 	{
 		// Every score string must parse as an int, or ConvertAll throws.
-		int[] ArraytoINT = System.Array.ConvertAll(engine.FriendsScoreArray, int.Parse);
+		int[] scores = System.Array.ConvertAll(engine.FriendsScoreArray, int.Parse);
 		string SwapValue=string.Empty;
 		string SwapName=string.Empty;
 		Texture2D SwapPic=null;
@@ -86,11 +86,11 @@ public class TopRunner : MonoBehaviour {
 			// index still refers to one friend.
 			for(int j=0;j<engine.FriendsScoreArray.Length-1;j++)
 			{
-				if(ArraytoINT[j]<ArraytoINT[j+1])
+				if(scores[j]<scores[j+1])
 				{
-					int SwapInt=ArraytoINT[j+1];
-					ArraytoINT[j+1]=ArraytoINT[j];
-					ArraytoINT[j]=SwapInt;
+					int SwapInt=scores[j+1];
+					scores[j+1]=scores[j];
+					scores[j]=SwapInt;
 
 					SwapValue=engine.FriendsScoreArray[j+1];
 					engine.FriendsScoreArray[j+1]=engine.FriendsScoreArray[j];

@@ -40,7 +40,7 @@ namespace UnityEngine.UI
             // Lines are split on newline so each line's offset follows its own length.
             string[] lines = text.text.Split('\n');
 
-            Vector3 spacing = Vector3.right;
+            Vector3 direction = Vector3.right;
 
             // Spacing scales with font size: m_spacing 10 at fontSize 40 gives 4 units per letter.
             var size = m_spacing * text.fontSize / 100;//文字间距
@@ -91,7 +91,7 @@ namespace UnityEngine.UI
 
                     // Letter n moves right by n*size, then the whole line shifts back by
                     // lineOffset to keep its anchor.
-                    var outVec = spacing * (size * index - lineOffset);
+                    var outVec = direction * (size * index - lineOffset);
 
                     v0.position += outVec;
                     v1.position += outVec;

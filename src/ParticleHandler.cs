@@ -6,7 +6,7 @@ public class ParticleHandler : MonoBehaviour
     public ParticleSystem Particle_Gameobject;
     public GameObject ps;
 	public Camera cam;
-	GameObject parti;
+	GameObject effect;
     // Use this for initialization
     void Start ()
 	{
@@ -21,18 +21,18 @@ public class ParticleHandler : MonoBehaviour
 		{
 			SoundManager.instance.PlayingSound("HighwaySurfer");
 		}
-		parti = Instantiate (ps, new	Vector3(0,2f,5f), Quaternion.identity) as GameObject;
+		effect = Instantiate (ps, new	Vector3(0,2f,5f), Quaternion.identity) as GameObject;
 
-		parti.transform.parent = cam.gameObject.transform;
+		effect.transform.parent = cam.gameObject.transform;
 		// Reapplied after parenting so the effect sits two units up and five ahead in the camera's
 		// local space.
-		parti.transform.localPosition = new	Vector3(0,2f,5f);
+		effect.transform.localPosition = new	Vector3(0,2f,5f);
 
 		// Each spawned effect is destroyed three seconds on, even when particle runs again
 		// within them.
-		Destroy (parti, 3);
+		Destroy (effect, 3);
 	}
 	void Destroy(){
-		Destroy (parti);
+		Destroy (effect);
 	}
 }

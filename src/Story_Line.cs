@@ -73,19 +73,19 @@ public class Story_Line : MonoBehaviour {
 	}
 
 
-	IEnumerator Alpha(GameObject g)
+	IEnumerator Alpha(GameObject page)
 	{
 
 		float alpha = 0;
 	
 		// Each page is faded by alpha on its own Image and on the Image of its first child, so
 		// every page needs at least one child with an Image.
-		GameObject child = g.GetComponent<Transform> ().GetChild (0).gameObject;
+		GameObject child = page.GetComponent<Transform> ().GetChild (0).gameObject;
 		// At 0.02 per frame this takes 75 frames; alpha goes past 1 so the page stays fully shown
 		// for the last 25 of them.
 		while (alpha < 1.5f) {
 
-			g.GetComponent<Image> ().color = new Color (g.GetComponent<Image> ().color.r, g.GetComponent<Image> ().color.g, g.GetComponent<Image> ().color.b, alpha);
+			page.GetComponent<Image> ().color = new Color (page.GetComponent<Image> ().color.r, page.GetComponent<Image> ().color.g, page.GetComponent<Image> ().color.b, alpha);
 			child.GetComponent<Image> ().color = new Color (child.GetComponent<Image> ().color.r, child.GetComponent<Image> ().color.g, child.GetComponent<Image> ().color.b, alpha);
 
 			alpha += 0.02f;
@@ -103,7 +103,7 @@ if(Page_no==1)
 
 				float alpha1 = 1;
 
-				GameObject child1 = g.GetComponent<Transform> ().GetChild (0).gameObject;
+				GameObject child1 = page.GetComponent<Transform> ().GetChild (0).gameObject;
 
 
 
@@ -111,7 +111,7 @@ if(Page_no==1)
 				while (alpha1 > 0.1f) {
 
 
-					g.GetComponent<Image> ().color = new Color (g.GetComponent<Image> ().color.r, g.GetComponent<Image> ().color.g, g.GetComponent<Image> ().color.b, alpha1);
+					page.GetComponent<Image> ().color = new Color (page.GetComponent<Image> ().color.r, page.GetComponent<Image> ().color.g, page.GetComponent<Image> ().color.b, alpha1);
 					// The child fades 0.05 ahead of the page so it is gone slightly before its
 					// background.
 					child1.GetComponent<Image> ().color = new Color (child1.GetComponent<Image> ().color.r, child1.GetComponent<Image> ().color.g, child1.GetComponent<Image> ().color.b, alpha1-0.05f);
@@ -135,7 +135,7 @@ else if(Page_no==2)
 
 		float alpha1 = 1;
 
-	GameObject child1 = g.GetComponent<Transform> ().GetChild (0).gameObject;
+	GameObject child1 = page.GetComponent<Transform> ().GetChild (0).gameObject;
 
 
 
@@ -143,7 +143,7 @@ else if(Page_no==2)
 		while (alpha1 > 0.1f) {
 
 
-			g.GetComponent<Image> ().color = new Color (g.GetComponent<Image> ().color.r, g.GetComponent<Image> ().color.g, g.GetComponent<Image> ().color.b, alpha1);
+			page.GetComponent<Image> ().color = new Color (page.GetComponent<Image> ().color.r, page.GetComponent<Image> ().color.g, page.GetComponent<Image> ().color.b, alpha1);
 		child1.GetComponent<Image> ().color = new Color (child1.GetComponent<Image> ().color.r, child1.GetComponent<Image> ().color.g, child1.GetComponent<Image> ().color.b, alpha1-0.05f);
 
 			alpha1 -= 0.02f;
@@ -160,7 +160,7 @@ else if(Page_no==3)
 
 	float alpha1 = 1;
 
-	GameObject child1 = g.GetComponent<Transform> ().GetChild (0).gameObject;
+	GameObject child1 = page.GetComponent<Transform> ().GetChild (0).gameObject;
 
 
 
@@ -168,7 +168,7 @@ else if(Page_no==3)
 	while (alpha1 > 0.1f) {
 
 
-		g.GetComponent<Image> ().color = new Color (g.GetComponent<Image> ().color.r, g.GetComponent<Image> ().color.g, g.GetComponent<Image> ().color.b, alpha1);
+		page.GetComponent<Image> ().color = new Color (page.GetComponent<Image> ().color.r, page.GetComponent<Image> ().color.g, page.GetComponent<Image> ().color.b, alpha1);
 		child1.GetComponent<Image> ().color = new Color (child1.GetComponent<Image> ().color.r, child1.GetComponent<Image> ().color.g, child1.GetComponent<Image> ().color.b, alpha1-0.05f);
 
 		alpha1 -= 0.02f;

@@ -32,7 +32,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void A13_TheFirstRunWaitsAtEachStepForItsGestureAndTheDoubleTapEndsTheTutorial()
+    public void TheFirstRunWaitsAtEachStepForItsGestureAndTheDoubleTapEndsTheTutorial()
     {
         Session s = Launch.Home();
         s.Do("click GUI_Player Play_Btn");
@@ -74,7 +74,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B1_TheFirstLaunchAsksForConsentThenTellsTheStoryAndALaterLaunchGoesStraightHome()
+    public void TheFirstLaunchAsksForConsentThenTellsTheStoryAndALaterLaunchGoesStraightHome()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
         try
@@ -104,7 +104,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B2_TheStoryPagesAdvanceByThemselvesOrByTheirButtonsThenTheHomePageOpens()
+    public void TheStoryPagesAdvanceByThemselvesOrByTheirButtonsThenTheHomePageOpens()
     {
         Session s = Launch.GamePlay();
         Assert.True(Active("Story/Page_1"));
@@ -125,7 +125,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B3_HomeButtonsOpenTheirPanelsAfterThePressAndBackReturnsHome()
+    public void HomeButtonsOpenTheirPanelsAfterThePressAndBackReturnsHome()
     {
         Session s = Launch.Saved();
         s.Do("click HomePage/Upgrade_Btn Btn_Pressed");
@@ -147,7 +147,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B4_PowerUpsAndAnExtraLifeAreBoughtWithCoins()
+    public void PowerUpsAndAnExtraLifeAreBoughtWithCoins()
     {
         Session s = Launch.Saved();
         GameData.SaveCoin(10000);
@@ -167,7 +167,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B5_UpgradesAdd3SecondsForTheirTierPrice()
+    public void UpgradesAdd3SecondsForTheirTierPrice()
     {
         Session s = Launch.Saved();
         GameData.SaveCoin(2000);
@@ -185,7 +185,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B6_AHoverBikeIsBoughtIntoTheStockTheRunSpends()
+    public void AHoverBikeIsBoughtIntoTheStockTheRunSpends()
     {
         Session s = Launch.Saved();
         GameData.SaveCoin(2200);
@@ -201,7 +201,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B7_ShortOfCoinsThePromptOpensAndCancelReopensThePanelThatAsked()
+    public void ShortOfCoinsThePromptOpensAndCancelReopensThePanelThatAsked()
     {
         Session s = Launch.Saved();
         Press(s, "HomePage/Upgrade_Btn");
@@ -216,7 +216,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B8_AnUnpaidCoinPackAddsNothing()
+    public void AnUnpaidCoinPackAddsNothing()
     {
         Session s = Launch.Saved();
         GameData.SaveCoin(100);
@@ -252,7 +252,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B9_TheCoinCountRunsDownToTheNewTotalInASecond()
+    public void TheCoinCountRunsDownToTheNewTotalInASecond()
     {
         Session s = Launch.Saved();
         GameData.SaveCoin(2500);
@@ -266,7 +266,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B10_TheLastTaskOfALevelDoneInARunShowsThePopupAndMovesToTheNextLevel()
+    public void TheLastTaskOfALevelDoneInARunShowsThePopupAndMovesToTheNextLevel()
     {
         // Level 2: two tasks saved as done, and one jump short of "Jump 20 times".
         Session s = Launch.Saved("Current_TaskLevel", 2, "20", 1, "21", 1, "MissionJump", 19);
@@ -284,7 +284,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B11_SkippingTheThreeTasksWithCoinsCompletesTheLevelASecondLater()
+    public void SkippingTheThreeTasksWithCoinsCompletesTheLevelASecondLater()
     {
         Session s = Launch.Saved("Coin", 1300);
         Press(s, "HomePage/Achivement_Btn");
@@ -303,7 +303,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B12_TheRunsMissionCountersAreFoldedIntoTheSavedTotalsWhenItCloses()
+    public void TheRunsMissionCountersAreFoldedIntoTheSavedTotalsWhenItCloses()
     {
         Session s = Launch.Saved("MissionJump", 5);
         s.Do("click GUI_Player Play_Btn");
@@ -320,7 +320,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B13_AReachedTrophyTierIsClaimedForKeysAndTheHomePageShowsThem()
+    public void AReachedTrophyTierIsClaimedForKeysAndTheHomePageShowsThem()
     {
         Session s = Launch.Saved("MissionComplete", 10, "Key", 2);
         Press(s, "HomePage/Objective_Btn");
@@ -334,7 +334,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B13_AOneRunTrophyReachedInARunIsClaimableAfterTheRunCloses()
+    public void AOneRunTrophyReachedInARunIsClaimableAfterTheRunCloses()
     {
         Session s = Launch.Saved();
         s.Do("click GUI_Player Play_Btn");
@@ -350,7 +350,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B14_AWatchedVideoPays50CoinsOnClaim()
+    public void AWatchedVideoPays50CoinsOnClaim()
     {
         Session s = Launch.Saved("Coin", 120);
         s.Do("click Engine onAdcolonyAdFilled 1");
@@ -367,7 +367,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B15_AnInterstitialIsAskedForAfterTheNativeIntervalOfClosedRuns()
+    public void AnInterstitialIsAskedForAfterTheNativeIntervalOfClosedRuns()
     {
         Session s = Launch.Saved();
         s.Do("wait 1.1"); // the interval (2) is read after a second
@@ -385,7 +385,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B16_TheBackKeyOnTheHomePageOpensTheExitPrompt()
+    public void TheBackKeyOnTheHomePageOpensTheExitPrompt()
     {
         Session s = Launch.Saved();
         s.Do("key escape");
@@ -395,7 +395,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void B17_SignedOutTheLeaderboardShowsThePlayersOwnRow()
+    public void SignedOutTheLeaderboardShowsThePlayersOwnRow()
     {
         Session s = Launch.Saved("HighScore", 5600);
         Press(s, "HomePage/Friend_Btn");

@@ -77,7 +77,7 @@ public class RunTests
     static string Shown(GameObject text) { return text.GetComponent<UnityEngine.UI.Text>().text; }
 
     [Fact]
-    public void A1_ASwipeMovesToTheNextLaneWithAStep()
+    public void ASwipeMovesToTheNextLaneWithAStep()
     {
         Session s = Run();
         s.Do("wait 0.5");
@@ -93,7 +93,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A2_AJumpRisesAndTheDoubleJumpPowerAddsASecondInTheAir()
+    public void AJumpRisesAndTheDoubleJumpPowerAddsASecondInTheAir()
     {
         Session s = Run();
         s.Do("wait 0.5");
@@ -113,7 +113,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A3_ASwipeDownRollsAndCountsTheRoll()
+    public void ASwipeDownRollsAndCountsTheRoll()
     {
         Session s = Run();
         s.Do("wait 1");
@@ -126,7 +126,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A4_LivesGoneOfferTheSaveMeAKeyRevivesAndDecliningStartsTheNextRunClean()
+    public void LivesGoneOfferTheSaveMeAKeyRevivesAndDecliningStartsTheNextRunClean()
     {
         Session s = Run("Key", 1);
         Crash(s);
@@ -146,7 +146,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A5_ObstaclesCountTheirMissionsAndATunnelLowersTheCamera()
+    public void ObstaclesCountTheirMissionsAndATunnelLowersTheCamera()
     {
         Session s = Run();
         Collision_Test barrier = Next<Collision_Test>(s, c => c.col_with == Collision_Test.CollideWith.Barrier);
@@ -167,7 +167,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A6_ACoinNearSpinsIsCountedAndFliesToTheHud()
+    public void ACoinNearSpinsIsCountedAndFliesToTheHud()
     {
         Session s = Run();
         Item coin = Next<Item>(s, it => it.typeItem == Item.TypeItem.Coin, 25f);
@@ -186,7 +186,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A6_RocketCoinsRaiseThePitchUntilTheStreakEnds()
+    public void RocketCoinsRaiseThePitchUntilTheStreakEnds()
     {
         Session s = Run();
         PickUp(s, Item.TypeItem.Rocket);
@@ -197,7 +197,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A6_AHeartIsAKeptKeyAndAFaceAKeptFaceShownOnTheCounter()
+    public void AHeartIsAKeptKeyAndAFaceAKeptFaceShownOnTheCounter()
     {
         Session s = Run();
         int hearts = Objectives.OneRun_HeartPower;
@@ -214,7 +214,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A7_TheMagnetPullsInTheCoinsOfEveryLaneForItsDuration()
+    public void TheMagnetPullsInTheCoinsOfEveryLaneForItsDuration()
     {
         Session s = Run();
         PickUp(s, Item.TypeItem.Magnet);
@@ -232,7 +232,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A8_TheRocketFliesAtHeight4AQuarterFasterOverFlightCoinsThenSprints()
+    public void TheRocketFliesAtHeight4AQuarterFasterOverFlightCoinsThenSprints()
     {
         Session s = Run();
         float speed = PickUp(s, Item.TypeItem.Rocket);
@@ -254,7 +254,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A9_AHeadStartFliesForItsDurationAndCountsFlyTime()
+    public void AHeadStartFliesForItsDurationAndCountsFlyTime()
     {
         Session s = Run("Headstart", 1);
         s.Do("click GUI_Player HeadStart_Btn");
@@ -267,7 +267,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A10_SlowDividesTheSpeedBy1_7AndTheSpeedComesBackAfter()
+    public void SlowDividesTheSpeedBy1_7AndTheSpeedComesBackAfter()
     {
         Session s = Run();
         float speed = PickUp(s, Item.TypeItem.Slow);
@@ -286,7 +286,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A11_TheMultiplierRaisesTheScoreLevelBy2ForItsDuration()
+    public void TheMultiplierRaisesTheScoreLevelBy2ForItsDuration()
     {
         Session s = Run("5XMultiplier", 1, "Item5XMultiplier", 6f);
         int level = GUIManager.Current_TaskLevel;
@@ -309,7 +309,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A12_ADoubleTapRidesAStoredHoverBikeForTheShopsDuration()
+    public void ADoubleTapRidesAStoredHoverBikeForTheShopsDuration()
     {
         Session s = Run("GetFriend", 2, "ItemScooter", 4f);
         s.Do("wait 0.5");
@@ -336,7 +336,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A14_TheRunnerGoesFromTheSkateboardToRunningAndThroughAJump()
+    public void TheRunnerGoesFromTheSkateboardToRunningAndThroughAJump()
     {
         Session s = Run();
         // The pickups laid ahead would start their own clips.
@@ -352,7 +352,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A15_CarLightsBlinkFromTheRunHoldOnPauseAndCarsHonkByLane()
+    public void CarLightsBlinkFromTheRunHoldOnPauseAndCarsHonkByLane()
     {
         Session s = Run();
         CarLight lights = GameObject.Find("SettingMaterial").GetComponent<CarLight>();
@@ -391,7 +391,7 @@ public class RunTests
     }
 
     [Fact]
-    public void A16_WeatherComesWithTheRunAndFadesWhenItStops()
+    public void WeatherComesWithTheRunAndFadesWhenItStops()
     {
         Session s = Run();
         s.Do("wait 1");

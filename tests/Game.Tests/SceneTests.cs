@@ -11,7 +11,7 @@ using Xunit;
 public class SceneTests
 {
     [Fact]
-    public void B18_LifeRequestsAreDeletedOnceAndTheSentLivesStopAt20()
+    public void LifeRequestsAreDeletedOnceAndTheSentLivesStopAt20()
     {
         Session s = new Session();
         gamelogic_engine engine = GameObject.Find("Engine").GetComponent<gamelogic_engine>();
@@ -42,7 +42,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B19_ProgressSavedAtQuitIsThereAtTheNextLaunch()
+    public void ProgressSavedAtQuitIsThereAtTheNextLaunch()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
         try
@@ -85,7 +85,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B20_CharacterSelectTitleEffectMenuGirlAndHighScoreRunner()
+    public void CharacterSelectTitleEffectMenuGirlAndHighScoreRunner()
     {
         Session s = Launch.GamePlay();
         // High-score runner: the jump, then the run once the jump passes 95%.
@@ -122,7 +122,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B21_ScrollingTextureLetterSpacingAndFrameRate()
+    public void ScrollingTextureLetterSpacingAndFrameRate()
     {
         Session s = Launch.GamePlay();
         Assert.Equal(60, Application.targetFrameRate);
@@ -143,7 +143,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B21_EffectsRemoveThemselvesAndTheSkateboardPoseIsReappliedAfter02s()
+    public void EffectsRemoveThemselvesAndTheSkateboardPoseIsReappliedAfter02s()
     {
         Session s = Launch.GamePlay();
         Controller player = Controller.instance;
@@ -180,7 +180,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B22_TheDemosDragTheCubeToggleAndJumpThePlayersAndLoadGamePlay()
+    public void TheDemosDragTheCubeToggleAndJumpThePlayersAndLoadGamePlay()
     {
         Session s = new Session();
         s.Do("load Demo");

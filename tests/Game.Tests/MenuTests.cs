@@ -5,8 +5,8 @@ using System.IO;
 using com.games.apps.main;
 using Xunit;
 
-// The menus, the tutorial and the progression (A13, B1-B17, the settings) through the scene the
-// start builds, then the GUI rules those jobs rest on.
+// The menus, the tutorial, the progression and the settings through the scene the start builds,
+// then the GUI rules they rest on.
 public class MenuTests
 {
     // A button of the home page or a panel: pressed, and its action run once the press has played.
@@ -438,7 +438,7 @@ public class MenuTests
         }
     }
 
-    // The rules under those jobs.
+    // The rules under the menus and the progression.
 
     [Fact]
     public void Missions_Level30IsTheLastAndStaysFinishedAtTheNextLaunch()

@@ -3,8 +3,8 @@ using System;
 using System.Linq;
 using Xunit;
 
-// The run (A1-A12, A14-A16) through the scene the start builds, then the rules those jobs rest
-// on: the track, the score and the close of a run.
+// The run through the scene the start builds, then the rules it rests on: the track, the score
+// and the close of a run.
 public class RunTests
 {
     // A run started from the home page by a player past the tutorial, with this saved progress.

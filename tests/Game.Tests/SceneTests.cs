@@ -5,9 +5,8 @@ using System.IO;
 using com.games.apps.main;
 using Xunit;
 
-// The scene the start builds, and the jobs that rest on it alone: native life requests (B18),
-// saved progress (B19), the menu characters (B20), the small utilities (B21) and the demo scripts
-// on their own objects (B22).
+// The scene the start builds, and what rests on it alone: native life requests, saved progress,
+// the menu characters, the small utilities and the demo scripts on their own objects.
 public class SceneTests
 {
     [Fact]

@@ -2,9 +2,9 @@ using UnityEngine;
 using com.games.apps.main;
 using Xunit;
 
-// The slips mended in the first commit's files (issue 7), each through the scene the start builds;
-// every test here fails on the first commit's behaviour.
-public class SlipTests
+// Rules of the run, the tutorial and the trophy reports, each through the scene the start builds:
+// a power's countdown, side hits, the arrow keys, the hover bike's start effect, a report retried.
+public class RuleTests
 {
     // A run started by a player past the consent, with the tutorial on or off and a hover bike.
     static Session Run(bool tutorial)

@@ -13,8 +13,8 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
         internal virtual Vector3 Center(Vector3 position) { return position; }
-        internal virtual Vector3 Size() { return lossy(Vector3.one); }
-        internal Vector3 lossy(Vector3 size)
+        internal virtual Vector3 Size() { return Scaled(Vector3.one); }
+        internal Vector3 Scaled(Vector3 size)
         {
             Vector3 s = transform.lossyScale;
             return new Vector3(size.x * Mathf.Abs(s.x), size.y * Mathf.Abs(s.y), size.z * Mathf.Abs(s.z));
@@ -37,7 +37,7 @@ namespace UnityEngine
         public Vector3 center;
         public Vector3 size = Vector3.one;
         internal override Vector3 Center(Vector3 position) { return position + transform.rotation * Vector3.Scale(transform.lossyScale, center); }
-        internal override Vector3 Size() { return lossy(size); }
+        internal override Vector3 Size() { return Scaled(size); }
     }
 
     public class ControllerColliderHit
@@ -106,7 +106,7 @@ namespace UnityEngine
             List<Collider> list = new List<Collider>();
             foreach (GameObject go in Host.objects.ToArray())
                 if (go.activeInHierarchy)
-                    foreach (Component c in go.components) if (c is Collider k && k.enabled) list.Add(k);
+                    foreach (Component c in go.components) if (c is Collider collider && collider.enabled) list.Add(collider);
             return list;
         }
 

@@ -41,12 +41,12 @@ public class Session
 
     public string Do(string command)
     {
-        string[] w = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0) return "";
+        string[] words = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return "";
         int errors = Host.Errors.Count, unbuilt = Host.Unbuilt.Count, urls = Application.openedURLs.Count;
         int calls = Math.Min(callsPrinted, MainPanelActivity.calls.Count);
         string result;
-        try { result = Run(w); }
+        try { result = Run(words); }
         catch (Exception) { return "usage: key NAME | swipe left|right|up|down | tap N | wait SECONDS | click OBJECT METHOD [ARG] | gui N | load LEVEL | look OBJECT | native NAME VALUE... | show | quit"; }
         // What came of it beside the screen: levels not built, the native activity's calls, the
         // addresses opened, and script exceptions (Unity logs them and goes on), each once with its count.
@@ -76,12 +76,12 @@ public class Session
         return lines;
     }
 
-    string Run(string[] w)
+    string Run(string[] words)
     {
-        switch (w[0])
+        switch (words[0])
         {
             case "key": // down for one frame; the runner acts on it at the next physics step
-                Input.PressKey(Keys[w[1].ToLowerInvariant()]);
+                Input.PressKey(Keys[words[1].ToLowerInvariant()]);
                 Host.Step();
                 Host.Step();
                 return Status();
@@ -89,14 +89,14 @@ public class Session
                 Vector3 centre = new Vector3(Screen.width / 2, Screen.height / 2);
                 Input.SetMouse(centre, true);
                 Host.Step();
-                Input.SetMouse(centre + Swipes[w[1]], true);
+                Input.SetMouse(centre + Swipes[words[1]], true);
                 Host.Step();
-                Input.SetMouse(centre + Swipes[w[1]], false);
+                Input.SetMouse(centre + Swipes[words[1]], false);
                 Host.Step();
                 return Status();
             case "tap": // N quick taps at the centre (two within 0.3 s make a double tap)
                 Vector3 point = new Vector3(Screen.width / 2, Screen.height / 2);
-                for (int i = int.Parse(w[1]); i > 0; i--)
+                for (int i = int.Parse(words[1]); i > 0; i--)
                 {
                     Input.SetMouse(point, true);
                     Host.Step();
@@ -106,25 +106,25 @@ public class Session
                 Host.Step();
                 return Status();
             case "wait":
-                Host.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
+                Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
                 return Status();
             case "click": // a UI button: its handler called by message, as the UI does, between two frames
                 Host.Step(); // what has just appeared starts before it can be pressed
-                GameObject target = GameObject.Find(w[1]);
-                if (target == null) return "no active object " + w[1];
-                if (target.GetComponent<StoreManagerScript>() != null) return w[1] + " takes its messages from the billing service, not from a button";
-                return Frame(() => target.SendMessage(w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null));
+                GameObject target = GameObject.Find(words[1]);
+                if (target == null) return "no active object " + words[1];
+                if (target.GetComponent<StoreManagerScript>() != null) return words[1] + " takes its messages from the billing service, not from a button";
+                return Frame(() => target.SendMessage(words[2], words.Length > 3 ? string.Join(" ", words, 3, words.Length - 3) : null));
             case "gui": // the nth button drawn by OnGUI, pressed at the next pass
-                GUI.Press(int.Parse(w[1]));
+                GUI.Press(int.Parse(words[1]));
                 return Frame(() => { });
             case "load": // a scene opened by name, as the editor opens it
-                return Frame(() => Application.LoadLevel(w[1]));
+                return Frame(() => Application.LoadLevel(words[1]));
             case "look":
-                GameObject found = Host.FindAny(w[1]);
-                return found == null ? "no object " + w[1] : Inspector.Show(found);
+                GameObject found = Host.FindAny(words[1]);
+                return found == null ? "no object " + words[1] : Inspector.Show(found);
             case "native": // what the native activity answers NAME with from now on
-                MainPanelActivity.answers[w[1]] = Answer(w[1], w);
-                return "native " + w[1] + " answers " + string.Join(" ", w, 2, w.Length - 2);
+                MainPanelActivity.answers[words[1]] = Answer(words[1], words);
+                return "native " + words[1] + " answers " + string.Join(" ", words, 2, words.Length - 2);
             case "show":
                 return "level " + (Application.loadedLevelName == "" ? "(first scene)" : Application.loadedLevelName)
                     + "\nui: " + Texts() + "\nrun: " + Status() + "\npowers: " + Powers()
@@ -135,7 +135,7 @@ public class Session
                 PlayerPrefs.Save();
                 return "progress saved";
         }
-        throw new ArgumentException(w[0]);
+        throw new ArgumentException(words[0]);
     }
 
     // Does the action and runs a frame, and one more if it loaded a level, for its scripts to start.
@@ -150,19 +150,19 @@ public class Session
 
     // A typed answer: a bool for isLogin, a number for getInterval; for the arrays, the entries
     // ("AppID##score##name##url" and the like), a word without "##" going on the entry before it.
-    static object Answer(string name, string[] w)
+    static object Answer(string name, string[] words)
     {
         switch (name)
         {
-            case "isLogin": return bool.Parse(w[2]);
-            case "getInterval": return int.Parse(w[2]);
+            case "isLogin": return bool.Parse(words[2]);
+            case "getInterval": return int.Parse(words[2]);
             case "getFriendsArray":
             case "getScoreArray":
             case "getRequestArray":
                 List<string> entries = new List<string>();
-                for (int i = 2; i < w.Length; i++)
-                    if (w[i].Contains("##") || entries.Count == 0) entries.Add(w[i]);
-                    else entries[entries.Count - 1] += " " + w[i];
+                for (int i = 2; i < words.Length; i++)
+                    if (words[i].Contains("##") || entries.Count == 0) entries.Add(words[i]);
+                    else entries[entries.Count - 1] += " " + words[i];
                 return entries.ToArray();
         }
         throw new ArgumentException(name);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO;
+using System.Reflection;
 using Xunit;
 
 // The engine stand-in is static (one scene at a time), so the tests run one after another.
@@ -11,9 +12,18 @@ static class Launch
     public static Session GamePlay(string prefsPath = null)
     {
         gamelogic_engine.show_fulladscounter = 0; // closed runs, counted from 0 in a new process
+        NewProcessTunnels();
         Session s = new Session(prefsPath);
         s.Do("click Engine Privacy_Accept_Btn");
         return s;
+    }
+
+    // Collision_Test's statics (the tunnels the runner is in, a train roof touched) as a new
+    // process has them: a run that ended inside a tunnel would otherwise leave them to the next test.
+    static void NewProcessTunnels()
+    {
+        foreach (FieldInfo f in typeof(Collision_Test).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
     }
 
     // A launch brought to the home page as a player does: privacy accepted, story skipped.
@@ -47,6 +57,7 @@ static class Launch
     {
         string path = Prefs(saved);
         gamelogic_engine.show_fulladscounter = 0;
+        NewProcessTunnels();
         Session s = new Session(path);
         File.Delete(path);
         return s;

@@ -5,13 +5,12 @@ using System.IO;
 using com.games.apps.main;
 using Xunit;
 
-// The scene the start builds, and the jobs that rest on it alone: native life requests (B18),
-// saved progress (B19), the menu characters (B20), the small utilities (B21) and the demo scripts
-// on their own objects (B22).
+// The scene the start builds, and what rests on it alone: native life requests, saved progress,
+// the menu characters, the small utilities and the demo scripts on their own objects.
 public class SceneTests
 {
     [Fact]
-    public void B18_LifeRequestsAreDeletedOnceAndTheSentLivesStopAt20()
+    public void LifeRequestsAreDeletedOnceAndTheSentLivesStopAt20()
     {
         Session s = new Session();
         gamelogic_engine engine = GameObject.Find("Engine").GetComponent<gamelogic_engine>();
@@ -42,7 +41,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B19_ProgressSavedAtQuitIsThereAtTheNextLaunch()
+    public void ProgressSavedAtQuitIsThereAtTheNextLaunch()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
         try
@@ -85,7 +84,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B20_CharacterSelectTitleEffectMenuGirlAndHighScoreRunner()
+    public void CharacterSelectTitleEffectMenuGirlAndHighScoreRunner()
     {
         Session s = Launch.GamePlay();
         // High-score runner: the jump, then the run once the jump passes 95%.
@@ -122,7 +121,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B21_ScrollingTextureLetterSpacingAndFrameRate()
+    public void ScrollingTextureLetterSpacingAndFrameRate()
     {
         Session s = Launch.GamePlay();
         Assert.Equal(60, Application.targetFrameRate);
@@ -143,7 +142,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B21_EffectsRemoveThemselvesAndTheSkateboardPoseIsReappliedAfter02s()
+    public void EffectsRemoveThemselvesAndTheSkateboardPoseIsReappliedAfter02s()
     {
         Session s = Launch.GamePlay();
         Controller player = Controller.instance;
@@ -180,7 +179,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void B22_TheDemosDragTheCubeToggleAndJumpThePlayersAndLoadGamePlay()
+    public void TheDemosDragTheCubeToggleAndJumpThePlayersAndLoadGamePlay()
     {
         Session s = new Session();
         s.Do("load Demo");

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Popup for a completed achievement task. Near the end of its animation it fades out, destroys
-/// itself and sets istaskdone on Achivements.instanc.
+/// itself and sets istaskdone on Achivements.instance.
 /// </summary>
 public class AchivementDone : MonoBehaviour {
 	[System.Serializable]
@@ -17,7 +17,7 @@ public class AchivementDone : MonoBehaviour {
 	/// <summary>
 	/// Start overwrites this with each new popup, so it refers to the latest one.
 	/// </summary>
-	public static AchivementDone instancAchive;
+	public static AchivementDone instance;
 	/// <summary>
 	/// Keeps Update from starting FadeOut more than once for this popup.
 	/// </summary>
@@ -27,7 +27,7 @@ public class AchivementDone : MonoBehaviour {
 
 			// Use this for initialization
 			void Start () {
-			instancAchive = this;
+			instance = this;
 			targetPos=new Vector3 (0, 450, 0);
 
 	}
@@ -72,7 +72,7 @@ public class AchivementDone : MonoBehaviour {
 		// Destroy takes effect at the end of the frame, so the lines below still run in this step
 		// of the coroutine.
 		Destroy(gameObject);
-		Achivements.instanc.istaskdone=true;
+		Achivements.instance.istaskdone=true;
 		fadeStarted=false;
 		
 		}

@@ -146,7 +146,7 @@ public class Achivements : MonoBehaviour
     /// <summary>
     /// Set in OnEnable, so it points at the most recently enabled panel.
     /// </summary>
-    public static Achivements instanc;
+    public static Achivements instance;
     // Achivement Progress Incomplete UI
     public GameObject AchivementsFinish;
     public GameObject AchivementsPending;
@@ -227,7 +227,7 @@ public class Achivements : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        instanc = this;
+        instance = this;
         istaskdone = true;
         // The balance is re-read on each open, so the skip buttons charge against the saved coin
         // total.

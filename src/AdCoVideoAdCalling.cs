@@ -33,13 +33,13 @@ public class AdCoVideoAdCalling : MonoBehaviour {
 	void OnEnable()
 	{
 		gamelogic_engine.onClicked += updateRewardButton;
-		gamelogic_engine.ShowReward += RewardRecieved;
+		gamelogic_engine.ShowReward += RewardReceived;
 		
 	}
 	void OnDisable()
 	{
 		gamelogic_engine.onClicked -= updateRewardButton;
-		gamelogic_engine.ShowReward -= RewardRecieved;
+		gamelogic_engine.ShowReward -= RewardReceived;
 	}
 
 	/// <summary>
@@ -77,15 +77,15 @@ public class AdCoVideoAdCalling : MonoBehaviour {
 
 
 	
-	public void RewardRecieved()
+	public void RewardReceived()
 	{
 
 		
 		// The flag is cleared before the prompt opens, so a repeated ShowReward for the same
 		// reward does not open it again.
-		if(gamelogic_engine.is_RewardRecieved)
+		if(gamelogic_engine.is_RewardReceived)
 		{
-			gamelogic_engine.is_RewardRecieved=false;
+			gamelogic_engine.is_RewardReceived=false;
 			VideoAddCongoPrompt.SetActive (true);
 
 			// The amount is held here and only added to the saved "Coin" total when a confirm

@@ -103,7 +103,7 @@ public class AnimationManager : MonoBehaviour {
 	void Start()
 	{
 		controller = GetComponent<Controller>();
-		// This is the baseline for the speed ratio used by turns and ScooterFinsh. Reset captures
+		// This is the baseline for the speed ratio used by turns and ScooterFinish. Reset captures
 		// it again.
 		default_Speed_Run = GameAttribute.gameAttribute.speed;
 		animationState = HomeRunning;
@@ -352,7 +352,7 @@ public class AnimationManager : MonoBehaviour {
 	}//End JumpLoop
 	
 	
-	public void ScooterFinsh()
+	public void ScooterFinish()
 	{
 		animation.Play(scooterfinish.animation.name);
 		// Playback speed is the current game speed over the baseline, times the clip's own speed.

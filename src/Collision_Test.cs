@@ -48,7 +48,7 @@ public class Collision_Test : MonoBehaviour
     {
 
     }
-    public void PlayerHit1()
+    public void PlayerHit()
     {
         // Hits are ignored unless iscol is set; PlayerHitExit clears it.
         if (!iscol)
@@ -68,14 +68,14 @@ public class Collision_Test : MonoBehaviour
         switch (col_with)
         {
             case CollideWith.Barrier:
-                Achivements.instanc.Mission_Dodge_Barrier++;
-                Achivements.instanc.Onerun_Mission_Dodge++;
+                Achivements.instance.Mission_Dodge_Barrier++;
+                Achivements.instance.Onerun_Mission_Dodge++;
                 break;
             case CollideWith.TaTa_407:
-                Achivements.instanc.Onerun_Mission_BumpedTrain++;
+                Achivements.instance.Onerun_Mission_BumpedTrain++;
                 break;
             case CollideWith.Box:
-                Achivements.instanc.Mission_Bump_Boxes++;
+                Achivements.instance.Mission_Bump_Boxes++;
                 break;
             case CollideWith.Train_Roof:
                 istraintouch = true;
@@ -99,8 +99,8 @@ public class Collision_Test : MonoBehaviour
             case CollideWith.Tata_407_Jump:
                 if (!istraintouch)
                 {
-                    Achivements.instanc.Mission_Jump_Train++;
-                    Achivements.instanc.Onerun_Mission_Jump_Trains++;
+                    Achivements.instance.Mission_Jump_Train++;
+                    Achivements.instance.Onerun_Mission_Jump_Trains++;
                 }
                 break;
             case CollideWith.Road:

@@ -68,7 +68,7 @@ public class Controller : MonoBehaviour
             // iscol is set first so OnControllerColliderHit does not report the same obstacle a
             // second time.
             col.GetComponent<Collision_Test>().iscol = true;
-            col.GetComponent<Collision_Test>().PlayerHit1();          
+            col.GetComponent<Collision_Test>().PlayerHit();          
         }
        
     }
@@ -88,7 +88,7 @@ public class Controller : MonoBehaviour
             if(!hit.transform.GetComponent<Collision_Test>().iscol)
             {
                 hit.transform.GetComponent<Collision_Test>().iscol = true;
-                hit.transform.GetComponent<Collision_Test>().PlayerHit1();
+                hit.transform.GetComponent<Collision_Test>().PlayerHit();
             }
         }
     }
@@ -582,8 +582,8 @@ public class Controller : MonoBehaviour
         // Random.Range with ints excludes the upper bound, so the jump variant is 0 to 3.
         AnimationManager.random_jump = UnityEngine.Random.Range(0, 4);
         animationManager.animationState = animationManager.Jump;
-        Achivements.instanc.MissionJump++;
-        Achivements.instanc.Onerun_Mission_Jump++;
+        Achivements.instance.MissionJump++;
+        Achivements.instance.Onerun_Mission_Jump++;
     }
 
     void SecondJump()
@@ -778,11 +778,11 @@ public class Controller : MonoBehaviour
                 animation.Stop();
                 is_jump = false;
                 animationManager.animationState = animationManager.Roll;
-                Achivements.instanc.Mission_Roll++;
-                Achivements.instanc.Onerun_Mission_Roll++;
+                Achivements.instance.Mission_Roll++;
+                Achivements.instance.Onerun_Mission_Roll++;
                 if(positionStand == Position.Middle)
                 {
-                    Achivements.instanc.Mission_Roll_Middle_lane++;
+                    Achivements.instance.Mission_Roll_Middle_lane++;
                 }
                 SoundManager.instance.PlayingSound("Roll");
             }
@@ -1489,7 +1489,7 @@ public class Controller : MonoBehaviour
         }
         if (!isRocket && !isHeadStart)
         {
-            animationManager.animationState = animationManager.ScooterFinsh;
+            animationManager.animationState = animationManager.ScooterFinish;
         }
         
         ScooterDeactivate();
@@ -1511,14 +1511,14 @@ public class Controller : MonoBehaviour
         if (isscootercrash)
         {
             initEffect(HoverMachineBlast_Particle);
-            Achivements.instanc.Mission_Hoverbike_Use_Crashing++;
+            Achivements.instance.Mission_Hoverbike_Use_Crashing++;
             isscootercrash = false;
         }
         else
         {
             initEffect(HoverMachineEnd_Particle);
-            Achivements.instanc.Mission_Hoverbike_Use_withoutcrashing++;
-            Achivements.instanc.Onerun_Mission_Hoverbike_Use_withoutcrashing++;
+            Achivements.instance.Mission_Hoverbike_Use_withoutcrashing++;
+            Achivements.instance.Onerun_Mission_Hoverbike_Use_withoutcrashing++;
         }
         timeScooter = 0;
         GUIManager.PowerActive--;
@@ -1534,7 +1534,7 @@ public class Controller : MonoBehaviour
     /// </summary>
     void DestroyScooter()
     {
-        Achivements.instanc.Mission_Hoverbike_Use_Crashing++;
+        Achivements.instance.Mission_Hoverbike_Use_Crashing++;
         isscootercrash = false;
         ScooterDeactivate();
         isScooter = false;

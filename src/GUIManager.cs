@@ -63,7 +63,7 @@ public class GUIManager : MonoBehaviour
 
     void Start()
     {
-        Achivements.instanc.LoadData();
+        Achivements.instance.LoadData();
         SoundManager.instance.music.mute = PlayerPrefs.GetInt("music", 1) == 0;
         // The story opens on a first launch, which has the tutorial not saved yet.
         if (!PlayerPrefs.HasKey("istutorial"))
@@ -232,7 +232,7 @@ public class GUIManager : MonoBehaviour
     void Upgrade()
     {
         HomePage.SetActive(false);
-        Shop.GetComponent<Shop1>().ScripDeliver();
+        Shop.GetComponent<Shop1>().ShowLastPanel();
     }
 
     void Upgrade_Back()
@@ -317,7 +317,7 @@ public class GUIManager : MonoBehaviour
         }
         else
         {
-            Shop.GetComponent<Shop1>().ScripDeliver();
+            Shop.GetComponent<Shop1>().ShowLastPanel();
         }
     }
 
@@ -366,14 +366,14 @@ public class GUIManager : MonoBehaviour
         }
         PlayerPrefs.SetInt("Current_TaskLevel", Current_TaskLevel - bonus);
         // Enabling the panel again assigns the new tasks; their done flags and the bar start empty.
-        foreach (Achivements.Achivement a in Achivements.instanc.achivment)
+        foreach (Achivements.Achivement a in Achivements.instance.achivment)
         {
             a.Task_Done = 0;
         }
-        Achivements.instanc.Progress_Bar.GetComponent<Image>().fillAmount = 0f;
-        Achivements.instanc.Percent_Text.GetComponent<Text>().text = "0 %";
-        Achivements.instanc.gameObject.SetActive(false);
-        Achivements.instanc.gameObject.SetActive(true);
+        Achivements.instance.Progress_Bar.GetComponent<Image>().fillAmount = 0f;
+        Achivements.instance.Percent_Text.GetComponent<Text>().text = "0 %";
+        Achivements.instance.gameObject.SetActive(false);
+        Achivements.instance.gameObject.SetActive(true);
     }
 
     // After a skip: the skip's coin count finishes (and saves) before the panel is enabled again.

@@ -47,9 +47,9 @@ public class GameController : MonoBehaviour
             }
             else
             {
-                // ran picks snow (0) or rain (1); Rain_Stop fades the one it names.
-                Snow_n_Rain.ran = Random.Range(0, 2);
-                if (Snow_n_Rain.ran == 0) Snow_n_Rain.instance.Snow_Start();
+                // weatherKind picks snow (0) or rain (1); Rain_Stop fades the one it names.
+                Snow_n_Rain.weatherKind = Random.Range(0, 2);
+                if (Snow_n_Rain.weatherKind == 0) Snow_n_Rain.instance.Snow_Start();
                 else Snow_n_Rain.instance.Rain_Start();
             }
             CarLight carLight = GameObject.Find("SettingMaterial").GetComponent<CarLight>();
@@ -65,7 +65,7 @@ public class GameController : MonoBehaviour
             return;
         }
         Controller controller = Controller.instance;
-        Achivements achievements = Achivements.instanc;
+        Achivements achievements = Achivements.instance;
         float run = ga.speed * Time.deltaTime;
         ga.distance += run;
         ga.score += run * (GUIManager.Current_TaskLevel + 1);
@@ -136,11 +136,11 @@ public class GameController : MonoBehaviour
         if ((int)ga.score > GameData.LoadHighScore())
         {
             GameData.SaveHighScore((int)ga.score);
-            Achivements.instanc.Mission_Beat_HighScore++;
+            Achivements.instance.Mission_Beat_HighScore++;
         }
         // The powers end first: a hover bike still running counts its crash before the save.
         Controller.instance.Reset();
-        Achivements.instanc.Achivement_Reset();
+        Achivements.instance.Achivement_Reset();
         Objectives.Reset();
         gamelogic_engine.show_fulladscounter++;
 

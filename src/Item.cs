@@ -57,7 +57,7 @@ public class Item : MonoBehaviour
         if (Controller.instance.isRocket)
         {
             Coin_Pitch += 0.05f;
-            Jetpack_Coin_Sound_Manager.instance.TimerStrat(true, 0.3f);
+            Jetpack_Coin_Sound_Manager.instance.TimerStart(true, 0.3f);
         }
         else
         {
@@ -69,7 +69,7 @@ public class Item : MonoBehaviour
     public void ItemGet()
     {
         Controller c = Controller.instance;
-        Achivements a = Achivements.instanc;
+        Achivements a = Achivements.instance;
         switch (typeItem)
         {
             case TypeItem.Coin:
@@ -145,7 +145,7 @@ public class Item : MonoBehaviour
             (Instantiate(particle, Controller.instance.transform.position, Quaternion.identity) as GameObject).transform.parent = Controller.instance.transform;
         }
         GUIManager.PowerActive++;
-        Achivements.instanc.Mission_Hoverbike_use++;
+        Achivements.instance.Mission_Hoverbike_use++;
         Controller.instance.Scooter(PlayerPrefs.GetFloat("ItemScooter", 15f));
     }
 }

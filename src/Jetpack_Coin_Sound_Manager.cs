@@ -27,7 +27,7 @@ public class Jetpack_Coin_Sound_Manager : MonoBehaviour {
 		}
 	}
 
-	public void TimerStrat(bool iscollect, float timer) {
+	public void TimerStart(bool iscollect, float timer) {
 		isCoinCollect = iscollect;
 		Timer = timer;
 	}

@@ -816,7 +816,7 @@ public class Objectives : MonoBehaviour
                 break;
             case TypeObjective.Score_without_Coins:
                 //Check For Achivemetns
-                Progress = Achivements.instanc.Onerun_Mission_Score_Without_Coins;
+                Progress = Achivements.instance.Onerun_Mission_Score_Without_Coins;
                 Total_Complete = 0;
                 for (int i = 0; i < Achiv_7.Length; i++)
                 {

@@ -315,8 +315,8 @@ public class PowerupsHandler : MonoBehaviour
 		// Runs after CoinUpdate but before SaveCoin, so LoadCoin still returns the pre-upgrade
 		// balance; the difference is the price just spent. Moving SaveCoin above this line would
 		// add zero to the mission total.
-		Achivements.instanc.Mission_Spend_Coins += GameData.LoadCoin() - this.coin;
-		GameData.SaveMission_Spend_Coins(Achivements.instanc.Mission_Spend_Coins);
+		Achivements.instance.Mission_Spend_Coins += GameData.LoadCoin() - this.coin;
+		GameData.SaveMission_Spend_Coins(Achivements.instance.Mission_Spend_Coins);
 		GameData.SaveCoin(this.coin);
 	}
 
@@ -358,8 +358,8 @@ public class PowerupsHandler : MonoBehaviour
 			this.coin -= this.powers[num].Price;
 			Coin_Key_Details.instance.CoinUpdate(this.coin);
 			this.Total_Headstart++;
-			Achivements.instanc.Mission_Spend_Coins += this.powers[num].Price;
-			GameData.SaveMission_Spend_Coins(Achivements.instanc.Mission_Spend_Coins);
+			Achivements.instance.Mission_Spend_Coins += this.powers[num].Price;
+			GameData.SaveMission_Spend_Coins(Achivements.instance.Mission_Spend_Coins);
 			this.powers[num].Avialable_Power.GetComponent<Text>().text = string.Empty + this.Total_Headstart;
 			GameData.SaveCoin(this.coin);
 			GameData.SaveHeadstart(this.Total_Headstart);
@@ -389,8 +389,8 @@ public class PowerupsHandler : MonoBehaviour
 			this.coin -= this.powers[num].Price;
 			Coin_Key_Details.instance.CoinUpdate(this.coin);
 			this.Total_5XMultiplier++;
-			Achivements.instanc.Mission_Spend_Coins += this.powers[num].Price;
-			GameData.SaveMission_Spend_Coins(Achivements.instanc.Mission_Spend_Coins);
+			Achivements.instance.Mission_Spend_Coins += this.powers[num].Price;
+			GameData.SaveMission_Spend_Coins(Achivements.instance.Mission_Spend_Coins);
 			this.powers[num].Avialable_Power.GetComponent<Text>().text = string.Empty + this.Total_5XMultiplier;
 			GameData.SaveCoin(this.coin);
 			GameData.Save5XMultiplier(this.Total_5XMultiplier);
@@ -420,8 +420,8 @@ public class PowerupsHandler : MonoBehaviour
 			this.coin -= this.heart_purchase.Price;
 			Coin_Key_Details.instance.CoinUpdate(this.coin);
 			this.Total_Heart++;
-			Achivements.instanc.Mission_Spend_Coins += this.heart_purchase.Price;
-			GameData.SaveMission_Spend_Coins(Achivements.instanc.Mission_Spend_Coins);
+			Achivements.instance.Mission_Spend_Coins += this.heart_purchase.Price;
+			GameData.SaveMission_Spend_Coins(Achivements.instance.Mission_Spend_Coins);
 			this.heart_purchase.Avialable_Power.GetComponent<Text>().text = string.Empty + this.Total_Heart;
 			GameData.SaveCoin(this.coin);
 			GameData.SaveKey(this.Total_Heart);

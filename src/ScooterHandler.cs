@@ -216,8 +216,8 @@ public class ScooterHandler : MonoBehaviour
 		PlayerPrefs.SetFloat (PowerName, duration);
 		// Must run before SaveCoin, because the amount spent is the saved coins minus the new
 		// balance, e.g. 1200 - 700 adds 500.
-		Achivements.instanc.Mission_Spend_Coins += GameData.LoadCoin () - coin;
-		GameData.SaveMission_Spend_Coins (Achivements.instanc.Mission_Spend_Coins);
+		Achivements.instance.Mission_Spend_Coins += GameData.LoadCoin () - coin;
+		GameData.SaveMission_Spend_Coins (Achivements.instance.Mission_Spend_Coins);
 		GameData.SaveCoin (coin);
 	}
 
@@ -248,10 +248,10 @@ public class ScooterHandler : MonoBehaviour
 			coin = coin - Scooter_Price;
 			Coin_Key_Details.instance.CoinUpdate (coin);
 			TotalScooter = TotalScooter + 1;
-			Achivements.instanc.Mission_Spend_Coins += Scooter_Price;
-			Achivements.instanc.Mission_HoverBike_Purchase++;
-			GameData.SaveMission_HoverBike_Purchase (Achivements.instanc.Mission_HoverBike_Purchase);
-			GameData.SaveMission_Spend_Coins (Achivements.instanc.Mission_Spend_Coins);
+			Achivements.instance.Mission_Spend_Coins += Scooter_Price;
+			Achivements.instance.Mission_HoverBike_Purchase++;
+			GameData.SaveMission_HoverBike_Purchase (Achivements.instance.Mission_HoverBike_Purchase);
+			GameData.SaveMission_Spend_Coins (Achivements.instance.Mission_Spend_Coins);
 			Avialable_Scooter.GetComponent<Text> ().text = "" + TotalScooter;
 			GameData.SaveCoin (coin);
 			// The scooter count is stored through SaveGetFriend and read back by LoadFriend in

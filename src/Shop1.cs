@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Switches between the boost and store panels. lastPanel records which one ScripDeliver reopens: 0
+/// Switches between the boost and store panels. lastPanel records which one ShowLastPanel reopens: 0
 /// for boost, 1 for store.
 /// </summary>
 public class Shop1 : MonoBehaviour
@@ -36,7 +36,7 @@ public class Shop1 : MonoBehaviour
 		Store_btn.SetActive(false);
 		Boost_btn.SetActive(false);
 	}
-	public void ScripDeliver()
+	public void ShowLastPanel()
 	{
 		// The toggle button shown is always the one leading to the other panel.
 		if(lastPanel==0)

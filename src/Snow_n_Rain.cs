@@ -10,7 +10,7 @@ public class Snow_n_Rain : MonoBehaviour
 	public GameObject Main_Camera;
 	public GameObject Snow_Camera;
 	public bool isSnowEnd;
-	public static int ran;
+	public static int weatherKind;
 	public static Snow_n_Rain instance;
 
 	// Use this for initialization
@@ -37,16 +37,16 @@ public class Snow_n_Rain : MonoBehaviour
 
 	public void Rain_Stop ()
 	{
-		// The static ran picks which effect fades: 0 is snow, 1 is rain, and any other value does
+		// The static weatherKind picks which effect fades: 0 is snow, 1 is rain, and any other value does
 		// nothing. Stopping before restarting keeps repeated calls to a single fade, and a fade-in
 		// still running is stopped so the two do not cancel each other out.
-		if (ran == 0) {
+		if (weatherKind == 0) {
 			StopCoroutine ("SnowStart");
 			StopCoroutine ("SnowEnd");
 			StartCoroutine ("SnowEnd");
 			isSnowEnd = true;
 			transform.GetChild (1).gameObject.SetActive (false);
-		} else if (ran == 1) {
+		} else if (weatherKind == 1) {
 			StopCoroutine ("RainStart");
 			StopCoroutine ("RainEnd");
 			StartCoroutine ("RainEnd");

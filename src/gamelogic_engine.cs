@@ -95,7 +95,7 @@ public class gamelogic_engine : MonoBehaviour {
 	
 	/////// Rewarded ads/////////
 	public static bool is_reward_btn = false;
-	public static bool is_RewardRecieved = false;
+	public static bool is_RewardReceived = false;
 	public static event clickEvent ShowReward;
 	
 private void Awake() {
@@ -749,10 +749,10 @@ private void loggedIn(string msg)
 		// notified.
 		if(str=="1")
 		{
-			is_RewardRecieved=true;
+			is_RewardReceived=true;
 		}	
 		else{
-			is_RewardRecieved=false;
+			is_RewardReceived=false;
 		}
 		if (ShowReward != null) {										
 			ShowReward();

@@ -163,7 +163,7 @@ public class MenuTests
         Assert.Equal(1, GameData.Load5XMultiplier());
         Assert.Equal(1, GameData.LoadKey());
         Assert.Equal("1", Text("Boost_Panel/Headstart/Avialable_Power"));
-        Assert.Equal(6500, Achivements.instanc.Mission_Spend_Coins);
+        Assert.Equal(6500, Achivements.instance.Mission_Spend_Coins);
     }
 
     [Fact]
@@ -197,7 +197,7 @@ public class MenuTests
         Assert.Equal(1, GameData.LoadFriend());
         Assert.Equal(200, GameData.LoadCoin());
         Assert.Equal("200", Text("Boost_Panel/Coin_Key_Details/Coin_Text"));
-        Assert.Equal(1, Achivements.instanc.Mission_HoverBike_Purchase);
+        Assert.Equal(1, Achivements.instance.Mission_HoverBike_Purchase);
     }
 
     [Fact]
@@ -270,7 +270,7 @@ public class MenuTests
     {
         // Level 2: two tasks saved as done, and one jump short of "Jump 20 times".
         Session s = Launch.Saved("Current_TaskLevel", 2, "20", 1, "21", 1, "MissionJump", 19);
-        Assert.Equal(19, Achivements.instanc.MissionJump); // loaded at the start
+        Assert.Equal(19, Achivements.instance.MissionJump); // loaded at the start
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 0.5");
         s.Do("key up");
@@ -311,11 +311,11 @@ public class MenuTests
         s.Do("key up");
         s.Do("wait 1.5");
         s.Do("key up");
-        Assert.Equal(2, Achivements.instanc.Onerun_Mission_Jump);
+        Assert.Equal(2, Achivements.instance.Onerun_Mission_Jump);
         GameAttribute.gameAttribute.life = 0; // the last life lost
         s.Do("wait 0.1");
         s.Do("click GUI_Player SaveMe_Close_Btn");
-        Assert.Equal(0, Achivements.instanc.Onerun_Mission_Jump);
+        Assert.Equal(0, Achivements.instance.Onerun_Mission_Jump);
         Assert.Equal(7, GameData.LoadMissionJump());
     }
 
@@ -475,7 +475,7 @@ public class MenuTests
         Session s = Launch.Saved("Current_TaskLevel", 2, "20", 1);
         s.Do("click GUI_Player Play_Btn");
         s.Do("wait 0.5");
-        Achivements.instanc.Onerun_Mission_Coin = 200; // the run's 200th coin, as Item counts it
+        Achivements.instance.Onerun_Mission_Coin = 200; // the run's 200th coin, as Item counts it
         s.Do("wait 0.1");
         Assert.Null(GameObject.Find("Canvas/AchivementDone(Clone)"));
     }

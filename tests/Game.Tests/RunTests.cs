@@ -17,7 +17,7 @@ public class RunTests
 
     static Vector3 Me { get { return Controller.instance.transform.position; } }
     static GameAttribute Game { get { return GameAttribute.gameAttribute; } }
-    static Achivements Missions { get { return Achivements.instanc; } }
+    static Achivements Missions { get { return Achivements.instance; } }
 
     // Swipes to the lane at x and waits until the runner is there.
     static void Steer(Session s, float x)
@@ -395,7 +395,7 @@ public class RunTests
     {
         Session s = Run();
         s.Do("wait 1");
-        Transform weather = Snow_n_Rain.instance.transform.GetChild(Snow_n_Rain.ran);
+        Transform weather = Snow_n_Rain.instance.transform.GetChild(Snow_n_Rain.weatherKind);
         Assert.True(weather.gameObject.activeSelf);
         float rising = weather.GetComponent<ParticleEmitter>().maxEmission;
         s.Do("wait 1");

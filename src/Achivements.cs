@@ -1572,20 +1572,20 @@ public class Achivements : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the three slots with text, Target and type for task level i, and their saved done
+    /// Fills the three slots with text, Target and type for the task level, and their saved done
     /// flags. Levels outside 1 to 30 leave the slots' tasks unchanged.
     /// </summary>
-    void AchivementAssign(int i)
+    void AchivementAssign(int level)
     {
         // Every level reloads which of its tasks are saved as done, so a done task is not
         // evaluated again.
         for (int j = 0; j < achivment.Length; j++)
         {
-            achivment[j].Task_Done = PlayerPrefs.GetInt(i.ToString() + "" + j.ToString());
+            achivment[j].Task_Done = PlayerPrefs.GetInt(level.ToString() + "" + j.ToString());
             achivment[j].Done_Image.SetActive(achivment[j].Task_Done == 1);
             achivment[j].SkipBtn.SetActive(achivment[j].Task_Done == 0);
         }
-        if (i == 1)
+        if (level == 1)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1597,7 +1597,7 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.MissionCoin;
                         // Only the level 1 branch creates the save keys. Other levels read a
                         // missing key as 0.
-                        String key = i.ToString() + "" + j.ToString();
+                        String key = level.ToString() + "" + j.ToString();
                         // The first visit stores 0, so later GetInt reads find an explicit "not
                         // done".
                         if (!PlayerPrefs.HasKey(key))
@@ -1625,7 +1625,7 @@ public class Achivements : MonoBehaviour
                         achivment[j].Text.GetComponent<Text>().text = "Score 1000 points in one run";
                         achivment[j].Target = 1000;
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Score;
-                        String key1 = i.ToString() + "" + j.ToString();
+                        String key1 = level.ToString() + "" + j.ToString();
                         if (!PlayerPrefs.HasKey(key1))
                         {
                             PlayerPrefs.SetInt(key1, 0);
@@ -1651,7 +1651,7 @@ public class Achivements : MonoBehaviour
                         achivment[j].Text.GetComponent<Text>().text = "Pick up 2 powerups";
                         achivment[j].Target = 2;
                         achivment[j].typeachivement = TypeAchivement.MissionPowerups;
-                        String key2 = i.ToString() + "" + j.ToString();
+                        String key2 = level.ToString() + "" + j.ToString();
                         if (!PlayerPrefs.HasKey(key2))
                         {
                             PlayerPrefs.SetInt(key2, 0);
@@ -1675,14 +1675,14 @@ public class Achivements : MonoBehaviour
                 }
                 // The skip cost grows with the level. Level 1 costs 400 and level 30 costs 6200.
                 // One shared text shows the cost, which is the same for all three slots.
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                // The level label shows i + 1 followed by "X", for example "2X" at level 1.
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                // The level label shows level + 1 followed by "X", for example "2X" at level 1.
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 2)
+        else if (level == 2)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1706,13 +1706,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.MissionJump;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 3)
+        else if (level == 3)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1736,13 +1736,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Roll;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 4)
+        else if (level == 4)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1766,13 +1766,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Score;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 5)
+        else if (level == 5)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1796,13 +1796,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_HoverBike_Purchase;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 6)
+        else if (level == 6)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1826,13 +1826,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Magnet;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 7)
+        else if (level == 7)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1856,13 +1856,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_BumpedTrain;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 8)
+        else if (level == 8)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1886,13 +1886,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Roll;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 9)
+        else if (level == 9)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1916,13 +1916,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Jump_Train;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 10)
+        else if (level == 10)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1946,13 +1946,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.MissionCoin;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 11)
+        else if (level == 11)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -1976,13 +1976,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Bump_Boxes;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 12)
+        else if (level == 12)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2006,13 +2006,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Flytime;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 13)
+        else if (level == 13)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2036,13 +2036,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Coin;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 14)
+        else if (level == 14)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2066,13 +2066,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Sprint;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 15)
+        else if (level == 15)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2096,13 +2096,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Spend_Coins;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 16)
+        else if (level == 16)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2126,13 +2126,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_BumpedTrain;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 17)
+        else if (level == 17)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2156,13 +2156,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Magnet;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 18)
+        else if (level == 18)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2186,13 +2186,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.MissionPowerups;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 19)
+        else if (level == 19)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2216,13 +2216,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Coin_with_Magnet;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 20)
+        else if (level == 20)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2246,13 +2246,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Sprint;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 21)
+        else if (level == 21)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2276,13 +2276,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Heart;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 22)
+        else if (level == 22)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2306,13 +2306,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.MissionCoin;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 23)
+        else if (level == 23)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2336,13 +2336,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Roll;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 24)
+        else if (level == 24)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2366,13 +2366,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_HoverBike_Purchase;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 25)
+        else if (level == 25)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2396,13 +2396,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Hoverbike_Use_Crashing;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 26)
+        else if (level == 26)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2426,13 +2426,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Score;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 27)
+        else if (level == 27)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2456,13 +2456,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Coin_with_Magnet;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 28)
+        else if (level == 28)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2486,13 +2486,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Hoverbike_use;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 29)
+        else if (level == 29)
         {
             for (int j = 0; j < achivment.Length; j++)
             {
@@ -2516,13 +2516,13 @@ public class Achivements : MonoBehaviour
                         achivment[j].typeachivement = TypeAchivement.Mission_Heart;
                         break;
                 }
-                achivment[j].SkipAmount = (i + 1) * 200;
+                achivment[j].SkipAmount = (level + 1) * 200;
                 SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
             }
         }
 
-        else if (i == 30)
+        else if (level == 30)
         {
             // At level 30, a completed set shows the finished view instead of tasks. On the first
             // enable guimanager is still null, so the pending branch runs.
@@ -2558,9 +2558,9 @@ public class Achivements : MonoBehaviour
                             achivment[j].typeachivement = TypeAchivement.Onerun_Mission_Flytime;
                             break;
                     }
-                    achivment[j].SkipAmount = (i + 1) * 200;
+                    achivment[j].SkipAmount = (level + 1) * 200;
                     SkipAmount_Text.GetComponent<Text>().text = (achivment[j].SkipAmount).ToString() + " coins";
-                    Achivement_Level_Text.GetComponent<Text>().text = "" + (i + 1) + "X";
+                    Achivement_Level_Text.GetComponent<Text>().text = "" + (level + 1) + "X";
                 }
             }
         }

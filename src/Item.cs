@@ -68,55 +68,55 @@ public class Item : MonoBehaviour
 
     public void ItemGet()
     {
-        Controller c = Controller.instance;
-        Achivements a = Achivements.instance;
+        Controller controller = Controller.instance;
+        Achivements achievements = Achivements.instance;
         switch (typeItem)
         {
             case TypeItem.Coin:
                 // A coin the magnet caught already rang when it was caught.
                 if (!isMagnet) CoinSoundEffects();
                 GameAttribute.gameAttribute.coin++;
-                a.MissionCoin++;
-                a.Onerun_Mission_Coin++;
+                achievements.MissionCoin++;
+                achievements.Onerun_Mission_Coin++;
                 Objectives.OneRun_Coin++;
-                if (c.magnet.activeSelf) a.Mission_Coin_with_Magnet++;
-                else a.Mission_Coin_without_Magnet++;
+                if (controller.magnet.activeSelf) achievements.Mission_Coin_with_Magnet++;
+                else achievements.Mission_Coin_without_Magnet++;
                 Instantiate(effect, transform.position, Quaternion.identity);
                 break;
             case TypeItem.Magnet:
-                c.Magnet(duration);
-                a.Mission_Magnet++;
-                a.Onerun_Mission_Magnet++;
+                controller.Magnet(duration);
+                achievements.Mission_Magnet++;
+                achievements.Onerun_Mission_Magnet++;
                 break;
             case TypeItem.JumpDouble:
-                c.JumpDouble(duration);
-                if (c.positionStand == Controller.Position.Middle) Objectives.OneRun_DoubleJump_MiddleLane++;
+                controller.JumpDouble(duration);
+                if (controller.positionStand == Controller.Position.Middle) Objectives.OneRun_DoubleJump_MiddleLane++;
                 break;
             case TypeItem.Rocket:
-                c.Rocket(GameAttribute.gameAttribute.speed, duration);
-                a.Mission_JetPack++;
-                a.Onerun_Mission_Jetpack++;
+                controller.Rocket(GameAttribute.gameAttribute.speed, duration);
+                achievements.Mission_JetPack++;
+                achievements.Onerun_Mission_Jetpack++;
                 break;
             case TypeItem.Multiply:
                 // A 2X taken while one runs only restarts it, and it ends once: count it once.
-                if (c.isMultiply) GUIManager.PowerActive--;
-                c.Multiply(duration);
+                if (controller.isMultiply) GUIManager.PowerActive--;
+                controller.Multiply(duration);
                 break;
             case TypeItem.Sprint:
-                c.Sprint(GameAttribute.gameAttribute.speed * 1.5f, duration);
-                a.MissionSprint++;
-                a.Onerun_Mission_Sprint++;
+                controller.Sprint(GameAttribute.gameAttribute.speed * 1.5f, duration);
+                achievements.MissionSprint++;
+                achievements.Onerun_Mission_Sprint++;
                 break;
             case TypeItem.Slow:
                 // As with 2X: a Slow taken while one runs stops its countdown, so it ends once.
-                if (c.timeSlow > 0) GUIManager.PowerActive--;
-                c.Slow(GameAttribute.gameAttribute.speed, duration);
+                if (controller.timeSlow > 0) GUIManager.PowerActive--;
+                controller.Slow(GameAttribute.gameAttribute.speed, duration);
                 break;
             case TypeItem.Heart:
                 // A heart is one more key, the save-me currency.
                 GameData.SaveKey(GameData.LoadKey() + 1);
                 Coin_Key_Details.instance.KeyUpdate();
-                a.Mission_Heart++;
+                achievements.Mission_Heart++;
                 Objectives.OneRun_HeartPower++;
                 break;
             case TypeItem.Face:
@@ -128,7 +128,7 @@ public class Item : MonoBehaviour
         if (typeItem >= TypeItem.Magnet && typeItem <= TypeItem.Slow)
         {
             GUIManager.PowerActive++;
-            a.MissionPowerups++;
+            achievements.MissionPowerups++;
         }
         isMagnet = useAbsorb = false;
         gameObject.SetActive(false);

@@ -14,8 +14,8 @@ public class Collision_Test : MonoBehaviour
     /// <summary>
     /// Static counters of tunnel colliders the player is inside, across all instances.
     /// </summary>
-    private static int temp_count;
-    private static int temp_count_Tunnel;
+    private static int tunnelStoneOverlaps;
+    private static int tunnelOverlaps;
 
     public enum CollideWith
     {
@@ -88,11 +88,11 @@ public class Collision_Test : MonoBehaviour
                 break;
             case CollideWith.Tunne_Stone:
                 CameraFollow.instance.isTunnelStone = true;
-                temp_count++;
+                tunnelStoneOverlaps++;
                 break;
             case CollideWith.Tunnel:
                 CameraFollow.instance.isTunnel = true;
-                temp_count_Tunnel++;
+                tunnelOverlaps++;
                 break;
             case CollideWith.Container:
                 break;
@@ -122,19 +122,19 @@ public class Collision_Test : MonoBehaviour
         // the count is held at zero if exits outnumber entries.
         if (col_with == CollideWith.Tunne_Stone)
         {
-            temp_count--;
-            if (temp_count <= 0)
+            tunnelStoneOverlaps--;
+            if (tunnelStoneOverlaps <= 0)
             {
-                temp_count = 0;
+                tunnelStoneOverlaps = 0;
                 Invoke("CameraRepos", 0.2f);
             }
         }
         if (col_with == CollideWith.Tunnel)
         {
-            temp_count_Tunnel--;
-            if (temp_count_Tunnel <= 0)
+            tunnelOverlaps--;
+            if (tunnelOverlaps <= 0)
             {
-                temp_count_Tunnel = 0;
+                tunnelOverlaps = 0;
                 Invoke("CameraRepos_Tunnel", 0.2f);
             }
         }
@@ -157,7 +157,7 @@ public class Collision_Test : MonoBehaviour
     }
     void Reset1()
     {
-        temp_count = 0;
-        temp_count_Tunnel = 0;
+        tunnelStoneOverlaps = 0;
+        tunnelOverlaps = 0;
     }
 }

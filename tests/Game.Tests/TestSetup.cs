@@ -11,17 +11,18 @@ static class Launch
     // A first launch past the privacy prompt: GamePlay loaded, its story open.
     public static Session GamePlay(string prefsPath = null)
     {
-        gamelogic_engine.show_fulladscounter = 0; // closed runs, counted from 0 in a new process
-        NewProcessTunnels();
+        NewProcess();
         Session s = new Session(prefsPath);
         s.Do("click Engine Privacy_Accept_Btn");
         return s;
     }
 
-    // Collision_Test's statics (the tunnels the runner is in, a train roof touched) as a new
-    // process has them: a run that ended inside a tunnel would otherwise leave them to the next test.
-    static void NewProcessTunnels()
+    // The statics a new process starts with: the closed runs counted from 0, and Collision_Test's
+    // (the tunnels the runner is in, a train roof touched), which a run that ended inside a tunnel
+    // would otherwise leave to the next test.
+    static void NewProcess()
     {
+        gamelogic_engine.show_fulladscounter = 0;
         foreach (FieldInfo f in typeof(Collision_Test).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
     }
@@ -56,8 +57,7 @@ static class Launch
     public static Session Saved(params object[] saved)
     {
         string path = Prefs(saved);
-        gamelogic_engine.show_fulladscounter = 0;
-        NewProcessTunnels();
+        NewProcess();
         Session s = new Session(path);
         File.Delete(path);
         return s;
